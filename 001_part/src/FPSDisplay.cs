@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class FPSDisplay : MonoBehaviour
+{
+	void OnGUI()
+	{
+		int w = Screen.width, h = Screen.height;
+		
+		GUIStyle style = new GUIStyle();
+		
+		Rect rect = new Rect(0, 0, w, h * 2 / 100);
+		style.alignment = TextAnchor.UpperLeft;
+		style.fontSize = h * 2 / 100;
+		style.normal.textColor = new Color (0.0f, 0.0f, 0.5f, 1.0f);
+
+
+		string text = string.Format("{0:0.0} ms ({1:0.} fps)", GameController.game.frameRateDeltaTime * 1000.0f, GameController.game.frameRate);
+		GUI.Label(rect, text, style);
+	}
+}

@@ -1,0 +1,876 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using SuperPuckJamData;
+
+public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
+{
+	private static Event Read(Event value, ProtoReader source)
+	{
+		int field;
+		// Reads field headers until ReadFieldHeader returns 0 at the end of the message; fields
+		// may arrive in any order, and a repeated field number overwrites the earlier value.
+		while((field=source.ReadFieldHeader())>0)switch (field) {
+			case 1:
+			{
+				// Each case creates the Event lazily, so a caller-supplied instance is filled in
+				// place and only a null input gets a fresh object.
+				if (value == null)
+				{
+					value = new Event();
+					// NoteObject registers the new instance with the reader right after
+					// construction, before any field is assigned.
+					ProtoReader.NoteObject(value, source);
+				}
+				value.id=source.ReadInt32();
+				break;
+			}
+			case 2:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				// A null from ReadString leaves the existing eventId untouched, so merging into an
+				// existing Event keeps its old text.
+				if((tmp=source.ReadString())!=null)value.eventId=tmp;
+				break;
+			}
+			case 3:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.name=tmp;
+				break;
+			}
+			case 4:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.modifierPrimary=source.ReadSingle();
+				break;
+			}
+			case 5:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.modifierSecondary=source.ReadSingle();
+				break;
+			}
+			case 6:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.modifierTertiary=source.ReadSingle();
+				break;
+			}
+			case 7:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.modifierPrimaryVariable=tmp;
+				break;
+			}
+			case 8:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.modifierSecondaryVariable=tmp;
+				break;
+			}
+			case 9:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.modifierTertiaryVariable=tmp;
+				break;
+			}
+			case 10:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				// BclHelpers reads the timestamp in protobuf-net's own DateTime layout; the writer
+				// must use BclHelpers.WriteDateTime for the two to match.
+				DateTime tmp=BclHelpers.ReadDateTime(source);
+				value.startDate=tmp;
+				break;
+			}
+			case 11:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				DateTime tmp=BclHelpers.ReadDateTime(source);
+				value.expirationDate=tmp;
+				break;
+			}
+			case 12:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				bool tmp=source.ReadBoolean();
+				value.active=tmp;
+				break;
+			}
+			case 13:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.linkUrl=tmp;
+				break;
+			}
+			case 14:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.imageUrl=tmp;
+				break;
+			}
+			case 15:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.title=tmp;
+				break;
+			}
+			case 16:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.message=tmp;
+				break;
+			}
+			case 17:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.modifierSpecialType=tmp;
+				break;
+			}
+			case 18:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.modifierSpecialValue=tmp;
+				break;
+			}
+			case 19:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.iconNumber=source.ReadInt32();
+				break;
+			}
+			case 20:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.displayMode=tmp;
+				break;
+			}
+			// Unknown field numbers are skipped rather than rejected, so data written with extra
+			// fields still loads.
+			default:
+			{
+				if (value == null)
+				{
+					value = new Event();
+					ProtoReader.NoteObject(value, source);
+				}
+				source.SkipField();
+				break;
+			}
+		}
+		// An empty message has no headers, so the loop never runs; this still returns a default
+		// Event instead of null.
+		if (value == null)
+		{
+			value = new Event();
+			ProtoReader.NoteObject(value, source);
+		}
+		return value;
+	}
+	/// <summary>
+	/// Writes a GameException as fields 1 to 4; field numbers and wire types here must match the
+	/// cases in the matching Read.
+	/// </summary>
+	private static void Write(GameException value, ProtoWriter dest)
+	{
+		// Only the exact GameException type is accepted; a derived type throws, since its extra
+		// members would have no field numbers.
+		if (((object) value).GetType() != typeof (GameException))
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameException), ((object) value).GetType());
+		string x0;
+		// Null strings are left out entirely, and Read then keeps the target's existing value for
+		// that field.
+		if((x0=value.message)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
+			ProtoWriter.WriteString(x0, dest);
+		}
+		string x1;
+		if((x1=value.stackTrace)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
+			ProtoWriter.WriteString(x1, dest);
+		}
+		string x2;
+		if((x2=value.deviceDetail)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
+			ProtoWriter.WriteString(x2, dest);
+		}
+		// timeStamp is written unconditionally because a DateTime is never null; it goes out under
+		// WireType.String as a length-prefixed block.
+		var x3=value.timeStamp;
+		ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
+		BclHelpers.WriteDateTime(x3, dest);
+	}
+	/// <summary>
+	/// Same lazy-create, skip-unknown, never-return-null pattern as the Event reader, for fields 1
+	/// to 4.
+	/// </summary>
+	private static GameException Read(GameException value, ProtoReader source)
+	{
+		int field;
+		while((field=source.ReadFieldHeader())>0)switch (field) {
+			case 1:
+			{
+				if (value == null)
+				{
+					value = new GameException();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.message=tmp;
+				break;
+			}
+			case 2:
+			{
+				if (value == null)
+				{
+					value = new GameException();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.stackTrace=tmp;
+				break;
+			}
+			case 3:
+			{
+				if (value == null)
+				{
+					value = new GameException();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.deviceDetail=tmp;
+				break;
+			}
+			case 4:
+			{
+				if (value == null)
+				{
+					value = new GameException();
+					ProtoReader.NoteObject(value, source);
+				}
+				DateTime tmp=BclHelpers.ReadDateTime(source);
+				value.timeStamp=tmp;
+				break;
+			}
+			default:
+			{
+				if (value == null)
+				{
+					value = new GameException();
+					ProtoReader.NoteObject(value, source);
+				}
+				source.SkipField();
+				break;
+			}
+		}
+		// An empty input yields a new GameException with default members.
+		if (value == null)
+		{
+			value = new GameException();
+			ProtoReader.NoteObject(value, source);
+		}
+		return value;
+	}
+	/// <summary>
+	/// Writes GameSettings as fields 1 to 8; floats use Fixed32 (four bytes each) and booleans use
+	/// varints.
+	/// </summary>
+	private static void Write(GameSettings value, ProtoWriter dest)
+	{
+		// Subclasses of GameSettings are rejected with an exception instead of being written as
+		// the base type.
+		if (((object) value).GetType() != typeof (GameSettings))
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameSettings), ((object) value).GetType());
+		float x0=value.difficulty;
+		// Zero is treated as the default and not written; for example, a musicVolume of 0 produces
+		// no bytes, and reading leaves whatever value the target already held.
+		if((x0!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x0, dest);
+		}
+		float x1=value.musicVolume;
+		if((x1!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x1, dest);
+		}
+		float x2=value.graphicQuality;
+		if((x2!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x2, dest);
+		}
+		float x3=value.soundVolume;
+		if((x3!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x3, dest);
+		}
+		bool x4=value.invertYAxis;
+		// False booleans are omitted, so only settings that are switched on appear in the output.
+		if((x4))
+		{
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
+			ProtoWriter.WriteBoolean(x4, dest);
+		}
+		bool x5=value.hideQuitConfirmation;
+		if((x5))
+		{
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
+			ProtoWriter.WriteBoolean(x5, dest);
+		}
+		bool x6=value.cameraShaking;
+		if((x6))
+		{
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
+			ProtoWriter.WriteBoolean(x6, dest);
+		}
+		bool x7=value.rememberGameMode;
+		if((x7))
+		{
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
+			ProtoWriter.WriteBoolean(x7, dest);
+		}
+	}
+	/// <summary>
+	/// Reads fields 1 to 8 into GameSettings; any field missing from the data keeps the value the
+	/// instance already had, or the constructor default for a new one.
+	/// </summary>
+	private static GameSettings Read(GameSettings value, ProtoReader source)
+	{
+		int field;
+		while((field=source.ReadFieldHeader())>0)switch (field) {
+			case 1:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.difficulty=source.ReadSingle();
+				break;
+			}
+			case 2:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.musicVolume=source.ReadSingle();
+				break;
+			}
+			case 3:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.graphicQuality=source.ReadSingle();
+				break;
+			}
+			case 4:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.soundVolume=source.ReadSingle();
+				break;
+			}
+			case 5:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				bool tmp=source.ReadBoolean();
+				value.invertYAxis=tmp;
+				break;
+			}
+			case 6:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				bool tmp=source.ReadBoolean();
+				value.hideQuitConfirmation=tmp;
+				break;
+			}
+			case 7:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				bool tmp=source.ReadBoolean();
+				value.cameraShaking=tmp;
+				break;
+			}
+			case 8:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				bool tmp=source.ReadBoolean();
+				value.rememberGameMode=tmp;
+				break;
+			}
+			default:
+			{
+				if (value == null)
+				{
+					value = new GameSettings();
+					ProtoReader.NoteObject(value, source);
+				}
+				source.SkipField();
+				break;
+			}
+		}
+		// An empty input returns a new GameSettings instead of null.
+		if (value == null)
+		{
+			value = new GameSettings();
+			ProtoReader.NoteObject(value, source);
+		}
+		return value;
+	}
+	/// <summary>
+	/// Writes Goal as fields 1 to 18; the numbers are not in member order (id is 14, index is 18),
+	/// and Read must use the same numbers.
+	/// </summary>
+	private static void Write(Goal value, ProtoWriter dest)
+	{
+		// Only the exact Goal type is serialized; any subclass throws.
+		if (((object) value).GetType() != typeof (Goal))
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Goal), ((object) value).GetType());
+		string x0;
+		if((x0=value.name)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
+			ProtoWriter.WriteString(x0, dest);
+		}
+		string x1;
+		if((x1=value.description)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
+			ProtoWriter.WriteString(x1, dest);
+		}
+		// The counters and gold are floats that are left out when exactly 0f; a counter of -0f
+		// compares equal to 0f and is also omitted.
+		float x2=value.counterPrimary;
+		if((x2!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x2, dest);
+		}
+		float x3=value.counterSecondary;
+		if((x3!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x3, dest);
+		}
+		float x4=value.counterTertiary;
+		if((x4!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x4, dest);
+		}
+		string x5;
+		if((x5=value.counterPrimaryName)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
+			ProtoWriter.WriteString(x5, dest);
+		}
+		string x6;
+		if((x6=value.counterSecondaryName)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
+			ProtoWriter.WriteString(x6, dest);
+		}
+		string x7;
+		if((x7=value.counterTertiaryName)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
+			ProtoWriter.WriteString(x7, dest);
+		}
+		string x8;
+		if((x8=value.counterPrimaryVariable)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
+			ProtoWriter.WriteString(x8, dest);
+		}
+		string x9;
+		if((x9=value.counterSecondaryVariable)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
+			ProtoWriter.WriteString(x9, dest);
+		}
+		string x10;
+		if((x10=value.counterTertiaryVariable)!=null)
+		{
+			ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
+			ProtoWriter.WriteString(x10, dest);
+		}
+		float x11=value.gold;
+		if((x11!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(12, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x11, dest);
+		}
+		// Integers use varint encoding and are skipped when 0; a negative id such as -1 takes ten
+		// bytes because WriteInt32 sign-extends it.
+		int x12=value.iconNumber;
+		if((x12!=0))
+		{
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
+			ProtoWriter.WriteInt32(x12, dest);
+		}
+		int x13=value.id;
+		if((x13!=0))
+		{
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
+			ProtoWriter.WriteInt32(x13, dest);
+		}
+		float x14=value.counterPrimaryGoal;
+		if((x14!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(15, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x14, dest);
+		}
+		float x15=value.counterSecondaryGoal;
+		if((x15!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(16, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x15, dest);
+		}
+		float x16=value.counterTertiaryGoal;
+		if((x16!=0f))
+		{
+			ProtoWriter.WriteFieldHeader(17, WireType.Fixed32, dest);
+			ProtoWriter.WriteSingle(x16, dest);
+		}
+		int x17=value.index;
+		if((x17!=0))
+		{
+			ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
+			ProtoWriter.WriteInt32(x17, dest);
+		}
+	}
+	/// <summary>
+	/// Reads Goal fields 1 to 18; a field that is absent, such as a counter written as zero, leaves
+	/// the instance's current value in place.
+	/// </summary>
+	private static Goal Read(Goal value, ProtoReader source)
+	{
+		int field;
+		while((field=source.ReadFieldHeader())>0)switch (field) {
+			case 1:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.name=tmp;
+				break;
+			}
+			case 2:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.description=tmp;
+				break;
+			}
+			case 3:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.counterPrimary=source.ReadSingle();
+				break;
+			}
+			case 4:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.counterSecondary=source.ReadSingle();
+				break;
+			}
+			case 5:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.counterTertiary=source.ReadSingle();
+				break;
+			}
+			case 6:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.counterPrimaryName=tmp;
+				break;
+			}
+			case 7:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.counterSecondaryName=tmp;
+				break;
+			}
+			case 8:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.counterTertiaryName=tmp;
+				break;
+			}
+			case 9:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.counterPrimaryVariable=tmp;
+				break;
+			}
+			case 10:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.counterSecondaryVariable=tmp;
+				break;
+			}
+			case 11:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				string tmp;
+				if((tmp=source.ReadString())!=null)value.counterTertiaryVariable=tmp;
+				break;
+			}
+			case 12:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.gold=source.ReadSingle();
+				break;
+			}
+			case 13:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.iconNumber=source.ReadInt32();
+				break;
+			}
+			case 14:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.id=source.ReadInt32();
+				break;
+			}
+			case 15:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.counterPrimaryGoal=source.ReadSingle();
+				break;
+			}
+			case 16:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.counterSecondaryGoal=source.ReadSingle();
+				break;
+			}
+			case 17:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.counterTertiaryGoal=source.ReadSingle();
+				break;
+			}
+			case 18:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				value.index=source.ReadInt32();
+				break;
+			}
+			default:
+			{
+				if (value == null)
+				{
+					value = new Goal();
+					ProtoReader.NoteObject(value, source);
+				}
+				source.SkipField();
+				break;
+			}
+		}
+		// An empty input produces a default Goal instead of null.
+		if (value == null)
+		{
+			value = new Goal();
+			ProtoReader.NoteObject(value, source);
+		}
+		return value;
+	}
+}

@@ -1,0 +1,996 @@
+public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
+{
+    /// <summary>
+    /// Reads an Upgrades message field by field. Every known field is an Int32 that overwrites the
+    /// current value, so a field absent from the stream keeps what the passed-in instance held. The
+    /// instance is created only when the first header arrives. NoteObject registers it with the
+    /// reader before any field is applied, so reference tracking can resolve it.
+    /// </summary>
+    private static global::SuperPuckJamData.Upgrades Read(global::SuperPuckJamData.Upgrades instance, ProtoBuf.ProtoReader source)
+    {
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            int objValue;
+            switch (num)
+            {
+                case 1:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    // The value is stored exactly as read. No range is enforced on it here.
+                    objValue = source.ReadInt32();
+                    instance.life = objValue;
+                    continue;
+                case 2:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.autoHit = objValue;
+                    continue;
+                case 3:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.increasedItems = objValue;
+                    continue;
+                case 4:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.increasedRage = objValue;
+                    continue;
+                case 5:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.increasedLuck = objValue;
+                    continue;
+                case 6:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.criticalAttack = objValue;
+                    continue;
+                case 7:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.criticalPuck = objValue;
+                    continue;
+                case 8:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.adrenaline = objValue;
+                    continue;
+                case 9:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.flamingPunch = objValue;
+                    continue;
+                case 10:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.goreDeath = objValue;
+                    continue;
+                case 11:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.decapitateDeath = objValue;
+                    continue;
+                case 12:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.autoPreempt = objValue;
+                    continue;
+                case 13:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.autoEnrage = objValue;
+                    continue;
+                case 14:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.autoPrevent = objValue;
+                    continue;
+                case 15:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.anyCritical = objValue;
+                    continue;
+                // Field 16 has no case. Like any unknown number it falls to the default branch and
+                // is skipped, so a stream carrying it still loads.
+                case 17:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.quickStick = objValue;
+                    continue;
+                case 18:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.quickCharge = objValue;
+                    continue;
+                case 19:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.caseBoost = objValue;
+                    continue;
+                case 20:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.ringBoost = objValue;
+                    continue;
+                case 21:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.petAbilityBoost = objValue;
+                    continue;
+                case 22:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.experienceBoost = objValue;
+                    continue;
+                case 23:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    objValue = source.ReadInt32();
+                    instance.delivery = objValue;
+                    continue;
+                // Unknown fields still force the instance to exist before skipping. A message made
+                // only of unknown fields therefore returns an empty Upgrades, not null.
+                default:
+                    if (instance == null)
+                    {
+                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
+                        instance = tmp;
+                    }
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        // A message with no fields at all reaches here with instance still null. This step turns
+        // it into a default Upgrades, so the reader never returns null.
+        if (instance == null)
+        {
+            global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
+            ProtoBuf.ProtoReader.NoteObject(tmp, source);
+            instance = tmp;
+        }
+
+        return instance;
+    }
+
+    /// <summary>
+    /// Writes one string-keyed SpecialAttack entry as a two-field message: the key as field 1 and
+    /// the value as a nested message in field 2. A null key or null value is left out entirely
+    /// rather than written as empty. On read, the missing side falls back to what the incoming pair
+    /// held.
+    /// </summary>
+    private static void Write(global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack> instance, ProtoBuf.ProtoWriter dest)
+    {
+        string keyValue = instance.Key;
+        if (keyValue != null)
+        {
+            // Field 1 with wire type String gives the header byte (1 << 3) | 2 = 10.
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+            ProtoBuf.ProtoWriter.WriteString(keyValue, dest);
+        }
+
+        global::SuperPuckJamData.SpecialAttack val = instance.Value;
+        if (val != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(val, dest);
+            Write(val, dest);
+            ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack> Read(global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack> instance, ProtoBuf.ProtoReader source)
+    {
+        // KeyValuePair is immutable. The parts are copied out, updated as fields arrive, and
+        // returned in a new pair at the end.
+        string key = instance.Key;
+        global::SuperPuckJamData.SpecialAttack value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    // If field 1 appears more than once, the last one wins.
+                    string keyValue = source.ReadString();
+                    if (keyValue != null)
+                    {
+                        key = keyValue;
+                    }
+                    break;
+                case 2:
+                    // The existing value is passed to the nested Read as its starting instance. A
+                    // null result leaves the earlier value in place.
+                    global::SuperPuckJamData.SpecialAttack val = value;
+                    // StartSubItem reads the length prefix and limits the nested Read to that many
+                    // bytes. EndSubItem must follow, even for an empty sub-message, to restore the
+                    // outer limit.
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::SuperPuckJamData.SpecialAttack oldVal = Read(val, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (oldVal != null)
+                    {
+                        value = oldVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack>(key, value);
+    }
+
+    /// <summary>
+    /// Writes an int-to-string entry. The key is always written, even when it is 0. Only a null
+    /// string is left out. For example, (5, "ab") encodes as 08 05 12 02 61 62: header 8 is field 1
+    /// as a varint, and header 0x12 (18) is field 2, length-delimited, with length 2. A negative
+    /// key takes ten bytes as a varint.
+    /// </summary>
+    private static void Write(global::System.Collections.Generic.KeyValuePair<int, string> instance, ProtoBuf.ProtoWriter dest)
+    {
+        int value = instance.Key;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        string keyValue = instance.Value;
+        if (keyValue != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+            ProtoBuf.ProtoWriter.WriteString(keyValue, dest);
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<int, string> Read(global::System.Collections.Generic.KeyValuePair<int, string> instance, ProtoBuf.ProtoReader source)
+    {
+        // A pair with no field 1 keeps the key of the passed-in pair, which is 0 for a default
+        // pair.
+        int key = instance.Key;
+        string value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    key = source.ReadInt32();
+                    break;
+                case 2:
+                    string keyValue = source.ReadString();
+                    if (keyValue != null)
+                    {
+                        value = keyValue;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<int, string>(key, value);
+    }
+
+    /// <summary>
+    /// Same layout as the int-to-string entry, with the Goal written as a nested, length-prefixed
+    /// message in field 2. A null Goal writes only the key.
+    /// </summary>
+    private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> instance, ProtoBuf.ProtoWriter dest)
+    {
+        int value = instance.Key;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        global::SuperPuckJamData.Goal val = instance.Value;
+        if (val != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(val, dest);
+            Write(val, dest);
+            ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> Read(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> instance, ProtoBuf.ProtoReader source)
+    {
+        int key = instance.Key;
+        global::SuperPuckJamData.Goal value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    key = source.ReadInt32();
+                    break;
+                case 2:
+                    global::SuperPuckJamData.Goal val = value;
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::SuperPuckJamData.Goal oldVal = Read(val, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (oldVal != null)
+                    {
+                        value = oldVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>(key, value);
+    }
+
+    private static void Write(global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment> instance, ProtoBuf.ProtoWriter dest)
+    {
+        string keyValue = instance.Key;
+        if (keyValue != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
+            ProtoBuf.ProtoWriter.WriteString(keyValue, dest);
+        }
+
+        global::SuperPuckJamData.Equipment val = instance.Value;
+        if (val != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(val, dest);
+            Write(val, dest);
+            ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment> Read(global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment> instance, ProtoBuf.ProtoReader source)
+    {
+        string key = instance.Key;
+        global::SuperPuckJamData.Equipment value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    string keyValue = source.ReadString();
+                    if (keyValue != null)
+                    {
+                        key = keyValue;
+                    }
+                    break;
+                case 2:
+                    global::SuperPuckJamData.Equipment val = value;
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::SuperPuckJamData.Equipment oldVal = Read(val, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (oldVal != null)
+                    {
+                        value = oldVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment>(key, value);
+    }
+
+    private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring> instance, ProtoBuf.ProtoWriter dest)
+    {
+        int value = instance.Key;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        global::SuperPuckJamData.Ring val = instance.Value;
+        if (val != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(val, dest);
+            Write(val, dest);
+            ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring> Read(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring> instance, ProtoBuf.ProtoReader source)
+    {
+        int key = instance.Key;
+        global::SuperPuckJamData.Ring value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    key = source.ReadInt32();
+                    break;
+                case 2:
+                    global::SuperPuckJamData.Ring val = value;
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::SuperPuckJamData.Ring oldVal = Read(val, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (oldVal != null)
+                    {
+                        value = oldVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring>(key, value);
+    }
+
+    private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet> instance, ProtoBuf.ProtoWriter dest)
+    {
+        int value = instance.Key;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        global::SuperPuckJamData.Pet val = instance.Value;
+        if (val != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(val, dest);
+            Write(val, dest);
+            ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet> Read(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet> instance, ProtoBuf.ProtoReader source)
+    {
+        int key = instance.Key;
+        global::SuperPuckJamData.Pet value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    key = source.ReadInt32();
+                    break;
+                case 2:
+                    global::SuperPuckJamData.Pet val = value;
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::SuperPuckJamData.Pet oldVal = Read(val, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (oldVal != null)
+                    {
+                        value = oldVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet>(key, value);
+    }
+
+    private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics> instance, ProtoBuf.ProtoWriter dest)
+    {
+        int value = instance.Key;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        global::SuperPuckJamData.Statistics val = instance.Value;
+        if (val != null)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(val, dest);
+            Write(val, dest);
+            ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics> Read(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics> instance, ProtoBuf.ProtoReader source)
+    {
+        int key = instance.Key;
+        global::SuperPuckJamData.Statistics value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    key = source.ReadInt32();
+                    break;
+                case 2:
+                    global::SuperPuckJamData.Statistics val = value;
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::SuperPuckJamData.Statistics oldVal = Read(val, source);
+                    ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    if (oldVal != null)
+                    {
+                        value = oldVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics>(key, value);
+    }
+
+    /// <summary>
+    /// Writes a key together with a whole goal table: the key as field 1, then each inner entry as
+    /// its own repeated field 2 sub-message.
+    /// </summary>
+    private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>> instance, ProtoBuf.ProtoWriter dest)
+    {
+        int value = instance.Key;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> val = instance.Value;
+        if (val != null)
+        {
+            // SortedDictionary enumerates in ascending key order, so the same contents always give
+            // the same bytes. An empty dictionary writes no field 2 at all, so reading it into a
+            // default pair gives a null value, not an empty dictionary.
+            global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>.Enumerator enumerator = val.GetEnumerator();
+            while (enumerator.MoveNext())
+            {
+                global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> item = enumerator.Current;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+                // StartSubItem gets null here because a KeyValuePair is a struct and has no
+                // identity to track. Each entry is its own length-prefixed field 2 item, not one
+                // packed block.
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, dest);
+                Write(item, dest);
+                ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>> Read(global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>> instance, ProtoBuf.ProtoReader source)
+    {
+        int key = instance.Key;
+        global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    key = source.ReadInt32();
+                    break;
+                case 2:
+                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> val = value;
+                    // A dictionary already in the incoming pair is added to, not replaced. A new
+                    // one is created only when none was passed. If field 2 never appears, the pair
+                    // keeps a null value, or the dictionary passed in.
+                    if (value == null)
+                    {
+                        value = new global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>();
+                    }
+                    int field = source.FieldNumber;
+                    // Consecutive field 2 entries are all read in this one loop.
+                    // TryReadFieldHeader stops at the first header with another field number and
+                    // leaves it for the outer loop. Each entry goes in through ICollection.Add,
+                    // which throws ArgumentException on a duplicate key, so a stream holding the
+                    // same inner key twice fails instead of letting the last one win.
+                    do
+                    {
+                        global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> dest = value;
+
+                        global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> arg = default(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>);
+                        global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> tmp = arg;
+                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> entry = Read(tmp, source);
+                        ProtoBuf.ProtoReader.EndSubItem(token, source);
+                        ((global::System.Collections.Generic.ICollection<global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>>)dest).Add(entry);
+                    }
+                    while (source.TryReadFieldHeader(field));
+                    // Whether the dictionary passed in was reused or a new one was created above,
+                    // value ends up holding the dictionary that was just filled.
+                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> dest_newVal = ((object)val == (object)value) ? null : value;
+                    if (dest_newVal != null)
+                    {
+                        value = dest_newVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>>(key, value);
+    }
+
+    /// <summary>
+    /// Same layout as the goal table, for an int-to-string table per key.
+    /// </summary>
+    private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.Dictionary<int, string>> instance, ProtoBuf.ProtoWriter dest)
+    {
+        int value = instance.Key;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        global::System.Collections.Generic.Dictionary<int, string> val = instance.Value;
+        if (val != null)
+        {
+            // Dictionary enumeration order is unspecified, so equal tables can produce entries in
+            // different orders. The reader adds entries one by one and does not rely on their
+            // order.
+            global::System.Collections.Generic.Dictionary<int, string>.Enumerator enumerator = val.GetEnumerator();
+            while (enumerator.MoveNext())
+            {
+                global::System.Collections.Generic.KeyValuePair<int, string> item = enumerator.Current;
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, dest);
+                Write(item, dest);
+                ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            }
+        }
+    }
+
+    private static global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.Dictionary<int, string>> Read(global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.Dictionary<int, string>> instance, ProtoBuf.ProtoReader source)
+    {
+        int key = instance.Key;
+        global::System.Collections.Generic.Dictionary<int, string> value = instance.Value;
+        int num;
+        while ((num = source.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+                case 1:
+                    key = source.ReadInt32();
+                    break;
+                case 2:
+                    global::System.Collections.Generic.Dictionary<int, string> val = value;
+                    if (value == null)
+                    {
+                        value = new global::System.Collections.Generic.Dictionary<int, string>();
+                    }
+                    int field = source.FieldNumber;
+                    do
+                    {
+                        global::System.Collections.Generic.Dictionary<int, string> dest = value;
+
+                        global::System.Collections.Generic.KeyValuePair<int, string> arg = default(global::System.Collections.Generic.KeyValuePair<int, string>);
+                        global::System.Collections.Generic.KeyValuePair<int, string> tmp = arg;
+                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::System.Collections.Generic.KeyValuePair<int, string> entry = Read(tmp, source);
+                        ProtoBuf.ProtoReader.EndSubItem(token, source);
+                        ((global::System.Collections.Generic.ICollection<global::System.Collections.Generic.KeyValuePair<int, string>>)dest).Add(entry);
+                    }
+                    while (source.TryReadFieldHeader(field));
+                    global::System.Collections.Generic.Dictionary<int, string> dest_newVal = ((object)val == (object)value) ? null : value;
+                    if (dest_newVal != null)
+                    {
+                        value = dest_newVal;
+                    }
+                    break;
+                default:
+                    source.SkipField();
+                    break;
+            }
+        }
+
+        return new global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.Dictionary<int, string>>(key, value);
+    }
+
+#pragma warning disable 0612
+    protected override int GetKeyImpl(System.Type type)
+    {
+
+        // A type not found in knownTypes gets -1, which protobuf-net takes to mean this model does
+        // not handle it.
+        if (knownTypes.TryGetValue(type, out int key))
+        {
+            return key;
+        }
+
+        return -1;
+    }
+
+    /// <summary>
+    /// Writes the object for a model key. Only the body is written; any outer framing is left to
+    /// the caller.
+    /// </summary>
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+    {
+        // Each case number must match the key GetKeyImpl returns for that type, and the same case
+        // in Deserialize. Reordering the types changes every key. A key with no case writes
+        // nothing. A value of the wrong type for its key throws InvalidCastException at the cast.
+        switch (key)
+        {
+            case 0:
+                Write((global::SuperPuckJamData.ActiveMessage)value, dest);
+                break;
+            case 1:
+                Write((global::SuperPuckJamData.Consumables)value, dest);
+                break;
+            case 2:
+                Write((global::SuperPuckJamData.Equipment)value, dest);
+                break;
+            case 3:
+                Write((global::SuperPuckJamData.Event)value, dest);
+                break;
+            case 4:
+                Write((global::SuperPuckJamData.GameException)value, dest);
+                break;
+            case 5:
+                Write((global::SuperPuckJamData.GameSettings)value, dest);
+                break;
+            case 6:
+                Write((global::SuperPuckJamData.Goal)value, dest);
+                break;
+            case 7:
+                Write((global::SuperPuckJamData.Pet)value, dest);
+                break;
+            case 8:
+                Write((global::SuperPuckJamData.Profile)value, dest);
+                break;
+            case 9:
+                Write((global::SuperPuckJamData.Ring)value, dest);
+                break;
+            case 10:
+                Write((global::SuperPuckJamData.RunScore)value, dest);
+                break;
+            case 11:
+                Write((global::SuperPuckJamData.SpecialAttack)value, dest);
+                break;
+            case 12:
+                Write((global::SuperPuckJamData.Statistics)value, dest);
+                break;
+            case 13:
+                Write((global::SuperPuckJamData.Upgrades)value, dest);
+                break;
+            case 14:
+                Write((global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack>)value, dest);
+                break;
+            case 15:
+                Write((global::System.Collections.Generic.KeyValuePair<int, string>)value, dest);
+                break;
+            case 16:
+                Write((global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>)value, dest);
+                break;
+            case 17:
+                Write((global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment>)value, dest);
+                break;
+            case 18:
+                Write((global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring>)value, dest);
+                break;
+            case 19:
+                Write((global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet>)value, dest);
+                break;
+            case 20:
+                Write((global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics>)value, dest);
+                break;
+            case 21:
+                Write((global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>>)value, dest);
+                break;
+            case 22:
+                Write((global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.Dictionary<int, string>>)value, dest);
+                break;
+        }
+
+    }
+
+    /// <summary>
+    /// Reads the object for a model key, passing along any existing instance so that fields are
+    /// applied onto it.
+    /// </summary>
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+    {
+        switch (key)
+        {
+            case 0:
+                return Read((global::SuperPuckJamData.ActiveMessage)value, source);
+            case 1:
+                return Read((global::SuperPuckJamData.Consumables)value, source);
+            case 2:
+                return Read((global::SuperPuckJamData.Equipment)value, source);
+            case 3:
+                return Read((global::SuperPuckJamData.Event)value, source);
+            case 4:
+                return Read((global::SuperPuckJamData.GameException)value, source);
+            case 5:
+                return Read((global::SuperPuckJamData.GameSettings)value, source);
+            case 6:
+                return Read((global::SuperPuckJamData.Goal)value, source);
+            case 7:
+                return Read((global::SuperPuckJamData.Pet)value, source);
+            case 8:
+                return Read((global::SuperPuckJamData.Profile)value, source);
+            case 9:
+                return Read((global::SuperPuckJamData.Ring)value, source);
+            case 10:
+                return Read((global::SuperPuckJamData.RunScore)value, source);
+            case 11:
+                return Read((global::SuperPuckJamData.SpecialAttack)value, source);
+            case 12:
+                return Read((global::SuperPuckJamData.Statistics)value, source);
+            case 13:
+                return Read((global::SuperPuckJamData.Upgrades)value, source);
+            // Keys 14 and up are KeyValuePair structs. A null value cannot be unboxed to a struct,
+            // so these go through helpers that replace null with a default pair first.
+            case 14:
+                return _14(value, source);
+            case 15:
+                return _15(value, source);
+            case 16:
+                return _16(value, source);
+            case 17:
+                return _17(value, source);
+            case 18:
+                return _18(value, source);
+            case 19:
+                return _19(value, source);
+            case 20:
+                return _20(value, source);
+            case 21:
+                return _21(value, source);
+            case 22:
+                return _22(value, source);
+        }
+
+        // A key with no case returns null instead of throwing.
+        return null;
+    }
+#pragma warning restore 0612
+
+    /// <summary>
+    /// Boxed pairs arrive as object. Null means there is no existing pair, so a default one with a
+    /// null key and null value is used instead of unboxing null, which would throw.
+    /// </summary>
+    internal static object _14(object value, ProtoBuf.ProtoReader source)
+    {
+        if (value != null)
+        {
+            return Read((global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack>)value, source);
+        }
+        return Read(new global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack>(), source);
+    }
+
+    /// <summary>
+    /// With no existing pair, reading starts from key 0 and a null string.
+    /// </summary>
+    internal static object _15(object value, ProtoBuf.ProtoReader source)
+    {
+        if (value != null)
+        {
+            return Read((global::System.Collections.Generic.KeyValuePair<int, string>)value, source);
+        }
+        return Read(new global::System.Collections.Generic.KeyValuePair<int, string>(), source);
+    }
+
+    internal static object _16(object value, ProtoBuf.ProtoReader source)
+    {
+        if (value != null)
+        {
+            return Read((global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>)value, source);
+        }
+        return Read(new global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>(), source);
+    }
+
+    internal static object _17(object value, ProtoBuf.ProtoReader source)
+    {
+        if (value != null)
+        {
+            return Read((global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment>)value, source);
+        }
+        return Read(new global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment>(), source);
+    }
+
+    internal static object _18(object value, ProtoBuf.ProtoReader source)
+    {
+        if (value != null)
+        {
+            return Read((global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring>)value, source);
+        }
+        return Read(new global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring>(), source);
+    }
+}
