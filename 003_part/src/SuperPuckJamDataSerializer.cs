@@ -1,5 +1,4 @@
 public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel {
-  private static readonly global::System.Collections.Generic.Dictionary<global::System.Type, int> knownTypes;
   /// <summary>
   /// Reads one ActiveMessage until ReadFieldHeader returns 0, which marks the end of this message.
   /// A passed-in instance is filled in place. With null, an instance is created on the first field
@@ -258,7 +257,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         int newitem__id = id.GetValueOrDefault();
         // The header is one varint holding (field << 3) | wiretype. For field 1 with Varint (0),
         // that is (1 << 3) | 0 = 8, a single byte.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // A negative int32 is written as a sign-extended varint of 10 bytes. Positive values below
         // 128 take 1 byte.
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__id, dest);
@@ -279,7 +278,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     int? addGold = obj.addGold;
     if ((addGold != null && addGold != default(int))) {
         int newitem__addGold = addGold.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__addGold, dest);
     }
     else {}
@@ -288,7 +287,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // initial value.
     if ((cancelable != null && cancelable != default(bool))) {
         bool newitem__cancelable = cancelable.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__cancelable, dest);
     }
     else {}
@@ -349,14 +348,14 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     int? maxExecutions = obj.maxExecutions;
     if ((maxExecutions != null && maxExecutions != default(int))) {
         int newitem__maxExecutions = maxExecutions.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__maxExecutions, dest);
     }
     else {}
     bool? active = obj.active;
     if ((active != null && active != default(bool))) {
         bool newitem__active = active.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__active, dest);
     }
     else {}
@@ -368,7 +367,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     bool? preserveAspect = obj.preserveAspect;
     if ((preserveAspect != null && preserveAspect != default(bool))) {
         bool newitem__preserveAspect = preserveAspect.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__preserveAspect, dest);
     }
     else {}
@@ -462,35 +461,35 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // A count of zero writes nothing. An empty stock costs zero bytes in total.
     if ((armor != null && armor != default(int))) {
         int newitem__armor = armor.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__armor, dest);
     }
     else {}
     int? invincible = obj.invincible;
     if ((invincible != null && invincible != default(int))) {
         int newitem__invincible = invincible.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__invincible, dest);
     }
     else {}
     int? resurrection = obj.resurrection;
     if ((resurrection != null && resurrection != default(int))) {
         int newitem__resurrection = resurrection.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__resurrection, dest);
     }
     else {}
     int? doublePuck = obj.doublePuck;
     if ((doublePuck != null && doublePuck != default(int))) {
         int newitem__doublePuck = doublePuck.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__doublePuck, dest);
     }
     else {}
     int? potion = obj.potion;
     if ((potion != null && potion != default(int))) {
         int newitem__potion = potion.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__potion, dest);
     }
     else {}
@@ -701,35 +700,35 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     int? equipmentSlot = obj.equipmentSlot;
     if ((equipmentSlot != null && equipmentSlot != default(int))) {
         int newitem__equipmentSlot = equipmentSlot.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__equipmentSlot, dest);
     }
     else {}
     int? iconNumber = obj.iconNumber;
     if ((iconNumber != null && iconNumber != default(int))) {
         int newitem__iconNumber = iconNumber.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__iconNumber, dest);
     }
     else {}
     int? id = obj.id;
     if ((id != null && id != default(int))) {
         int newitem__id = id.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__id, dest);
     }
     else {}
     int? sortOrder = obj.sortOrder;
     if ((sortOrder != null && sortOrder != default(int))) {
         int newitem__sortOrder = sortOrder.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__sortOrder, dest);
     }
     else {}
     int? imageNumber = obj.imageNumber;
     if ((imageNumber != null && imageNumber != default(int))) {
         int newitem__imageNumber = imageNumber.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__imageNumber, dest);
     }
     else {}
@@ -758,7 +757,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     int? id = obj.id;
     if ((id != null && id != default(int))) {
         int newitem__id = id.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__id, dest);
     }
     else {}
@@ -826,7 +825,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // active is written only when true, so an inactive Event carries no field 12.
     if ((active != null && active != default(bool))) {
         bool newitem__active = active.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__active, dest);
     }
     else {}
@@ -865,7 +864,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // which needs 2 bytes because it is at least 128.
     if ((iconNumber != null && iconNumber != default(int))) {
         int newitem__iconNumber = iconNumber.GetValueOrDefault();
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32( newitem__iconNumber, dest);
     }
     else {}
