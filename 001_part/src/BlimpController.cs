@@ -188,7 +188,7 @@ public class BlimpController : MonoBehaviour {
 					// Ram attack: reaching x 0.5 counts as a hit on the player, for 2 damage, and
 					// then the ship leaves.
 					if(myTransform.position.x < .5f) {
-						GameController.game.player.Hit(2);
+						GameController.game.player.Hit(2, true, true);
 						BlastOff();
 						NextSubMode();
 					}
@@ -351,7 +351,7 @@ public class BlimpController : MonoBehaviour {
 				} else {
 					if(puck.criticalMode) {
 						DisplayController.display.FlashSpecial("Critical Shot!", 0, 1.5f);
-						SpecialEffectController.specialEffects.CameraFlash(.4f);
+						SpecialEffectController.specialEffects.CameraFlash(.4f, .4f);
 						ProgressManager.AddCriticalPuckHits(1f);
 					}
 					GameController.game.HitBlimpBoss(this, puck.myTransform.position, 1 * puck.damageMultiplier);

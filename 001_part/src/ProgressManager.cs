@@ -1253,7 +1253,7 @@ public class ProgressManager : MonoBehaviour
         
         // Special goals are wired only in Adventure mode. UnRegisterGoalEvents applies the same
         // test, so the game type must not change between the two calls.
-        if (GameCore.core.gameType == GameCore.GameType.Adventure)
+        if (GameCore.core.gameType == GameType.Adventure)
         {
             foreach (KeyValuePair<int, SuperPuckJamData.Goal> pair in GameCore.core.profile.activeSpecialGoals)
             {
@@ -1344,7 +1344,7 @@ public class ProgressManager : MonoBehaviour
             }
         }
 
-        if (GameCore.core.gameType == GameCore.GameType.Adventure)
+        if (GameCore.core.gameType == GameType.Adventure)
         {
             foreach (KeyValuePair<int, SuperPuckJamData.Goal> pair in GameCore.core.profile.activeSpecialGoals)
             {

@@ -34,6 +34,11 @@ public class Puck : MonoBehaviour {
 		}	
 	}
 	
+	// Parameterless form for Invoke("Disable") and callers without an override.
+	public void Disable() {
+		Disable(false);
+	}
+
 	/// <summary>
 	/// Override lets forced removal disable a howitzer puck, which otherwise passes through
 	/// targets.

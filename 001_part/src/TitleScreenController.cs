@@ -2142,7 +2142,7 @@ public class TitleScreenController : MonoBehaviour
         if (UpgradeCode == "Equipment-BattleDamage") { GameCore.core.AddEquipment (UpgradeCode, 2, "masterDamageAvoidCriticalPercentage", 0.02f, EquipmentSlot.Face); }
         if (UpgradeCode == "Equipment-ShadesCool") { GameCore.core.AddEquipment (UpgradeCode, 4, "masterEnemyMissPercentage", 0.03f, EquipmentSlot.Face); }
         if (UpgradeCode == "Equipment-ShadesRuby") { GameCore.core.AddEquipment (UpgradeCode, 6, "masterPuckWeakSpotForgivnessPercentage", 0.03f, EquipmentSlot.Face); }
-        if (UpgradeCode == "Equipment-PlayoffBeard") { GameCore.core.AddEquipment (UpgradeCode, 8, "masterLuckModifier", 0.12f, EquipmentSlot.Face); }
+        if (UpgradeCode == "Equipment-PlayoffBeard") { GameCore.core.AddEquipment (UpgradeCode, 8, "masterLuckPercentage", 0.12f, EquipmentSlot.Face); }
         if (UpgradeCode == "Equipment-GoldenMask") { GameCore.core.AddEquipment (UpgradeCode, 0, "masterRageHitLoss", -0.15f, "masterSpecialRageCostModifier", 0.2f, EquipmentSlot.Face); }
         if (UpgradeCode == "Equipment-MaskUber") { GameCore.core.AddEquipment (UpgradeCode, 10, "masterEnemyMissPercentage", 0.04f, "masterDamageAvoidCriticalPercentage", 0.03f, EquipmentSlot.Face); }
 

@@ -432,6 +432,7 @@ namespace SuperPuckJamData
     [ProtoContract()]
     public class Equipment
     {
+        public enum EquipmentType { pendant, hat, mask, puck }
         [ProtoMember(1)]
         public string name;
         [ProtoMember(2)]
