@@ -84,14 +84,12 @@ public static class GoalManager
 	public static void DismissGoal(int Index)
 	{
 		SortedDictionary<int, Goal> goals = GameCore.core.profile.currentGoals[(int)GameCore.core.gameType];
-		int template = PickGoal(goals);
 		ProgressManager.UnRegisterGoalEvents(goals[Index]);
-		goals.Remove(Index);
-		AddGoal(goals, Index, template);
+		ReplaceGoal(goals, Index);
 	}
 
 	/// <summary>
-	/// Moves completed goals to profile.completedGoals (numbered in order, by name) and refills their slots.
+	/// Moves completed goals to profile.completedGoals (numbered in order, by name) and deals new ones in their slots.
 	/// </summary>
 	public static void ReplaceCompletedGoals()
 	{
@@ -109,9 +107,8 @@ public static class GoalManager
 		foreach (int index in done)
 		{
 			completed.Add(completed.Count, goals[index].name);
-			goals.Remove(index);
+			ReplaceGoal(goals, index);
 		}
-		FillGoals();
 	}
 
 	public static void RemoveCompletedWeeklyGoal()
@@ -149,6 +146,14 @@ public static class GoalManager
 		foreach (KeyValuePair<int, Goal> pair in Goals)
 			choices.Remove(-pair.Value.id - 1);
 		return choices[UnityEngine.Random.Range(0, choices.Count)];
+	}
+
+	// The new goal is picked while the old one is still in its slot, so it is another kind.
+	private static void ReplaceGoal(SortedDictionary<int, Goal> Goals, int Index)
+	{
+		int template = PickGoal(Goals);
+		Goals.Remove(Index);
+		AddGoal(Goals, Index, template);
 	}
 
 	private static void AddGoal(SortedDictionary<int, Goal> Goals, int Index, int Template)
