@@ -21,6 +21,10 @@ public class Player
         "beerSplashBig", "waveAttack", "waveAttackUltra", "tShirt", "stickChargeEffect", "stickAttackFlash", "stick", "checkFlash",
         "tutorial", "twink", "pooledObject", "blimp", "jamboni", "goalieStick", "light" };
 
+    // The menu's dialogs and marks that the code shows on demand start hidden, as in a scene.
+    static readonly string[] hiddenFields = { "SettingsCanvas", "ModeCanvas", "ErrorCanvas", "RenameCanvas", "tooltip", "eventsView",
+        "itemCanvas", "storeHeaderButton", "bestLabels" };
+
     // Arrays the code indexes: their length.
     static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>
     {
@@ -61,8 +65,23 @@ public class Player
         foreach (Type type in name == "Game" ? gameScene : new[] { typeof(TitleScreenController) })
             roots.Add((MonoBehaviour)new GameObject(type.Name).AddComponent(type));
         if (roots[0] is TitleScreenController title) title.screenType = name;
+        if (name == "Level") roots.Add(new GameObject("LevelBar").AddComponent<LevelBar>());
         foreach (MonoBehaviour root in roots) Fill(root, 0);
+        if (roots[0] is TitleScreenController menu) MenuObjects(menu, name);
         output.WriteLine("[scene] " + name);
+    }
+
+    // What the menu code finds by name or type rather than by reference: the error dialog's "ItemTitle" text, and on the
+    // Level scene the "Back" button (MainMenu, enabled by the code) and the level bar's level-up clip.
+    static void MenuObjects(TitleScreenController menu, string scene)
+    {
+        new GameObject("ItemTitle", typeof(Text)).transform.SetParent(menu.ErrorCanvas.transform);
+        if (scene != "Level") return;
+        Button back = new GameObject("Back").AddComponent<Button>();
+        back.interactable = false;
+        back.onClick.AddListener(menu.MainMenu);
+        LevelBar bar = UnityEngine.Object.FindObjectOfType<LevelBar>();
+        bar.gameObject.AddComponent<LevelUpClip>().bar = bar;
     }
 
     // Gives every unset inspector reference of a game component a blank placeholder.
@@ -78,12 +97,23 @@ public class Player
                 Array array = Array.CreateInstance(type.GetElementType(), arrayLengths.TryGetValue(field.Name, out int n) ? n : 8);
                 for (int i = 0; i < array.Length; i++) array.SetValue(Placeholder(field.Name + i, type.GetElementType(), field.Name, component, depth), i);
                 field.SetValue(component, array);
+                if (component is TitleScreenController && hiddenFields.Contains(field.Name)) foreach (object part in array) Hide(part);
             }
             else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
                 field.SetValue(component, Activator.CreateInstance(type));
             else if (type == typeof(GameObject) || IsPart(type))
+            {
                 field.SetValue(component, Placeholder(field.Name, type, field.Name, component, depth));
+                if (component is TitleScreenController && hiddenFields.Contains(field.Name)) Hide(field.GetValue(component));
+            }
         }
+    }
+
+    static void Hide(object part)
+    {
+        if (part is GameObject g) g.SetActive(false);
+        else if (part is Behaviour b && !(part is Canvas)) b.enabled = false;
+        else if (part is Component c) c.gameObject.SetActive(false);
     }
 
     static bool IsUnset(object value) => value == null || (value is UnityEngine.Object o && o == null);
@@ -102,8 +132,10 @@ public class Player
         var g = new GameObject(name) { isPlaceholder = true, isPrefab = prefabFields.Contains(field) || field.ToLower().Contains("prefab") };
         if (!g.isPrefab) g.transform.SetParent(owner.transform);
         if (type == typeof(GameObject)) return g;
+        g.SetActive(false); // filled before its Awake, as a scene's object is
         Component part = g.AddComponent(Concrete(type));
         Fill(part, depth + 1);
+        g.SetActive(true);
         return part;
     }
 
