@@ -153,7 +153,7 @@ public class TitleScreenController : MonoBehaviour
 	
 	private float masterUpgradeItemDiscount = 0f;
 	
-	public float masterGoldModifierGoals = 0f;
+	public float masterGoldModifierGoals = 1f;
 	
 	public GameObject storeHeader = null;
 	public GameObject storeHeaderButton = null;
@@ -1030,7 +1030,7 @@ public class TitleScreenController : MonoBehaviour
 		newEvent.modifierTertiary = j ["modifierTertiary"].f;
 		newEvent.modifierTertiaryVariable = j ["modifierTertiaryVariable"].str;
 		newEvent.active = j ["active"].b;
-		newEvent.eventId = j ["modifierTertiaryVariable"].str;
+		newEvent.eventId = j ["eventId"].str;
 		newEvent.imageUrl = j ["imageUrl"].str;
 		newEvent.linkUrl = j ["linkUrl"].str;
 		newEvent.message = j ["message"].str;

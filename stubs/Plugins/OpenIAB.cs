@@ -65,6 +65,12 @@ namespace OnePF
 		internal static void PurchaseSucceeded(Purchase p) { purchaseSucceededEvent?.Invoke(p); }
 		internal static void PurchaseFailed(int code, string message) { purchaseFailedEvent?.Invoke(code, message); }
 		internal static void ConsumePurchaseSucceeded(Purchase p) { consumePurchaseSucceededEvent?.Invoke(p); }
+
+		internal static void Clear()
+		{
+			billingSupportedEvent = null; billingNotSupportedEvent = null; queryInventorySucceededEvent = null; queryInventoryFailedEvent = null;
+			purchaseSucceededEvent = null; purchaseFailedEvent = null; consumePurchaseSucceededEvent = null; consumePurchaseFailedEvent = null;
+		}
 	}
 
 	// Events fire synchronously, inside the call that causes them.
@@ -78,6 +84,9 @@ namespace OnePF
 
 		// Host-only: lets the next single purchaseProduct succeed. Only a test calls it.
 		public static void AllowNextPurchase() { allowNext = true; }
+
+		// Host-only: the program starts again (a test's new player): no listeners from the last run, no purchase allowed.
+		public static void Reset() { OpenIABEventManager.Clear(); allowNext = false; }
 
 		public static void mapSku(string sku, string storeName, string storeSku)
 		{
