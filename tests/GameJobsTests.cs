@@ -13,11 +13,18 @@ public class GameJobsTests
     static PlayerController Hero => GameController.game.player;
     static Statistics Stats => GameCore.core.statistics;
 
-    // A run from the menu's mode dialog to "Go!" (the tutorial seen before, unless firstRun); menu commands run first.
-    internal static Player Play(bool firstRun = false, params string[] menu)
+    // A run from the menu's mode dialog to "Go!" on a new profile (the tutorial seen before), changed first by `profile` and
+    // the menu commands.
+    internal static Player Play(Action<Profile> profile = null, params string[] menu)
     {
+        // As a new start of the game: no goal counters left hooked to the statistics by an earlier test's unfinished run.
+        foreach (FieldInfo handler in typeof(ProgressManager).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => f.FieldType == typeof(Action<float>)))
+            handler.SetValue(null, null);
+        typeof(GoalManager).GetField("registered", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+        UnityEngine.Random.InitState(7);
         Player p = Run.Start();
-        GameCore.core.profile.hideTutorial = !firstRun;
+        GameCore.core.profile.hideTutorial = true;
+        profile?.Invoke(GameCore.core.profile);
         p.Do("press TitleScreenController.MainMenu", "frames 5");
         p.Do(menu);
         UnityEngine.Random.InitState(7);
@@ -37,13 +44,14 @@ public class GameJobsTests
     [Fact]
     public void TheRunStartsFromTheProfileGearAndLevel()
     {
-        Player p = Play(false, "press TitleScreenController.ApplyUpgrade AddLife1 False", "press TitleScreenController.ApplyUpgrade SpecialAttack1-1 False");
+        Player p = Play(null, "press TitleScreenController.ApplyUpgrade AddLife1 False", "press TitleScreenController.ApplyUpgrade SpecialAttack1-1 False");
         Assert.Equal(4, Hero.maxLife);
         Assert.Equal(GameMode.Normal, Game.gameMode);
         Assert.True(Game.attackEnabled);
         Assert.False(Game.specialButtons[0].isLocked);
         Assert.True(Game.specialButtons[1].isLocked);
         Assert.Equal(1f, Game.masterChargeMaximum);
+        Assert.All(GameCore.core.profile.currentGoals[0].Values, goal => Assert.NotNull(goal.GoalComplete));
 
         Profile profile = GameCore.core.profile;
         profile.level = 10;
@@ -62,6 +70,407 @@ public class GameJobsTests
         Assert.Equal(1f + 0.2f + 0.05f, Game.masterRageGain, 4);
         Assert.Equal(1.5f, Game.masterGoldModifierItems, 4);
         Assert.Equal(0.1f + 0.02f, Game.masterLuckPercentage, 4);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void ThePhasesRunNormalChoiceStormsAndABoss()
+    {
+        Player p = Play();
+        Game.TouchZoneChoice.transform.position = new Vector3(5f, 0f, 0f); // the scene's right half of the screen
+        var modes = new System.Collections.Generic.HashSet<GameMode>();
+        int choices = 0;
+        for (int i = 0; i < 6000 && choices < 2; i++)
+        {
+            if (Game.gameMode == GameMode.Choice && Game.choiceText.activeSelf)
+            {
+                p.Do(choices++ == 0 ? "swipe 1000 360 1000 560" : "key S");
+                Assert.False(Game.choiceText.activeSelf);
+            }
+            else p.Do("frames 1");
+            modes.Add(Game.gameMode);
+        }
+        Assert.Equal(2, choices);
+        Assert.Contains(GameMode.Scripted, modes);
+        Assert.True(Stats.enemiesMissed > 0);
+
+        while (Game.gameMode != GameMode.Normal) p.Do("frames 1");
+        Game.distance = 1000f;
+        Game.gameModeTimer = 0f;
+        p.Do("frames 1");
+        Assert.Equal(GameMode.Boss, Game.gameMode);
+        Assert.Equal(Boss.Blimp, BossManager.bossManager.currentBoss);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void APuckIsThrownChargedAndRecycledOffScreen()
+    {
+        Player p = Play();
+        p.Do("swipe 660 360 600 360", "frames 6");
+        Assert.Equal(1f, Stats.pucksThrown);
+        GameObject puck = Game.puckPool.objects.Single(o => o.activeSelf);
+        p.Do("frames 120");
+        Assert.False(puck.activeSelf);
+
+        p.Do("swipe 660 360 600 360 160", "frames 6");
+        Assert.Equal(1f, Stats.chargedShots);
+        Assert.True(puck.activeSelf);
+        Assert.True(puck.GetComponent<Puck>().chargeMode >= 1f);
+        Assert.True(puck.GetComponent<Puck>().triggerCollider != null && puck.GetComponent<Puck>().triggerCollider.enabled);
+        Assert.Equal(Game.puckPool.initialSize, Game.puckPool.objects.Count);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    // A puncher from its pool, walked in beside the player (where the scene's row of enemies would meet it).
+    internal static EnemyController EnemyBesideHero()
+    {
+        Game.InstantiatePuncher();
+        EnemyController enemy = Game.enemyPool.objects.Select(o => o.GetComponent<EnemyController>()).Last(e => e.gameObject.activeSelf);
+        enemy.myTransform.position = Hero.myTransform.position + new Vector3(1f, 0f, 0f);
+        return enemy;
+    }
+
+    [Fact]
+    public void TheStickSwingsAndStrikesAutomatically()
+    {
+        Player p = Play();
+        EnemyController walker = null;
+        for (int i = 0; i < 900 && walker == null; i++)
+        {
+            p.Do("frames 1");
+            walker = Game.enemyPools.SelectMany(pool => pool.objects).Select(o => o.GetComponent<EnemyController>())
+                .FirstOrDefault(e => e.gameObject.activeSelf && !e.dying && e.myTransform.position.x < 4f);
+        }
+        Assert.True(Hero.swing >= 1f);
+        p.Do("touch 640 360", "frames 30");
+        Assert.Equal(1f, Stats.stickSwung);
+        Assert.False(walker.gameObject.activeSelf);
+        Assert.Equal(1f, Stats.enemiesKilled);
+
+        Game.masterStickPreemptivePercentage = 1f;
+        EnemyController first = EnemyBesideHero();
+        Contact(Hero, "OnTriggerStay2D", first, "Ene");
+        p.Do("frames 60");
+        Assert.Equal(1f, Stats.preemptiveStrikes);
+        Assert.False(first.gameObject.activeSelf);
+        Assert.Equal(Hero.maxLife, Hero.life);
+
+        Game.masterStickPreemptivePercentage = 0f;
+        Game.masterStickCounterattackPercentage = 1f;
+        EnemyController second = EnemyBesideHero();
+        Contact(Hero, "OnTriggerStay2D", second, "Ene");
+        p.Do("frames 60");
+        Assert.Equal(1f, Stats.counterAttacks);
+        Assert.False(second.gameObject.activeSelf);
+        Assert.Equal(Hero.maxLife - 1, Hero.life);
+        Assert.Equal(3f, Stats.enemiesKilled);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void TheFourSpecialsFireFromButtonsAndKeysAndTheItemSlotKeepsAnItem()
+    {
+        Player p = Play(null, "press TitleScreenController.ApplyUpgrade SpecialAttack1-1 False", "press TitleScreenController.ApplyUpgrade SpecialAttack2-1 False",
+            "press TitleScreenController.ApplyUpgrade SpecialAttack3-1 False", "press TitleScreenController.ApplyUpgrade SpecialAttack4-1 False");
+        Game.FillRage();
+        p.Do("frames 2", "key Alpha4", "frames 40");
+        Assert.Equal(1f, Stats.specialPuckStorm);
+        Assert.Equal(7f, Stats.pucksThrown);
+        Game.FillRage();
+        p.Do("frames 2", "press SpecialAttackButton[1].ButtonPressed", "frames 40");
+        Assert.Equal(1f, Stats.specialHowitzer);
+        Assert.Equal(3f, Hero.HowitzerMode);
+        p.Do("key Alpha2", "frames 40");
+        Assert.Equal(1f, Stats.specialEnforcer);
+        Assert.Equal(1f, Hero.EnforcerMode);
+        Assert.Equal(Hero.maxLife - 1, Hero.life);
+        EnemyController enemy = EnemyBesideHero();
+        Game.FillRage();
+        p.Do("frames 2", "press SpecialAttackButton[3].ButtonPressed", "frames 40");
+        Assert.Equal(1f, Stats.specialCheck);
+        Assert.False(enemy.gameObject.activeSelf);
+
+        Hero.life = Hero.maxLife;
+        Item food = UnityEngine.Object.Instantiate(Game.items[0]).GetComponent<Item>();
+        Contact(food, "OnTriggerEnter2D", Hero.collectCollider, "Player");
+        Assert.Same(food, Game.savedItem);
+        Hero.life = 1;
+        p.Do("frames 2", "key BackQuote", "frames 2");
+        Assert.Null(Game.savedItem);
+        Assert.Equal(2, Hero.life);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void EnemiesAndProjectilesHurtThePlayerUntilItDies()
+    {
+        Player p = Play();
+        Game.FillRage();
+        Contact(Hero, "OnTriggerStay2D", EnemyBesideHero(), "Ene");
+        p.Do("frames 60");
+        Assert.Equal(Hero.maxLife - 1, Hero.life);
+        Assert.Equal(1f - Game.masterRageHitLoss, Hero.rage, 4);
+        Assert.Equal(1f, Stats.hitByEnemies);
+
+        Game.masterDamageAvoidPercentage = 1f;
+        Contact(Hero, "OnTriggerEnter2D", UnityEngine.Object.Instantiate(Game.tires, Game.offscreen, Quaternion.identity).GetComponent<Projectile>(), "Pro");
+        Assert.Equal(Hero.maxLife - 1, Hero.life);
+        Assert.Equal(1f, Stats.damageNeglected);
+        Game.masterDamageAvoidPercentage = 0f;
+
+        Hero.ShieldMode = 1f;
+        Game.ThrowBottle(0f);
+        Projectile bottle = Game.projectiles.Last();
+        Contact(Hero, "OnTriggerEnter2D", bottle, "Pro");
+        Assert.Equal(Hero.maxLife - 1, Hero.life);
+        Assert.Equal(0f, Hero.ShieldMode);
+        Assert.Equal(1f, Stats.hitByBottles);
+
+        Game.ThrowKeg();
+        Contact(Hero, "OnTriggerEnter2D", Game.projectiles.Last(), "Pro");
+        Assert.Equal(Hero.maxLife - 3, Hero.life);
+        Assert.True(Hero.dying);
+        p.Do("frames 200");
+        Assert.True(Game.gameOver);
+        Assert.Equal(1, GameCore.core.profile.gamesPlayed);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    internal static Puck LivePuck()
+    {
+        Puck puck = Game.puckPool.GetObject().GetComponent<Puck>();
+        puck.Reset();
+        return puck;
+    }
+
+    [Fact]
+    public void PucksBreakWhatIsThrownAndPayForIt()
+    {
+        Player p = Play();
+        Game.ThrowBottle(0f);
+        Projectile bottle = Game.projectiles.Last();
+        Contact(bottle, "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.Equal(1f, Stats.bottlesKilled);
+        Assert.Equal(0.1f, Hero.rage, 4);
+
+        int items = UnityEngine.Object.FindObjectsOfType<Item>().Length;
+        Game.ThrowCrate();
+        Contact(Game.projectiles.Last(), "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.Equal(1f, Stats.cratesKilled + Stats.bottlesKilled - 1f);
+        Assert.True(UnityEngine.Object.FindObjectsOfType<Item>().Length > items);
+
+        Game.ThrowKeg();
+        Projectile keg = Game.projectiles.Last();
+        EnemyController enemy = EnemyBesideHero();
+        enemy.myTransform.position = keg.myTransform.position;
+        Contact(keg, "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.Equal(1f, Stats.kegsKilled);
+        Assert.True(enemy.dying);
+
+        Projectile glass = UnityEngine.Object.Instantiate(Game.glass).GetComponent<Projectile>();
+        Contact(glass, "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.True(glass.dying);
+
+        float score = Game.score;
+        Game.InstantiateLight();
+        Projectile light = Game.projectiles.Last();
+        Contact(light, "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.Equal(1f, Stats.lightsDestroyed);
+        Assert.False(light.transform.Find("Fixture").gameObject.activeSelf);
+        Contact(light, "OnTriggerEnter2D", Game.groundEffector.GetComponent<BoxCollider2D>(), "Gro");
+        Assert.True(Game.score >= score + 500f);
+
+        Game.InstantiateBlimp();
+        Projectile blimp = Game.projectiles.Last();
+        Item prize = blimp.GetComponentInChildren<Item>();
+        Contact(blimp, "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.Equal(1f, Stats.blimpsDestroyed);
+        Assert.Null(prize.transform.parent);
+        Assert.False(prize.rigidBody2D.isKinematic);
+        Assert.Equal(7f, Game.combo);
+        p.Do("frames 2");
+        Assert.Empty(Engine.exceptions);
+    }
+
+    // An item of the scene's items[index] touching the player's collect circle; a kind no slot of items[] names is given.
+    internal static Item Collect(int index, string type = null, float score = 0f)
+    {
+        Item item = UnityEngine.Object.Instantiate(Game.items[index], Game.offscreen, Quaternion.identity).GetComponent<Item>();
+        item.type = type ?? item.type;
+        item.score = score;
+        Contact(item, "OnTriggerEnter2D", Hero.collectCollider, "Player");
+        return item;
+    }
+
+    [Fact]
+    public void ItemsAreCollectedOnceAndDoWhatTheirKindDoes()
+    {
+        Player p = Play();
+        Item coin = Collect(2, null, 250f);
+        Contact(coin, "OnTriggerEnter2D", Hero.collectCollider, "Player");
+        p.Do("frames 1");
+        Assert.Equal(1f, Stats.itemsCollected);
+        Assert.Equal(50f * Game.masterGoldModifierItems, Game.gold);
+        Assert.Equal(250f, Game.score);
+        Assert.True(coin == null);
+
+        Hero.life = 1;
+        Collect(0);
+        Assert.Equal(2, Hero.life);
+        float speed = Game.speed;
+        Collect(10);
+        Assert.Equal(speed - 0.05f, Game.speed, 4);
+        Collect(9);
+        Assert.Equal(1f, Stats.poisonCollected);
+        Collect(8);
+        Assert.Single(Game.casesCollected);
+        Collect(6, "Shield");
+        Assert.Equal(1f, Hero.ShieldMode);
+        Collect(6, "Ice");
+        Assert.True(Hero.WaveMode > 0f);
+        EnemyController enemy = EnemyBesideHero();
+        Collect(6, "Grenade");
+        Assert.True(enemy.dying);
+        Collect(5);
+        p.Do("frames 2");
+        Assert.True(Hero.invincible);
+        Assert.Equal(9f, Stats.itemsCollected);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void KillsPayScoreGoldCombosRageAndExperienceUpToALevel()
+    {
+        Player p = Play();
+        Profile profile = GameCore.core.profile;
+        profile.experience = GameCore.core.GetNextLevelExperience(1) - 0.01f;
+        for (int i = 0; i < 5; i++)
+            Contact(EnemyBesideHero(), "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.Equal(5f, Stats.enemiesKilled);
+        Assert.Equal(5f, Game.combo);
+        Assert.Equal(500f, Game.score);
+        Assert.True(Hero.rage > 0f);
+        Assert.Equal(2f, profile.level);
+        Assert.True(profile.experience > GameCore.core.GetNextLevelExperience(1));
+
+        float gold = Game.gold;
+        Assert.True(gold > 0f);
+        p.Do("frames 180");
+        Assert.Equal(0f, Game.combo);
+        Assert.Equal(gold + 5f * Game.masterComboBaseMultiplier, Game.gold);
+        Assert.Equal(5f, Stats.maximumCombo);
+
+        Game.EnragePlayer(1);
+        Assert.Equal(1f, Hero.rage);
+        Assert.Equal(1f, Stats.timesEnraged);
+        Contact(EnemyBesideHero(), "OnTriggerEnter2D", LivePuck(), "Puc");
+        Assert.Equal(800f, Game.score);
+        Assert.Equal(3f, Game.multiplier);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void PauseResumesAndTheQuitDialogRemembersItsToggle()
+    {
+        Player p = Play();
+        p.Do("press GameController.Pause", "frames 30");
+        float distance = Game.distance;
+        Assert.True(Game.paused);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Game.panelPause.activeSelf);
+        Assert.Contains("goalNames0: ", p.Do("show"));
+        p.Do("key Escape", "frames 30");
+        Assert.False(Game.paused);
+        Assert.True(Game.distance > distance);
+
+        p.Do("key Escape", "press GameController.ShowConfirm");
+        Assert.True(Game.canvasConfirm.activeSelf);
+        p.Do("press Toggle[HideQuitConfirm]", "press GameController.HideConfirm");
+        Assert.False(Game.canvasConfirm.activeSelf);
+        Assert.True(GameCore.core.profile.settings.hideQuitConfirmation);
+        Assert.False(Game.gameOver);
+        p.Do("press GameController.ShowConfirm");
+        Assert.True(Game.gameOver);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void AGoalIsDismissedForGoldDuringTheRun()
+    {
+        Player p = Play(profile => profile.gold = 600);
+        Goal goal = GameCore.core.profile.currentGoals[0][0];
+        p.Do("press GameController.Pause", "frames 30", "press Button[goalButtons0]", "press GameController.ShowConfirmDismiss");
+        Assert.Contains("textConfirmDismissAmount: DISMISS FOR 500", p.Do("show"));
+        p.Do("press GameController.DismissGoal", "frames 120");
+        Profile profile = GameCore.core.profile;
+        Assert.Equal(100f, profile.gold);
+        Assert.Equal(1f, profile.statisticsTotals.goalsDismissed);
+        Assert.Equal(500f, profile.statisticsTotals.goldSpent);
+        Assert.NotSame(goal, profile.currentGoals[0][0]);
+        Assert.Equal(3, profile.currentGoals[0].Count);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void GameOverOpensCasesPaysGoalsBanksGoldOnceAndLeavesForTheMenus()
+    {
+        Goal weekly = new Goal { name = "Weekly", counterPrimaryVariable = "pucksThrown", counterPrimaryGoal = 1f, gold = 700f, index = -10000 };
+        Player p = Play(profile => profile.activeSpecialGoals[-10000] = weekly);
+        Profile profile = GameCore.core.profile;
+        Goal done = profile.currentGoals[0][1];
+        done.counterPrimary = done.counterPrimaryGoal;
+        done.counterSecondary = done.counterSecondaryGoal;
+        Collect(8);
+        Collect(8);
+        p.Do("swipe 660 360 600 360", "frames 10");
+        Assert.True(weekly.Complete());
+        float paid = Game.gold + Mathf.Round(done.gold * Game.masterGoldModifierGoals) + Mathf.Round(weekly.gold * Game.masterGoldModifierGoals);
+
+        p.Do("press GameController.Pause", "press GameController.ShowConfirm", "press GameController.QuitGame", "frames 1500");
+        Assert.True(Game.buttonDone.activeSelf);
+        Assert.Equal(Stats.equipmentFound, profile.rings.Count);
+        Assert.Equal(Stats.petsFound, profile.pets.Count);
+        Assert.True(profile.rings.Count + profile.pets.Count >= 1);
+        Assert.Equal(profile.rings.Count + profile.pets.Count == 2, Game.gold == paid);
+        Assert.Equal(Game.gold, profile.gold);
+        Assert.Equal(1f, profile.statisticsTotals.goalsCompleted);
+        Assert.Equal(1f, profile.statisticsTotals.weeklyGoalsCompleted);
+        Assert.NotSame(done, profile.currentGoals[0][1]);
+        Assert.False(profile.activeSpecialGoals.ContainsKey(-10000));
+
+        p.Do("press GameController.LoadGameOver", "frames 5");
+        Assert.Equal("GameOver", Engine.loadedScene);
+        var achievements = (Achievement[])typeof(GameCore).GetField("achievementList", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(GameCore.core);
+        Assert.Equal(Game.gold, profile.gold - achievements.Where(a => profile.achievements.ContainsKey(a.id)).Sum(a => a.gold));
+        Assert.Equal(1, profile.gamesPlayed);
+        p.Do("press TitleScreenController.LevelScene", "frames 5");
+        Assert.Contains(Engine.loadedScene, new[] { "Level", "MainMenu" });
+        p.Do("press TitleScreenController.MainMenu", "frames 5");
+        Assert.Equal("MainMenu", Engine.loadedScene);
+        Assert.Empty(Engine.exceptions);
+    }
+
+    [Fact]
+    public void TheRunsStatisticsAreCountedAndMoveItsGoals()
+    {
+        Player p = Play();
+        p.Do("swipe 660 360 600 360", "frames 30", "swipe 660 360 600 360", "frames 90", "touch 640 360", "frames 30");
+        Contact(EnemyBesideHero(), "OnTriggerEnter2D", LivePuck(), "Puc");
+        Game.ThrowBottle(0f);
+        Contact(Game.projectiles.Last(), "OnTriggerEnter2D", LivePuck(), "Puc");
+        Game.EnragePlayer(1);
+        p.Do("press GameController.Pause", "press GameController.QuitGame");
+        Assert.Equal(2f, Stats.pucksThrown);
+        Assert.Equal(1f, Stats.stickSwung);
+        Assert.Equal(1f, Stats.enemiesKilled);
+        Assert.Equal(1f, Stats.bottlesKilled);
+        Assert.Equal(1f, Stats.timesEnraged);
+        Assert.Equal(1f, Stats.gamesPlayed);
+        Assert.Equal(Game.distance, Stats.totalDistance);
+        foreach (Goal goal in GameCore.core.profile.currentGoals[0].Values)
+            Assert.Equal((float)typeof(Statistics).GetField(goal.counterPrimaryVariable).GetValue(Stats), goal.counterPrimary);
+        Assert.Contains(GameCore.core.profile.currentGoals[0].Values, goal => goal.counterPrimary > 0f);
         Assert.Empty(Engine.exceptions);
     }
 }

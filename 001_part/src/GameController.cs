@@ -3555,7 +3555,7 @@ public class GameController : MonoBehaviour
 				ProgressManager.AddPetsFound(1f);
 				yield return StartCoroutine(CaseItemEffect());
 			}
-			else if (chance < masterRingChancePercentage || GameCore.core.profile.statisticsTotals.equipmentFound == 0f)
+			else if (chance < masterRingChancePercentage || GameCore.core.profile.statisticsTotals.equipmentFound + core.statistics.equipmentFound == 0f)
 			{
 				panelCases.OpenCase(true);
 				

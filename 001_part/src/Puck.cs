@@ -45,9 +45,9 @@ public class Puck : MonoBehaviour {
 	/// </summary>
 	public void Disable(bool Override) {
 		if (!howitzerMode || Override) {
-			// The trigger collider is destroyed, not just disabled, so the puck cannot hit
-			// anything else before it returns to the pool.
-			Destroy(triggerCollider);
+			// The trigger collider is turned off, so the puck cannot hit anything else before it
+			// returns to the pool; Reset turns it on again.
+			triggerCollider.enabled = false;
 			CancelInvoke();
 			rigidBody2D.velocity = new Vector2(rigidBody2D.velocity.x*0.33f,rigidBody2D.velocity.y*0.33f);
 			// A negative time clears the trail's existing points at once.
@@ -169,6 +169,7 @@ public class Puck : MonoBehaviour {
 		trailRenderer.time = 0.15f;
 		disabled = false;
 		trailRenderer.enabled = true;
+		triggerCollider.enabled = true;
 		
 		// Activated last, after every mode flag and effect has been cleared.
 		gameObject.SetActive(true);

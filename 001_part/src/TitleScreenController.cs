@@ -1774,7 +1774,7 @@ public class TitleScreenController : MonoBehaviour
         Cost = Mathf.Round (Cost / 2 * masterUpgradeItemDiscount);
         
         //If the upgrade Cost works...
-        if (Cost <= GameCore.core.profile.gold)
+        if (Cost * 2 <= GameCore.core.profile.gold)
         {
             //Prepare the texts...
             confirmCostText.text = "UPGRADE FOR " + (Cost * 2).ToString();
@@ -1821,7 +1821,7 @@ public class TitleScreenController : MonoBehaviour
         renameText.text = Title;
 
         //And finally, update it...
-        renameButton.onClick.AddListener(() => { ConfirmRenameEquipment(Item); });
+        renameButton.onClick.RemoveAllListeners(); renameButton.onClick.AddListener(() => { ConfirmRenameEquipment(Item); });
     }
 
     /// <summary>
@@ -2442,7 +2442,7 @@ public class TitleScreenController : MonoBehaviour
         foreground.color = Color.clear;
 
         //Apply the upgrade...
-        ApplyEquipmentRename(Item, false);
+        ApplyEquipmentRename(Item, true);
 
         //Play there a gold coin on.
         GameCore.core.PlaySound ("Purchase");

@@ -54,6 +54,9 @@ public class Player
         { "levelUpPrefab", new[] { "LevelBox" } }, { "ErrorCanvas", new[] { "ItemTitle" } },
     };
 
+    // References a scene leaves empty: the run's stored item.
+    static readonly string[] emptyFields = { "savedItem" };
+
     // Arrays a scene fills with its other references.
     static readonly Dictionary<string, string[]> sameAs = new Dictionary<string, string[]>
     {
@@ -61,14 +64,16 @@ public class Player
     };
 
     // Inspector values a scene gives its objects ("object.field" = value): the projectile types and item kinds the code
-    // compares, the gold InstantiateGold counts each gold item for, and the lights' two hits (one to fall, one to land).
+    // compares, the gold InstantiateGold counts each gold item for, the lights' two hits (one to fall, one to land), and the
+    // bodies the code lets fall by turning isKinematic off (lights, blimps, the blimp boss).
     static readonly Dictionary<string, object> settings = new Dictionary<string, object>
     {
         { "itemButton.isItemButton", true }, { "itemButton.isLocked", false },
         { "bottle.type", "Bot" }, { "molotov.type", "Mol" }, { "crate.type", "Cra" }, { "crate2.type", "Cr2" }, { "keg.type", "Keg" },
         { "kegBig.type", "KegL" }, { "blimpKeg.type", "BKeg" }, { "tires.type", "Tir" }, { "glass.type", "Gla" }, { "tShirt.type", "TSh" },
         { "goalieStick.type", "Sti" }, { "lightFixture.type", "Lig" }, { "lightFixtureZap.type", "LigZ" }, { "lightFixture.life", 2f },
-        { "lightFixtureZap.life", 2f }, { "blimp.type", "Bli" }, { "blimpFast.type", "Bli" },
+        { "lightFixtureZap.life", 2f }, { "blimp.type", "Bli" }, { "blimpFast.type", "Bli" }, { "lightFixture.isKinematic", true },
+        { "lightFixtureZap.isKinematic", true }, { "blimp.isKinematic", true }, { "blimpFast.isKinematic", true }, { "blimpPrefab.isKinematic", true },
         { "items0.life", 1f }, { "items1.life", 1f }, { "items2.gold", 50f }, { "items3.gold", 100f }, { "items4.gold", 250f },
         { "items5.type", "Potion" }, { "items7.type", "Case" }, { "items8.type", "Case" }, { "items9.type", "Poison" },
         { "items10.type", "Slow" }, { "items11.gold", 1000f }, { "items13.gold", 500f },
@@ -77,6 +82,14 @@ public class Player
     // The menu's dialogs and marks that the code shows on demand start hidden, as in a scene.
     static readonly string[] hiddenFields = { "SettingsCanvas", "ModeCanvas", "ErrorCanvas", "RenameCanvas", "tooltip", "eventsView",
         "itemCanvas", "storeHeaderButton", "bestLabels" };
+
+    // The menu's dialog controls sit on their dialog (the confirmation shares the settings canvas), so they are used while it is open.
+    static readonly Dictionary<string, string[]> dialogs = new Dictionary<string, string[]>
+    {
+        { "SettingsCanvas", new[] { "confirmText", "confirmCostText", "confirmTitleText", "confirmCancelText", "confirmCoin", "confirmButton",
+            "MusicVolume", "EffectsVolume", "GraphicQuality", "InvertAxis", "ShowTutorial", "HideQuitConfirm", "CameraShake", "RememberGameMode" } },
+        { "ModeCanvas", new[] { "RememberGameModeMain" } }, { "RenameCanvas", new[] { "renameText", "renameButton" } },
+    };
 
     // Arrays the code indexes: their length.
     static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>
@@ -121,19 +134,17 @@ public class Player
         if (roots[0] is TitleScreenController title) title.screenType = name;
         if (name == "Level") roots.Add(new GameObject("LevelBar").AddComponent<LevelBar>());
         foreach (MonoBehaviour root in roots) Fill(root, 0);
-        if (roots[0] is TitleScreenController menu) MenuObjects(menu, name);
+        if (name == "Level") LevelObjects((TitleScreenController)roots[0], (LevelBar)roots[1]);
         output.WriteLine("[scene] " + name);
     }
 
     // What the Level scene's code finds by name or type rather than by reference: the "Back" button (MainMenu, enabled by
     // the code) and the level bar with its level-up clip.
-    static void MenuObjects(TitleScreenController menu, string scene)
+    static void LevelObjects(TitleScreenController menu, LevelBar bar)
     {
-        if (scene != "Level") return;
         Button back = new GameObject("Back").AddComponent<Button>();
         back.interactable = false;
         back.onClick.AddListener(menu.MainMenu);
-        LevelBar bar = UnityEngine.Object.FindObjectOfType<LevelBar>();
         bar.gameObject.AddComponent<LevelUpClip>().bar = bar;
     }
 
@@ -143,7 +154,7 @@ public class Player
         if (component.GetType().Assembly != typeof(GameCore).Assembly || depth > 3) return;
         foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
         {
-            if (field.IsDefined(typeof(HideInInspector)) || !IsUnset(field.GetValue(component))) continue;
+            if (field.IsDefined(typeof(HideInInspector)) || emptyFields.Contains(field.Name) || !IsUnset(field.GetValue(component))) continue;
             Type type = field.FieldType;
             Component own = field.Name == "myTransform" && type.IsInstanceOfType(component.transform) ? component.transform : typeof(Transform).IsAssignableFrom(type) ? null
                 : component.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType);
@@ -192,7 +203,9 @@ public class Player
         Component root = roots.FirstOrDefault(r => type.IsInstanceOfType(r));
         if (root != null) return root;
         var g = new GameObject(name) { isPlaceholder = true, isPrefab = prefabFields.Contains(field) || field.ToLower().Contains("prefab") };
-        if (!g.isPrefab && field != "audioMain") g.transform.SetParent(owner.transform); // the menu music is a root object of its own
+        if (!g.isPrefab && !(owner is TitleScreenController && field == "audioMain")) // the menu music is a root object of its own
+            g.transform.SetParent(owner is TitleScreenController && dialogs.FirstOrDefault(d => d.Value.Contains(field)).Key is string dialog
+                ? ((Component)owner.GetType().GetField(dialog).GetValue(owner)).transform : owner.transform);
         string kind = field == "pooledObjects" ? owner.name : field;
         g.SetActive(false); // filled before its Awake, as a scene's object is
         foreach (string child in children.TryGetValue(kind, out string[] names) ? names : new string[0])
@@ -205,7 +218,11 @@ public class Player
         {
             Fill(c, depth + 1);
             foreach (var setting in settings.Where(s => s.Key.StartsWith(name + ".") || s.Key.StartsWith(kind + ".")))
-                c.GetType().GetField(setting.Key.Substring(setting.Key.IndexOf('.') + 1))?.SetValue(c, setting.Value);
+            {
+                string member = setting.Key.Substring(setting.Key.IndexOf('.') + 1);
+                c.GetType().GetField(member)?.SetValue(c, setting.Value);
+                c.GetType().GetProperty(member)?.SetValue(c, setting.Value);
+            }
         }
         g.SetActive(true);
         return type == typeof(GameObject) ? g : part;
@@ -301,8 +318,8 @@ public class Player
         {
             GameObject row = Row(g);
             var parts = g.GetComponents<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)).Select(t => t.text.Replace("\n", " | "))
-                .Concat(g.GetComponents<Slider>().Where(c => c.value != 0f).Select(c => c.value.ToString(CultureInfo.InvariantCulture)))
-                .Concat(g.GetComponents<Toggle>().Where(c => c.isOn).Select(c => "on")).ToList(); // controls left blank (0, off) are not listed
+                .Concat(g.GetComponents<Slider>().Select(c => c.value.ToString(CultureInfo.InvariantCulture)))
+                .Concat(g.GetComponents<Toggle>().Select(c => c.isOn ? "on" : "off")).ToList();
             if (row != null && g != row) parts.AddRange(g.GetComponents<Button>().Where(b => b.interactable).Select(b => "[" + g.name + "]"));
             if (parts.Count == 0) continue;
             if (row == null) { lines.AddRange(parts.Select(p => g.name + ": " + p)); continue; }
