@@ -192,8 +192,7 @@ public class GameJobsTests
         Assert.False(enemy.gameObject.activeSelf);
 
         Hero.life = Hero.maxLife;
-        Item food = UnityEngine.Object.Instantiate(Game.items[0]).GetComponent<Item>();
-        Contact(food, "OnTriggerEnter2D", Hero.collectCollider, "Player");
+        Item food = Collect(0);
         Assert.Same(food, Game.savedItem);
         Hero.life = 1;
         p.Do("frames 2", "key BackQuote", "frames 2");
@@ -231,9 +230,11 @@ public class GameJobsTests
         Contact(Hero, "OnTriggerEnter2D", Game.projectiles.Last(), "Pro");
         Assert.Equal(Hero.maxLife - 3, Hero.life);
         Assert.True(Hero.dying);
-        p.Do("frames 200");
+        Game.AddGoldDirect(100f);
+        p.Do("press GameController.Pause", "press GameController.ShowConfirm", "press GameController.QuitGame", "frames 900");
         Assert.True(Game.gameOver);
         Assert.Equal(1, GameCore.core.profile.gamesPlayed);
+        Assert.Equal(Game.gold, GameCore.core.profile.gold);
         Assert.Empty(Engine.exceptions);
     }
 
@@ -257,7 +258,7 @@ public class GameJobsTests
         int items = UnityEngine.Object.FindObjectsOfType<Item>().Length;
         Game.ThrowCrate();
         Contact(Game.projectiles.Last(), "OnTriggerEnter2D", LivePuck(), "Puc");
-        Assert.Equal(1f, Stats.cratesKilled + Stats.bottlesKilled - 1f);
+        Assert.Equal(1f, Stats.cratesKilled);
         Assert.True(UnityEngine.Object.FindObjectsOfType<Item>().Length > items);
 
         Game.ThrowKeg();
@@ -352,7 +353,6 @@ public class GameJobsTests
         Assert.Equal(500f, Game.score);
         Assert.True(Hero.rage > 0f);
         Assert.Equal(2f, profile.level);
-        Assert.True(profile.experience > GameCore.core.GetNextLevelExperience(1));
 
         float gold = Game.gold;
         Assert.True(gold > 0f);
@@ -416,7 +416,11 @@ public class GameJobsTests
     public void GameOverOpensCasesPaysGoalsBanksGoldOnceAndLeavesForTheMenus()
     {
         Goal weekly = new Goal { name = "Weekly", counterPrimaryVariable = "pucksThrown", counterPrimaryGoal = 1f, gold = 700f, index = -10000 };
-        Player p = Play(profile => profile.activeSpecialGoals[-10000] = weekly);
+        Player p = Play(profile =>
+        {
+            profile.activeSpecialGoals[-10000] = weekly;
+            profile.experience = GameCore.core.GetNextLevelExperience(1) - 1f;
+        });
         Profile profile = GameCore.core.profile;
         Goal done = profile.currentGoals[0][1];
         done.counterPrimary = done.counterPrimaryGoal;
@@ -444,9 +448,10 @@ public class GameJobsTests
         var achievements = (Achievement[])typeof(GameCore).GetField("achievementList", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(GameCore.core);
         Assert.Equal(Game.gold, profile.gold - achievements.Where(a => profile.achievements.ContainsKey(a.id)).Sum(a => a.gold));
         Assert.Equal(1, profile.gamesPlayed);
+        Assert.Equal(2f, profile.level);
         p.Do("press TitleScreenController.LevelScene", "frames 5");
-        Assert.Contains(Engine.loadedScene, new[] { "Level", "MainMenu" });
-        p.Do("press TitleScreenController.MainMenu", "frames 5");
+        Assert.Equal("Level", Engine.loadedScene);
+        p.Do("frames 900", "press Button[Back]", "frames 5");
         Assert.Equal("MainMenu", Engine.loadedScene);
         Assert.Empty(Engine.exceptions);
     }

@@ -1645,6 +1645,7 @@ public class GameController : MonoBehaviour
 
 	public void GameOver (bool ShowText)
 	{
+		if (gameOver) return;
         HideConfirmDismiss();
 		pauseButton.SetActive(false);
 		choiceArrows.SetActive(false);

@@ -23,6 +23,7 @@ public class Player
         "tShirt", "goalieStick", "tutorial", "pooledObjects", "stick", "fireSplashSmall", "fireSplashBig", "checkFlash", "stickAttackFlash",
         "puckstormFlash", "enforcerEffect", "enemyHead", "collectEffect", "stickChargeEffect", "itemEffect" };
 
+    // What a thrown object's prefab carries.
     static readonly Type[] projectile = { typeof(Projectile), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(SpriteRenderer) };
 
     // The components a scene's prefabs carry from the start (a pool's prefab under the pool's name; a name ending in '*' is a prefix).
@@ -156,9 +157,11 @@ public class Player
         {
             if (field.IsDefined(typeof(HideInInspector)) || emptyFields.Contains(field.Name) || !IsUnset(field.GetValue(component))) continue;
             Type type = field.FieldType;
-            Component own = field.Name == "myTransform" && type.IsInstanceOfType(component.transform) ? component.transform : typeof(Transform).IsAssignableFrom(type) ? null
-                : component.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType);
-            if (own != null) field.SetValue(component, own); // a body, collider or renderer on the same object
+            // The object's own transform, body, collider or renderer, where it has one.
+            Component own = field.Name == "myTransform" && type.IsInstanceOfType(component.transform) ? component.transform
+                : new[] { typeof(Rigidbody2D), typeof(Collider2D), typeof(Renderer) }.Any(t => t.IsAssignableFrom(type))
+                ? component.GetComponents<Component>().FirstOrDefault(type.IsInstanceOfType) : null;
+            if (own != null) field.SetValue(component, own);
             else if (sameAs.TryGetValue(field.Name, out string[] others))
             {
                 Array array = Array.CreateInstance(type.GetElementType(), others.Length);
