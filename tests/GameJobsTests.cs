@@ -17,10 +17,6 @@ public class GameJobsTests
     // the menu commands.
     internal static Player Play(Action<Profile> profile = null, params string[] menu)
     {
-        // As a new start of the game: no goal counters left hooked to the statistics by an earlier test's unfinished run.
-        foreach (FieldInfo handler in typeof(ProgressManager).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => f.FieldType == typeof(Action<float>)))
-            handler.SetValue(null, null);
-        typeof(GoalManager).GetField("registered", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         UnityEngine.Random.InitState(7);
         Player p = Run.Start();
         GameCore.core.profile.hideTutorial = true;

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +14,10 @@ static class Run
 
     public static Player Start(string data = null, string server = null)
     {
+        // As a new process: no goal counters left hooked to the statistics by an earlier test's unfinished run.
+        foreach (FieldInfo handler in typeof(ProgressManager).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => f.FieldType == typeof(Action<float>)))
+            handler.SetValue(null, null);
+        typeof(GoalManager).GetField("registered", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         return new Player(data ?? NewFolder(), server, new StringWriter());
     }
 
