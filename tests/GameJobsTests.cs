@@ -106,8 +106,12 @@ public class GameJobsTests
         p.Do("swipe 660 360 600 360", "frames 6");
         Assert.Equal(1f, Stats.pucksThrown);
         GameObject puck = Game.puckPool.objects.Single(o => o.activeSelf);
+        Vector2 fresh = puck.GetComponent<Rigidbody2D>().velocity;
         p.Do("frames 120");
         Assert.False(puck.activeSelf);
+        p.Do("swipe 660 360 600 360", "frames 6");
+        Assert.Equal(fresh, puck.GetComponent<Rigidbody2D>().velocity); // nothing kept from its last flight
+        p.Do("frames 120");
 
         p.Do("swipe 660 360 600 360 160", "frames 6");
         Assert.Equal(1f, Stats.chargedShots);
@@ -141,6 +145,7 @@ public class GameJobsTests
         Assert.True(Hero.swing >= 1f);
         p.Do("touch 640 360", "frames 30");
         Assert.Equal(1f, Stats.stickSwung);
+        Assert.Equal(1f, Stats.stickHits);
         Assert.False(walker.gameObject.activeSelf);
         Assert.Equal(1f, Stats.enemiesKilled);
 
@@ -170,9 +175,11 @@ public class GameJobsTests
         Player p = Play(null, "press TitleScreenController.ApplyUpgrade SpecialAttack1-1 False", "press TitleScreenController.ApplyUpgrade SpecialAttack2-1 False",
             "press TitleScreenController.ApplyUpgrade SpecialAttack3-1 False", "press TitleScreenController.ApplyUpgrade SpecialAttack4-1 False");
         Game.FillRage();
+        Game.combo = 6f;
         p.Do("frames 2", "key Alpha4", "frames 40");
         Assert.Equal(1f, Stats.specialPuckStorm);
         Assert.Equal(7f, Stats.pucksThrown);
+        Assert.Equal(6f, Game.combo); // the storm's own pucks are no misses
         Game.FillRage();
         p.Do("frames 2", "press SpecialAttackButton[1].ButtonPressed", "frames 40");
         Assert.Equal(1f, Stats.specialHowitzer);

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using SuperPuckJamData;
 using UnityEngine;
 using Xunit;
@@ -65,11 +64,14 @@ public class GameSceneTests
             Assert.Equal(boss, BossManager.bossManager.currentBoss);
             GameObject bossObject = BossManager.bossManager.currentBossObject;
             Component target = boss == Boss.Blimp ? bossObject.GetComponent<BlimpController>() : (Component)bossObject.GetComponent<JamboniController>();
-            FieldInfo entering = typeof(BlimpController).GetField("startup", BindingFlags.Instance | BindingFlags.NonPublic);
-            for (int i = 0; i < 100 && target is BlimpController && (bool)entering.GetValue(target); i++)
-                p.Do("frames 30"); // the blimp's entry run, which no hit ends
+            if (target is BlimpController blimp)
+            {
+                blimp.life = 25f; // a hit under 25 breaks the shield off
+                Contact(blimp, "OnTriggerEnter2D", LivePuck(), "Puc");
+                Assert.False(blimp.hasShield);
+            }
             target.GetType().GetField("life").SetValue(target, 1f);
-            Contact(target, "OnTriggerEnter2D", LivePuck(), "Puc");
+            Contact(target, "OnTriggerEnter2D", LivePuck(), "Puc"); // the blimp still in its entry run
             p.Do("frames 600");
             Assert.Equal(Boss.None, BossManager.bossManager.currentBoss);
         }

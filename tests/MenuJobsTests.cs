@@ -119,6 +119,7 @@ public class MenuJobsTests
         {
             p.Do("press TitleScreenController.ToggleStoreType");
             Assert.Equal((heading, rows, rows), (t.statScore.text, t.storeItems.Count, Engine.objects.Count(g => g.GetComponents<StoreItem>().Length > 0)));
+            Assert.All(t.storeItems.Where(r => r.code == null), row => Assert.False(row.buttonBuy.gameObject.activeSelf || row.buttonUpgrade.gameObject.activeSelf)); // headings
         }
         p.Do("press TitleScreenController.LoadConsumableStore");
         Assert.Equal(("Consumables", 0), (t.statScore.text, t.storeItems.Count));
@@ -184,13 +185,16 @@ public class MenuJobsTests
         Run.Start(data);
         Ring ring = GameCore.core.GenerateNewRing(5), sold = GameCore.core.GenerateNewRing(5);
         Pet pet = GameCore.core.GenerateNewPet(5);
+        GameCore.core.profile.events.Add(new SuperPuckJamData.Event { eventId = "sale", active = true, modifierPrimary = -.3f, modifierPrimaryVariable = "masterStoreDiscount",
+            startDate = DateTime.Now.AddDays(-1), expirationDate = DateTime.Now.AddDays(1) });
         GameCore.core.SaveProfile();
-        float gold = 20000;
+        float gold = 20000, discount = 1f + -.3f;
         Player p = Shop(data, gold, "LoadEquipmentStore");
-        float sale = Mathf.Round(sold.GetCost() / 2), ringUp = Mathf.Round(ring.GetCost() / 2) * 2, petUp = Mathf.Round(pet.GetCost() / 2) * 2;
+        float sale = Mathf.Round(sold.GetCost() * discount / 2), ringUp = Mathf.Round(ring.GetCost() * discount / 2) * 2, petUp = Mathf.Round(pet.GetCost() * discount / 2) * 2;
         p.Do("press " + Row(p, "Ring-2") + ".Sell", "press Button[confirmButton]", "press " + Row(p, "Ring-1") + ".Upgrade", "press Button[confirmButton]",
-            "press " + Row(p, "Pet-1") + ".Upgrade", "press Button[confirmButton]",
-            "press " + Row(p, "Ring-1") + ".Rename", "press InputField[renameText] Bob", "press Button[renameButton]",
+            "press " + Row(p, "Pet-1") + ".Upgrade", "press Button[confirmButton]");
+        Assert.Equal(GameCore.core.profile.rings[1].GetCost() * discount, Title(p).storeItems.Single(r => r.code == "Ring-1").cost); // the next upgrade's quote
+        p.Do("press " + Row(p, "Ring-1") + ".Rename", "press InputField[renameText] Bob", "press Button[renameButton]",
             "press " + Row(p, "Pet-1") + ".Rename", "press InputField[renameText] Rex", "press Button[renameButton]", "key Escape", "frames 1");
         Assert.True(Engine.quitRequested);
 
@@ -228,15 +232,15 @@ public class MenuJobsTests
         string data = Run.NewFolder();
         Player p = Run.Start(data);
         Statistics run = GameCore.core.statistics;
-        (run.gamesPlayed, run.totalScore, run.goldCollected, run.totalDistance, run.maximumCombo) = (1, 5000, 300, 42, 12);
+        (run.gamesPlayed, run.totalScore, run.goldCollected, run.totalDistance, run.maximumCombo) = (1, 5000, 300, 201.09999f, 12);
         GameCore.core.lastGameType = GameCore.core.gameType = GameType.Classic;
         Application.LoadLevel("GameOver");
         p.Do("frames 120");
         TitleScreenController t = Title(p);
-        Assert.Equal(("5000", "300", "42.0"), (t.statScore.text, t.statCoin.text, t.statDistance.text));
+        Assert.Equal(("5000", "300", "201.1"), (t.statScore.text, t.statCoin.text, t.statDistance.text));
         Assert.True(t.bestLabels[0].enabled && t.bestLabels[1].enabled && t.bestLabels[2].enabled);
         Assert.Equal("Classic", t.statisticItems[0].value);
-        Assert.Equal((5000L, 420L), (Engine.reportedScores["Score"], Engine.reportedScores["Distance"]));
+        Assert.Equal((5000L, 2011L), (Engine.reportedScores["Score"], Engine.reportedScores["Distance"]));
         Assert.True(Engine.reportedAchievements.ContainsKey("Newbie") && Engine.reportedAchievements.ContainsKey("Combo10"));
 
         p = Run.Start(data);
@@ -257,7 +261,11 @@ public class MenuJobsTests
     public void J11_TheStatisticsScreenCyclesItsSixViews()
     {
         Player p = Run.Start();
-        GameCore.core.profile.statisticsTotals.upgradesPurchased = 7;
+        Profile profile = GameCore.core.profile;
+        profile.statisticsTotals.upgradesPurchased = 7;
+        Statistics[] views = { profile.statsBest[0], profile.statsTotals[0], profile.statsBest[1], profile.statsTotals[1], profile.statisticsBest, profile.statisticsTotals };
+        for (int view = 0; view < views.Length; view++)
+            views[view].totalScore = view + 1; // each view its own score
         p.Do(Menu, "frames 2", "press TitleScreenController.Statistics", "frames 2");
         TitleScreenController t = Title(p);
         string[] headings = { "Bests (Classic)", "Totals (Classic)", "Bests (Casual)", "Totals (Casual)", "Bests (All)", "Totals (All)", "Bests (Classic)" };
@@ -265,6 +273,7 @@ public class MenuJobsTests
         {
             if (view > 0) p.Do("press TitleScreenController.LoadStatistics");
             Assert.Equal(headings[view], t.statScore.text);
+            Assert.Equal((view % views.Length + 1).ToString(), t.statisticItems.Single(i => i.title == "Score").value);
             Assert.Equal(t.statisticItems.Count, Engine.objects.Count(g => g.GetComponents<StatisticsItem>().Length > 0));
         }
         p.Do("press TitleScreenController.LoadStatistics", "press TitleScreenController.LoadStatistics", "press TitleScreenController.LoadStatistics",
@@ -361,7 +370,7 @@ public class MenuJobsTests
         for (int tap = 0; tap < 11; tap++) p.Do("press TitleScreenController.ResetProfile");
         Assert.Equal(id, GameCore.core.profile.id);
         p.Do("press TitleScreenController.ResetProfile");
-        Assert.Equal((0f, 0), (GameCore.core.profile.gold, GameCore.core.profile.events.Count));
+        Assert.Equal((0f, 0, "0"), (GameCore.core.profile.gold, GameCore.core.profile.events.Count, t.textGold.text));
         for (int tap = 0; tap < 6; tap++) p.Do("press TitleScreenController.EnableDebug");
         Assert.Equal(1, PlayerPrefs.GetInt("DebugMode"));
 

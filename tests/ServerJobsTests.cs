@@ -122,6 +122,14 @@ public class ServerJobsTests : IDisposable
         Assert.Equal(GoalSelectorMode.Weekly, panel.mode);
         Assert.Equal(goal.name, panel.goalDetailTitle.text);
         Assert.Equal(Mathf.Round(goal.gold).ToString(), panel.goalDetailGold.text);
+
+        panel.SwitchModes(1); // the arrow: Weekly, Events, then the Normal goals
+        p.Do("frames 60");
+        panel.SwitchModes(1);
+        p.Do("frames 60");
+        Assert.Equal(GoalSelectorMode.Normal, panel.mode);
+        Assert.All(p.core.profile.currentGoals[0], normal => Assert.Equal(Mathf.Round(normal.Value.gold).ToString(), panel.goalGold[normal.Key].text));
+        Assert.Empty(Engine.exceptions);
     }
 
     [Fact]

@@ -93,7 +93,7 @@ public class BlimpController : MonoBehaviour {
 	void Update() {
 		// Entry run: sweep left past x 0 with a blast, exit off the left edge at -35, come back to
 		// x 8, then start mode 0 at subMode 2 so it drops kegs right away.
-		if(startup) {
+		if(startup && !dying) {
 			localTime += Time.smoothDeltaTime;
 			if(mode == 0) {
 				if(myTransform.position.x > 0) {

@@ -1915,7 +1915,8 @@ public class GameController : MonoBehaviour
 		if (End.x < Start.x - 0.2f)
 		{
 			bool HowitzerMode = false;
-			puckMissCounter++;
+			if (!PuckStormPuck)
+				puckMissCounter++;
 			if (player.HowitzerMode > 0f)
 			{
 				HowitzerMode = true;
@@ -2573,7 +2574,6 @@ public class GameController : MonoBehaviour
 
 	public IEnumerator HitEnemySwing(EnemyController Enemy, Vector3 Location, float Damage)
 	{
-		ProgressManager.AddStickHits(1f);
 		if (Damage == 2f)
 		{
 			DisplayController.display.FlashSpecial("Critical Hit!", 0.15f, 1.5f);

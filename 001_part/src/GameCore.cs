@@ -270,6 +270,7 @@ public class GameCore : MonoBehaviour
 	public void ResetProfile()
 	{
 		CreateProfile();
+		CoinsChanged.Invoke();
 		SaveProfile();
 	}
 
@@ -574,7 +575,7 @@ public class GameCore : MonoBehaviour
 	/// </summary>
 	public void UpdateLeaderboard(SocialLeaderboard Leaderboard, float Value)
 	{
-		if (SocialAuthentication) { Social.ReportScore((long)Value, Leaderboard.ToString(), success => { }); }
+		if (SocialAuthentication) { Social.ReportScore((long)Mathf.Round(Value), Leaderboard.ToString(), success => { }); }
 	}
 	#endregion
 

@@ -609,9 +609,8 @@ public class GoalPanel : MonoBehaviour
 
 
             goalNames[goal.Key].text = goal.Value.name;
-            // This uses GameController's modifier, so GameController.game must exist when this
-            // runs.
-            goalGold[goal.Key].text = Mathf.Round(goal.Value.gold * GameController.game.masterGoldModifierGoals).ToString();
+            // Outside a match the title screen's gold modifier is used, as in ShowDetails.
+            goalGold[goal.Key].text = Mathf.Round(goal.Value.gold * (GameController.game == null ? TitleScreenController.title.masterGoldModifierGoals : GameController.game.masterGoldModifierGoals)).ToString();
             goalStatuses[goal.Key].text = (primaryGoal + secondaryGoal).ToString("#0") + "/" + (goal.Value.counterPrimaryGoal + goal.Value.counterSecondaryGoal);
             goalGoldImage[goal.Key].sprite = goldSprite;
 

@@ -76,9 +76,13 @@ public class StoreItem : MonoBehaviour
 
 	private void Refresh()
 	{
-		// Category and subtext rows have no item.
+		// Category and subtext rows have no item, and no buttons.
 		if (isPurchased == null)
+		{
+			foreach (Button button in new[] { buttonBuy, buttonSell, buttonUpgrade, buttonRename, buttonEquip, buttonUnequip })
+				button.gameObject.SetActive(false);
 			return;
+		}
 		bool purchased = isPurchased(itemID);
 		bool equipped = isEquipped != null && isEquipped(itemID);
 		bool showCost = false;

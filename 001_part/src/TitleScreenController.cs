@@ -2402,7 +2402,7 @@ public class TitleScreenController : MonoBehaviour
             // The row's title, description and cost are refreshed from the upgraded ring, so the
             // next quote starts from the new level's cost.
             Item.description = ring.GetDescription ();
-            Item.cost = ring.GetCost ();
+            Item.cost = ring.GetCost () * masterStoreDiscount;
         }
         else if (Item.code.StartsWith ("Pet-"))
         {
@@ -2413,7 +2413,7 @@ public class TitleScreenController : MonoBehaviour
             Item.title = pet.GetTitle ();
             Item.description = pet.GetDescription ();
             // Same refresh for a pet.
-            Item.cost = pet.GetCost ();
+            Item.cost = pet.GetCost () * masterStoreDiscount;
         }
 
         //Update it...

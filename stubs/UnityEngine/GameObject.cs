@@ -77,8 +77,9 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public T[] GetComponents<T>() => comps.Where(c => !c.destroyed).OfType<T>().ToArray();
 
-        Component Placeholder(Type type) =>
-            typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, true) : null;
+        // An abstract collider is answered with a box, as a prefab part's collider would be.
+        Component Placeholder(Type type) => type == typeof(Collider2D) ? AddComponent(typeof(BoxCollider2D), true)
+            : typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, true) : null;
 
         internal IEnumerable<GameObject> Tree(bool includeInactive)
         {

@@ -84,7 +84,11 @@ namespace UnityEngine
         public bool isKinematic
         {
             get => bodyType == RigidbodyType2D.Kinematic;
-            set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic;
+            set
+            {
+                bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic;
+                if (value) { velocity = Vector2.zero; angularVelocity = 0f; }
+            }
         }
         public Vector2 position
         {
