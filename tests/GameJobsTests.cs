@@ -119,6 +119,14 @@ public class GameJobsTests
         Assert.True(puck.GetComponent<Puck>().chargeMode >= 1f);
         Assert.True(puck.GetComponent<Puck>().triggerCollider != null && puck.GetComponent<Puck>().triggerCollider.enabled);
         Assert.Equal(Game.puckPool.initialSize, Game.puckPool.objects.Count);
+
+        Game.masterMegaCriticalPercentage = 1f;
+        Puck mega = LivePuck();
+        float width = mega.trailRenderer.startWidth;
+        mega.MakeCritical();
+        mega.Reset(); // reused
+        Assert.Equal(width, mega.trailRenderer.startWidth, 4);
+        Assert.False(mega.particleMegaCritical.activeSelf);
         Assert.Empty(Engine.exceptions);
     }
 
@@ -219,6 +227,10 @@ public class GameJobsTests
         Contact(Hero, "OnTriggerEnter2D", UnityEngine.Object.Instantiate(Game.tires, Game.offscreen, Quaternion.identity).GetComponent<Projectile>(), "Pro");
         Assert.Equal(Hero.maxLife - 1, Hero.life);
         Assert.Equal(1f, Stats.damageNeglected);
+        Projectile glass = UnityEngine.Object.Instantiate(Game.glass, Game.offscreen, Quaternion.identity).GetComponent<Projectile>();
+        glass.score = 50f;
+        Contact(Hero, "OnTriggerEnter2D", glass, "Pro");
+        Assert.Equal(0f, Game.score); // glass that hits the player is no kill
         Game.masterDamageAvoidPercentage = 0f;
 
         Hero.ShieldMode = 1f;
@@ -336,10 +348,19 @@ public class GameJobsTests
         EnemyController enemy = EnemyBesideHero();
         Collect(6, "Grenade");
         Assert.True(enemy.dying);
+        speed = Game.speed;
         Collect(5);
         p.Do("frames 2");
         Assert.True(Hero.invincible);
-        Assert.Equal(9f, Stats.itemsCollected);
+        p.Do("frames 120");
+        Collect(5); // a second speed potion during the first's boost
+        p.Do("frames 300");
+        Assert.True(Hero.invincible);
+        Assert.True(Game.speed > speed * 2f);
+        p.Do("frames 200");
+        Assert.False(Hero.invincible);
+        Assert.True(Game.speed < speed * 1.1f);
+        Assert.Equal(10f, Stats.itemsCollected);
         Assert.Empty(Engine.exceptions);
     }
 
@@ -376,8 +397,16 @@ public class GameJobsTests
     [Fact]
     public void PauseResumesAndTheQuitDialogRemembersItsToggle()
     {
-        Player p = Play();
+        Player p = Play(profile =>
+        {
+            for (int i = 0; i < 4; i++)
+                profile.events.Add(new SuperPuckJamData.Event { eventId = "e" + i, title = "Event " + i, active = true, expirationDate = DateTime.Now.AddDays(1) });
+        });
         p.Do("press GameController.Pause", "frames 30");
+        p.Do("press GoalPanel.SwitchModes -1", "frames 30"); // the goal panel's arrow: the events
+        Assert.Equal(GoalSelectorMode.Events, Game.panelGoals.mode);
+        Assert.Equal(new[] { "Event 0", "Event 1", "Event 2" }, Game.panelGoals.goalNames.Select(t => t.text));
+        p.Do("press GoalPanel.SwitchModes 1", "frames 30");
         float distance = Game.distance;
         Assert.True(Game.paused);
         Assert.Equal(0f, Time.timeScale);
@@ -462,7 +491,11 @@ public class GameJobsTests
     [Fact]
     public void TheRunsStatisticsAreCountedAndMoveItsGoals()
     {
-        Player p = Play();
+        Goal pets = new Goal { name = "Weekly", counterPrimaryVariable = "petLevelFound", counterPrimaryGoal = 10f, index = -10000 };
+        Player p = Play(profile => profile.activeSpecialGoals[-10000] = pets);
+        ProgressManager.SetPetLevel(2f);
+        ProgressManager.SetPetLevel(3f);
+        Assert.Equal(3f, pets.counterPrimary); // the best pet level, not a sum
         p.Do("swipe 660 360 600 360", "frames 30", "swipe 660 360 600 360", "frames 90", "touch 640 360", "frames 30");
         Contact(EnemyBesideHero(), "OnTriggerEnter2D", LivePuck(), "Puc");
         Game.ThrowBottle(0f);

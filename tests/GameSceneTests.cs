@@ -54,7 +54,7 @@ public class GameSceneTests
     public void ABossPhaseStartsItsBossIsKilledAndCounted()
     {
         Player p = Play();
-        foreach (Boss boss in new[] { Boss.Blimp, Boss.Jamboni })
+        foreach (Boss boss in new[] { Boss.Blimp, Boss.Jamboni, Boss.Blimp })
         {
             Game.gameMode = GameMode.Normal;
             Game.gameModeTimer = 0f;
@@ -69,15 +69,26 @@ public class GameSceneTests
                 blimp.life = 25f; // a hit under 25 breaks the shield off
                 Contact(blimp, "OnTriggerEnter2D", LivePuck(), "Puc");
                 Assert.False(blimp.hasShield);
+                if (blimp.level > 0) // the second blimp: its entry run ends, then it rams
+                {
+                    while (blimp.mode != 0 || blimp.subMode != 2) p.Do("frames 1");
+                    blimp.NewMode(1, 2);
+                    blimp.life -= 20f; // this attack's damage limit, reached as it passes x 0.5
+                    blimp.myTransform.position = new Vector3(0.4f, blimp.myTransform.position.y, 0f);
+                    p.Do("frames 1");
+                    Assert.Equal(3, blimp.subMode);
+                    Assert.Equal(Hero.maxLife, Hero.life);
+                    blimp.HitDelay(1f, 0.1f); // a wave's hit, landing as it dies
+                }
             }
             target.GetType().GetField("life").SetValue(target, 1f);
-            Contact(target, "OnTriggerEnter2D", LivePuck(), "Puc"); // the blimp still in its entry run
+            Contact(target, "OnTriggerEnter2D", LivePuck(), "Puc"); // the first blimp still in its entry run
             p.Do("frames 600");
             Assert.Equal(Boss.None, BossManager.bossManager.currentBoss);
         }
-        Assert.Equal(1f, Stats.blimpBossesKilled);
+        Assert.Equal(2f, Stats.blimpBossesKilled);
         Assert.Equal(1f, Stats.jambonisKilled);
-        Assert.Equal(2f, Stats.enemiesKilled);
+        Assert.Equal(3f, Stats.enemiesKilled);
         Assert.Empty(Engine.exceptions);
     }
 

@@ -44,11 +44,14 @@ public class ActiveMessageController : MonoBehaviour {
 		yield return www;
 		// On a failed download the pop-up still shows, keeping the existing background.
 		if (string.IsNullOrEmpty(www.error)) {
-			background.sprite = Sprite.Create (www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f), 100);
+			// Each read of www.texture makes a new texture, so it is read once.
+			Texture2D texture = www.texture;
+			background.sprite = Sprite.Create (texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f), 100);
 			background.type = Image.Type.Simple;
 			background.color = Color.white;
 			background.preserveAspect = preserveAspect;
 		}
+		www.Dispose();
 		StartCoroutine(Display());
 	}
 

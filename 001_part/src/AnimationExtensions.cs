@@ -50,6 +50,11 @@ public static class AnimationExtensions
 			}
 		} else {
 			animation.Play(clipName);
+			// On game time the clip ends after its length.
+			yield return new WaitForSeconds(animation[clipName].length);
+			if (onComplete != null) {
+				onComplete();
+			}
 		}
     }
 }

@@ -59,13 +59,17 @@ public class BackgroundController : MonoBehaviour {
 		crowdTransform = new Transform[crowd.Length];
 		crowdFarTransform = new Transform[crowdFar.Length];
 		// Assumes the board object has at least 5 sprite children and the others at least 3; fewer
-		// throws here.
-		for (int i = 0 ; i < 5 ; i ++) {
+		// throws in Update. Every child is kept, since Move rotates the whole row.
+		for (int i = 0 ; i < boards.Length ; i ++) {
 			boardsTransform[i] = boards[i].transform;
 		}
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < ice.Length; i++) {
 			iceTransform[i] = ice[i].transform;
+		}
+		for (int i = 0; i < crowd.Length; i++) {
 			crowdTransform[i] = crowd[i].transform;
+		}
+		for (int i = 0; i < crowdFar.Length; i++) {
 			crowdFarTransform[i] = crowdFar[i].transform;
 		}
 		originBoard = boardsTransform[0].position;

@@ -64,6 +64,7 @@ public class Beer : MonoBehaviour {
 			this.disabled = true;
 			this.colliderMain.enabled = false;
 			this.rigidBody2D.isKinematic = true;
+			this.rigidBody2D.velocity = Vector2.zero;
 			float modifier = Random.Range(1.00f, 1.25f);
 			// Both axes are taken from x, which flattens a tall, airborne splash into a wide
 			// puddle.

@@ -186,8 +186,8 @@ public class BlimpController : MonoBehaviour {
 						NextSubMode();
 					}
 					// Ram attack: reaching x 0.5 counts as a hit on the player, for 2 damage, and
-					// then the ship leaves.
-					if(myTransform.position.x < .5f) {
+					// then the ship leaves. A ship already leaving on damage does not ram.
+					else if(myTransform.position.x < .5f) {
 						GameController.game.player.Hit(2, true, true);
 						BlastOff();
 						NextSubMode();
@@ -390,8 +390,8 @@ public class BlimpController : MonoBehaviour {
 
 	public void HitDelay(float Damage, float Delay)
 	{
-		// Delayed hits are ignored during the entry and once life is gone. Life is checked again
-		// after the delay, so several pending hits can all land after death.
+		// Delayed hits are ignored during the entry and once life is gone. Hits still pending
+		// when the ship dies land on a dying ship, which Hit ignores.
 		if (!startup && life > 0)
 		{
 			StartCoroutine(HitDelaySub(Damage, Delay));
@@ -405,6 +405,9 @@ public class BlimpController : MonoBehaviour {
 	}
 
 	public void Hit(float Damage) {
+		if(dying) {
+			return;
+		}
 		life -= Damage;
 		ProgressManager.AddDamageDealt(Damage);
 		GameCore.core.PlaySound("EnemyHit1", myTransform.position, Random.Range(.95f, 1.1f));

@@ -36,6 +36,10 @@ public class ButtonEffect : MonoBehaviour {
 
 	public void Initialize () {
 		text = GetComponentsInChildren<Text>();
+		textOriginalColor = new Color[text.Length];
+		for (int i = 0; i < text.Length; i++) {
+			textOriginalColor[i] = text[i].color;
+		}
 		if (spriteMode) {
 			// Components on the object itself are also returned by GetComponentsInChildren, so the
 			// root can appear twice. Both copies get the same color, so this does no harm.
@@ -50,10 +54,6 @@ public class ButtonEffect : MonoBehaviour {
 			imageOriginalColor = new Color[image.Length];
 			for (int i = 0; i < image.Length; i++) {
 				imageOriginalColor[i] = image[i].color;
-			}
-			textOriginalColor = new Color[text.Length];
-			for (int i = 0; i < text.Length; i++) {
-				textOriginalColor[i] = text[i].color;
 			}
 		}
 		buttonPulseCount = buttonPulseOffset;

@@ -28,6 +28,10 @@ public class ComboEffect : MonoBehaviour {
 	public void Initialize () {
 		myRectTransform = gameObject.GetComponent<RectTransform>();
 		text = GetComponentsInChildren<Text>();
+		textOriginalColor = new Color[text.Length];
+		for (int i = 0; i < text.Length; i++) {
+			textOriginalColor[i] = text[i].color;
+		}
 		if (spriteMode) {
 			sprite = GetComponents<SpriteRenderer>().Concat(GetComponentsInChildren<SpriteRenderer>()).ToArray();
 			imageOriginalColor = new Color[sprite.Length];
@@ -39,10 +43,6 @@ public class ComboEffect : MonoBehaviour {
 			imageOriginalColor = new Color[image.Length];
 			for (int i = 0; i < image.Length; i++) {
 				imageOriginalColor[i] = image[i].color;
-			}
-			textOriginalColor = new Color[text.Length];
-			for (int i = 0; i < text.Length; i++) {
-				textOriginalColor[i] = text[i].color;
 			}
 		}
 		// Starts hidden. Flash shows it.
@@ -79,7 +79,7 @@ public class ComboEffect : MonoBehaviour {
 			myRectTransform.localScale = new Vector3((i*(10f + comboMult*.5f) + start)*.012f,(i*(10f + comboMult*.5f) + start)*.012f,1f);
 			yield return 0;
 			if (key != keyComboFlash) {
-				break;
+				yield break;
 			}
 			myRectTransform.Translate(0f,-.0025f,0f);
 		}
@@ -87,7 +87,7 @@ public class ComboEffect : MonoBehaviour {
 			myRectTransform.localScale = new Vector3((i*(10f + comboMult*.5f) + start)*.012f,(i*(10f + comboMult*.5f) + start)*.012f,1f);;
 			yield return 0;
 			if (key != keyComboFlash) {
-				break;
+				yield break;
 			}
 			myRectTransform.Translate(0f,-.0025f,0f);
 		}
@@ -97,7 +97,7 @@ public class ComboEffect : MonoBehaviour {
 			myRectTransform.localScale = new Vector3((i*(10f + comboMult*.5f) + start)*.012f,(i*(10f + comboMult*.5f) + start)*.012f,1f);;
 			yield return wait;
 			if (key != keyComboFlash) {
-				break;
+				yield break;
 			}
 			myRectTransform.Translate(0f,-.005f,0f);
 		}

@@ -456,7 +456,7 @@ public class DisplayController : MonoBehaviour {
 		objRect.SetParent (this.canvasTransform);
 		objRect.localScale = new Vector3 (1f, 1f, 1f);
 		objRect.anchoredPosition = new Vector2 (0f, 100f);
-		objGoal.RefreshBoss(BossName, "Boss!");
+		objGoal.RefreshBoss(BossName, Title);
 		objFade.FadeIn(0.5f);
 		yield return StartCoroutine(GameCore.core.timeScaleIndependentUpdate.TimeScaleIndependentWaitForSeconds (2f));
 		objFade.FadeOut(0.75f);

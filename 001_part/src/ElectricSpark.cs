@@ -58,8 +58,9 @@ public class ElectricSpark : MonoBehaviour {
 		rigidBody2D.AddForce(new Vector2(Random.Range(-.3f,.3f),Random.Range(-.2f,.2f)),ForceMode2D.Impulse);
 		trailRenderer.material.color = Color.white;
 		life = originalLife + Random.Range(0,20);
-		// This timer is not cancelled, so one left from an earlier use can deactivate a reused
-		// spark early.
+		// A timer left from an earlier use is cancelled, so it cannot deactivate a reused spark
+		// early.
+		CancelInvoke();
 		Invoke("Inactivate",5f);
 	}
 	

@@ -16,8 +16,10 @@ public class FadeInOut : MonoBehaviour {
 	public bool fadeText;
 	public bool fadeImages;
 	public float fadeOutScaleFactor;
+	float originalScale;
 
 	void Awake () {
+		originalScale = transform.localScale.x;
 		text = GetComponentsInChildren<Text>();
 		image = GetComponentsInChildren<Image>();
 		InitializeColors();
@@ -49,11 +51,11 @@ public class FadeInOut : MonoBehaviour {
 			yield return StartCoroutine(GameCore.core.timeScaleIndependentUpdate.TimeScaleIndependentWaitForSeconds(Delay));
 		}
 		Transform me = transform;
-		float scale = me.localScale.x;
+		float scale = originalScale;
 		float t = 0;
 		// A step is 0.015 s, so FadeTime 0.3 takes about 20 steps. FadeTime must be above 0, or t
-		// never grows.
-		while (t <= 1f) {
+		// never grows. The last step reaches t 1 or passes it, and the lerps stop at 1.
+		while (t < 1f + .015f/FadeTime) {
 			for (int i = 0; i < text.Length; i++) {
 				text[i].color = Color.Lerp(fadeInColor,textOriginalColor[i],t);
 			}
@@ -61,9 +63,8 @@ public class FadeInOut : MonoBehaviour {
 				image[i].color = Color.Lerp(fadeInColor,imageOriginalColor[i],t);
 			}
 			if (fadeOutScaleFactor > 0f) {
-				// Scales from fadeOutScaleFactor*scale back to the scale read at start. The start
-				// scale is read when the coroutine begins, so a scale left over from a fade-out is
-				// taken as the full size.
+				// Scales from fadeOutScaleFactor*scale back to the scale read in Awake, so a scale
+				// left over from a fade-out is not taken as the full size.
 				float mult = Mathf.Lerp(scale,fadeOutScaleFactor*scale, 1f - t);
 				me.localScale = new Vector3(mult,mult,1f);
 			}
@@ -80,7 +81,7 @@ public class FadeInOut : MonoBehaviour {
 		Transform me = transform;
 		float scale = me.localScale.x;
 		float t = 0;
-		while (t <= 1f) {
+		while (t < 1f + .015f/FadeTime) {
 			for (int i = 0; i < text.Length; i++) {
 				text[i].color = Color.Lerp(textOriginalColor[i],fadeOutColor,t);
 			}

@@ -114,6 +114,8 @@ public class GameController : MonoBehaviour
 	public bool gameOver;
 	public bool paused;
 	public float speed;
+	private int speedPotions; // Speed potions running; the last to end restores speedBeforePotions.
+	private float speedBeforePotions;
 	public float gameTime;
 
 	public float distance;
@@ -743,9 +745,8 @@ public class GameController : MonoBehaviour
 		frameRate = 1/frameRateDeltaTime;
         #endregion
         #region Testing Backdoors
-		// GetKey, not GetKeyDown: holding Escape toggles pause on every frame that is not
-		// time-scaled.
-		if (Input.GetKey(KeyCode.Escape))
+		// GetKeyDown: a held Escape toggles pause once.
+		if (Input.GetKeyDown(KeyCode.Escape))
 			Pause ();
 		if (Input.GetKeyDown(KeyCode.Alpha4) && specialButtons[0].button.interactable)
 			specialButtons[0].ButtonPressed();
@@ -2512,9 +2513,9 @@ public class GameController : MonoBehaviour
 						{
 							Targets++;
 							// Damage is the stick damage times the critical factor, plus the
-							// charge level. HitEnemySwing marks it critical only when the result
-							// is exactly 2.
-							StartCoroutine(HitEnemySwing(enemyController, player.myTransform.position + new Vector3(2f, 0f, 0f), masterStickDamage * Damage + chargeMode));
+							// charge level. HitEnemySwing marks it critical when the critical
+							// factor rolled 2.
+							StartCoroutine(HitEnemySwing(enemyController, player.myTransform.position + new Vector3(2f, 0f, 0f), masterStickDamage * Damage + chargeMode, Damage == 2));
 						}
 					}
 				}
@@ -2572,9 +2573,9 @@ public class GameController : MonoBehaviour
 		}
 	}
 
-	public IEnumerator HitEnemySwing(EnemyController Enemy, Vector3 Location, float Damage)
+	public IEnumerator HitEnemySwing(EnemyController Enemy, Vector3 Location, float Damage, bool Critical)
 	{
-		if (Damage == 2f)
+		if (Critical)
 		{
 			DisplayController.display.FlashSpecial("Critical Hit!", 0.15f, 1.5f);
 			ProgressManager.AddCriticalStickHits(1f);
@@ -3174,18 +3175,23 @@ public class GameController : MonoBehaviour
 		// The mode timer is shortened so scripted phases last the same distance at higher speed.
 		gameModeTimer /= Factor;
 		StartCoroutine(player.SpeedPotion(Time, Factor));
-		float originalSpeed = speed;
-		speed *= Factor;
+		// A potion taken during another's boost starts from the speed before the first one.
+		if (speedPotions++ == 0)
+			speedBeforePotions = speed;
+		float originalSpeed = speedBeforePotions;
+		speed = originalSpeed * Factor;
 		// Holds the boosted speed, then eases back to normal over the last second. Example: factor
-		// 2.5 at x = 0.5 gives 1.75 times normal speed.
+		// 2.5 at x = 0.5 gives 1.75 times normal speed. Only the last potion running eases.
 		for(float x = Time; x >= 0 ; x -= 0.1f)
 		{
-			if (x < 1)
+			if (x < 1 && speedPotions == 1)
 				speed = originalSpeed + originalSpeed * ((Factor - 1) * x);
 			yield return wait0_1;
 		}
-		// Restores the speed from the start. Slow items picked up during the boost are lost.
-		speed = originalSpeed;
+		// The last potion to end restores the speed from the start. Slow items picked up during
+		// the boost are lost.
+		if (--speedPotions == 0)
+			speed = originalSpeed;
 	}
 
 	public void SpecialAttack(string Name)

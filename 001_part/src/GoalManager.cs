@@ -173,7 +173,7 @@ public static class GoalManager
 	private static void RegisterCounter(string Variable, Action<float> Updated, Action<float> Set)
 	{
 		if (!string.IsNullOrEmpty(Variable))
-			ProgressManager.RegisterEvent(Variable, Variable != "maximumCombo" && Variable != "ringLevelFound" ? Updated : Set);
+			ProgressManager.RegisterEvent(Variable, Variable != "maximumCombo" && Variable != "ringLevelFound" && Variable != "petLevelFound" ? Updated : Set);
 	}
 
 	private static Goal NewGoal(int Template, float Scale, float GoldScale)

@@ -477,11 +477,12 @@ public class GoalPanel : MonoBehaviour
     public IEnumerator Refresh()
     {
         // Keys are assigned 0, 1, 2... in insertion order, so event keys match slot indexes. Only
-        // active events whose displayMode is null or contains "I" are kept.
+        // active events whose displayMode is null or contains "I" are kept, the first three, one
+        // a slot.
         events = new Dictionary<int, Event>();
         foreach(Event ev in GameCore.core.profile.events)
         {
-            if (ev.active)
+            if (ev.active && events.Count < 3)
             {
                 if (ev.displayMode == null || ev.displayMode.Contains("I"))
                 {

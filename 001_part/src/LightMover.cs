@@ -60,7 +60,7 @@ public class LightMover : MonoBehaviour {
 					jumpHeight = 0.0f;
 				}
 				myTransform.position = myTransform.position + new Vector3(0, (Mathf.Abs(Mathf.Sin(jumpHeight)))/1.8f, 0);
-				myTransform.localRotation = Quaternion.Euler(0, 0, myTransform.localRotation.z + (5.0f + -Mathf.Abs(Mathf.Sin(jumpHeight-0.25f)*15.0f)));
+				myTransform.localRotation = Quaternion.Euler(0, 0, myTransform.localEulerAngles.z + (5.0f + -Mathf.Abs(Mathf.Sin(jumpHeight-0.25f)*15.0f)));
 				if (jumpHeight < 0.3f || jumpHeight > 2.85f) {
 					SpecialEffectController.specialEffects.InstantiateSpark(myTransform.position+sparkOffset, myRenderer.sortingOrder+1);
 				}

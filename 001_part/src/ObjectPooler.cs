@@ -74,7 +74,7 @@ public class ObjectPooler : MonoBehaviour
 	{
 		// Find an inactive instance.
 		for (int i = 0; i < 15; i++) {
-			randomInt = Random.Range (0, size-1);
+			randomInt = Random.Range (0, size);
 			if (!objects[randomInt].activeInHierarchy) {
 				return objects[randomInt];
 			}
@@ -103,7 +103,8 @@ public class ObjectPooler : MonoBehaviour
 		else {
 			randomFloat = Random.Range(0.0f, 1.0f);
 			for (int i = 0; i < pooledObjects.Length; i++) {
-				if (randomFloat < objectProbability[i]) {
+				// The last prefab also takes a roll of exactly 1.
+				if (randomFloat < objectProbability[i] || i == pooledObjects.Length - 1) {
 					return (GameObject)Instantiate(pooledObjects[i]);
 				}
 				else {

@@ -192,6 +192,7 @@ public class PlayerController : MonoBehaviour
 	private float enforcerMode = 0f;			//Current time of enforcer mode
 	private float waveMode = 0f;				//Current time of wave mode
 	private float shieldMode = 0f;				//Current time of shield mode
+	private int speedPotions = 0;				//Speed potions running; only the last to end resets
 
 	private Vector3 playerPosition;				//Position of player at start
 	private Vector3 arrowHeadPosition;			//Position of arrowhead at start
@@ -876,6 +877,7 @@ public class PlayerController : MonoBehaviour
 		this.speedBall.gameObject.SetActive(true);
 		this.animator.speed = Factor;
 		this.invincible = true;
+		this.speedPotions++;
 
 		//Track and update changing speed during this powerup
 		this.speedUp = Factor;
@@ -894,7 +896,7 @@ public class PlayerController : MonoBehaviour
 			// The loop lasts about Time seconds, since x drops 0.03 per 0.03 s wait. The last
 			// second tapers linearly: with Factor 2, x = 0.5 gives speed 1.5 and half the
 			// emission.
-			if (x < 1)
+			if (x < 1 && this.speedPotions == 1)
 			{
 				//Taper off powerup and show that it is ending
 				this.animator.speed = (1 + (Factor - 1) * (x));
@@ -915,7 +917,9 @@ public class PlayerController : MonoBehaviour
 			yield return this.wait0_03;
 		}
 
-		//Reset this speed potion
+		//Reset this speed potion, unless another one is still running
+		if (--this.speedPotions > 0)
+			yield break;
 		this.speedBallTransform.localPosition = originalLocalPosition;
 		this.speedBall.gameObject.SetActive(false);
 		// The rates and position read at entry are restored here.

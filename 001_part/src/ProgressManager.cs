@@ -1210,11 +1210,10 @@ public class ProgressManager : MonoBehaviour
                 // A null or empty variable name means the goal has no counter in this slot.
                 if (pair.Value.counterPrimaryVariable != null && pair.Value.counterPrimaryVariable != string.Empty)
                 {
-                    // maximumCombo and ringLevelFound get the Set handler rather than the Updated
-                    // handler because their notifications carry a new record value, not an
-                    // increment. petLevelFound is also a record (SetPetLevel) but is not in this
-                    // test, so a goal counting it gets the Updated handler.
-                    if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound")
+                    // maximumCombo, ringLevelFound and petLevelFound get the Set handler rather
+                    // than the Updated handler because their notifications carry a new record
+                    // value, not an increment.
+                    if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound" && pair.Value.counterPrimaryVariable != "petLevelFound")
                     {
                         // Each call adds another copy of the handler, since multicast delegates
                         // accept duplicates. Calling RegisterGoalEvents twice without
@@ -1228,7 +1227,7 @@ public class ProgressManager : MonoBehaviour
                 }
                 if (pair.Value.counterSecondaryVariable != null && pair.Value.counterSecondaryVariable != string.Empty)
                 {
-                    if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound")
+                    if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound" && pair.Value.counterSecondaryVariable != "petLevelFound")
                     {
                         ProgressManager.RegisterEvent(pair.Value.counterSecondaryVariable, new Action<float>(pair.Value.SecondaryUpdated));
                     }
@@ -1239,7 +1238,7 @@ public class ProgressManager : MonoBehaviour
                 }
                 if (pair.Value.counterTertiaryVariable != null && pair.Value.counterTertiaryVariable != string.Empty)
                 {
-                    if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound")
+                    if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound" && pair.Value.counterTertiaryVariable != "petLevelFound")
                     {
                         ProgressManager.RegisterEvent(pair.Value.counterTertiaryVariable, new Action<float>(pair.Value.TertiaryUpdated));
                     }
@@ -1261,7 +1260,7 @@ public class ProgressManager : MonoBehaviour
                 {
                     if (pair.Value.counterPrimaryVariable != null && pair.Value.counterPrimaryVariable != string.Empty)
                     {
-                        if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound")
+                        if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound" && pair.Value.counterPrimaryVariable != "petLevelFound")
                         {
                             ProgressManager.RegisterEvent(pair.Value.counterPrimaryVariable, new Action<float>(pair.Value.PrimaryUpdated));
                         }
@@ -1272,7 +1271,7 @@ public class ProgressManager : MonoBehaviour
                     }
                     if (pair.Value.counterSecondaryVariable != null && pair.Value.counterSecondaryVariable != string.Empty)
                     {
-                        if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound")
+                        if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound" && pair.Value.counterSecondaryVariable != "petLevelFound")
                         {
                             ProgressManager.RegisterEvent(pair.Value.counterSecondaryVariable, new Action<float>(pair.Value.SecondaryUpdated));
                         }
@@ -1283,7 +1282,7 @@ public class ProgressManager : MonoBehaviour
                     }
                     if (pair.Value.counterTertiaryVariable != null && pair.Value.counterTertiaryVariable != string.Empty)
                     {
-                        if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound")
+                        if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound" && pair.Value.counterTertiaryVariable != "petLevelFound")
                         {
                             ProgressManager.RegisterEvent(pair.Value.counterTertiaryVariable, new Action<float>(pair.Value.TertiaryUpdated));
                         }
@@ -1308,7 +1307,7 @@ public class ProgressManager : MonoBehaviour
             {
                 if (pair.Value.counterPrimaryVariable != null && pair.Value.counterPrimaryVariable != string.Empty)
                 {
-                    if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound")
+                    if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound" && pair.Value.counterPrimaryVariable != "petLevelFound")
                     {
                         // A freshly built delegate removes an earlier one because delegate
                         // equality compares target and method, not the delegate instance.
@@ -1321,7 +1320,7 @@ public class ProgressManager : MonoBehaviour
                 }
                 if (pair.Value.counterSecondaryVariable != null && pair.Value.counterSecondaryVariable != string.Empty)
                 {
-                    if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound")
+                    if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound" && pair.Value.counterSecondaryVariable != "petLevelFound")
                     {
                         ProgressManager.UnRegisterEvent(pair.Value.counterSecondaryVariable, new Action<float>(pair.Value.SecondaryUpdated));
                     }
@@ -1332,7 +1331,7 @@ public class ProgressManager : MonoBehaviour
                 }
                 if (pair.Value.counterTertiaryVariable != null && pair.Value.counterTertiaryVariable != string.Empty)
                 {
-                    if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound")
+                    if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound" && pair.Value.counterTertiaryVariable != "petLevelFound")
                     {
                         ProgressManager.UnRegisterEvent(pair.Value.counterTertiaryVariable, new Action<float>(pair.Value.TertiaryUpdated));
                     }
@@ -1352,7 +1351,7 @@ public class ProgressManager : MonoBehaviour
                 {
                     if (pair.Value.counterPrimaryVariable != null && pair.Value.counterPrimaryVariable != string.Empty)
                     {
-                        if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound")
+                        if (pair.Value.counterPrimaryVariable != "maximumCombo" && pair.Value.counterPrimaryVariable != "ringLevelFound" && pair.Value.counterPrimaryVariable != "petLevelFound")
                         {
                             ProgressManager.UnRegisterEvent(pair.Value.counterPrimaryVariable, new Action<float>(pair.Value.PrimaryUpdated));
                         }
@@ -1363,7 +1362,7 @@ public class ProgressManager : MonoBehaviour
                     }
                     if (pair.Value.counterSecondaryVariable != null && pair.Value.counterSecondaryVariable != string.Empty)
                     {
-                        if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound")
+                        if (pair.Value.counterSecondaryVariable != "maximumCombo" && pair.Value.counterSecondaryVariable != "ringLevelFound" && pair.Value.counterSecondaryVariable != "petLevelFound")
                         {
                             ProgressManager.UnRegisterEvent(pair.Value.counterSecondaryVariable, new Action<float>(pair.Value.SecondaryUpdated));
                         }
@@ -1374,7 +1373,7 @@ public class ProgressManager : MonoBehaviour
                     }
                     if (pair.Value.counterTertiaryVariable != null && pair.Value.counterTertiaryVariable != string.Empty)
                     {
-                        if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound")
+                        if (pair.Value.counterTertiaryVariable != "maximumCombo" && pair.Value.counterTertiaryVariable != "ringLevelFound" && pair.Value.counterTertiaryVariable != "petLevelFound")
                         {
                             ProgressManager.UnRegisterEvent(pair.Value.counterTertiaryVariable, new Action<float>(pair.Value.TertiaryUpdated));
                         }
@@ -1396,7 +1395,7 @@ public class ProgressManager : MonoBehaviour
     {
         if (goal.counterPrimaryVariable != null && goal.counterPrimaryVariable != string.Empty)
         {
-            if (goal.counterPrimaryVariable != "maximumCombo" && goal.counterPrimaryVariable != "ringLevelFound")
+            if (goal.counterPrimaryVariable != "maximumCombo" && goal.counterPrimaryVariable != "ringLevelFound" && goal.counterPrimaryVariable != "petLevelFound")
             {
                 ProgressManager.UnRegisterEvent(goal.counterPrimaryVariable, new Action<float>(goal.PrimaryUpdated));
             }
@@ -1407,7 +1406,7 @@ public class ProgressManager : MonoBehaviour
         }
         if (goal.counterSecondaryVariable != null && goal.counterSecondaryVariable != string.Empty)
         {
-            if (goal.counterSecondaryVariable != "maximumCombo" && goal.counterSecondaryVariable != "ringLevelFound")
+            if (goal.counterSecondaryVariable != "maximumCombo" && goal.counterSecondaryVariable != "ringLevelFound" && goal.counterSecondaryVariable != "petLevelFound")
             {
                 ProgressManager.UnRegisterEvent(goal.counterSecondaryVariable, new Action<float>(goal.SecondaryUpdated));
             }
@@ -1418,7 +1417,7 @@ public class ProgressManager : MonoBehaviour
         }
         if (goal.counterTertiaryVariable != null && goal.counterTertiaryVariable != string.Empty)
         {
-            if (goal.counterTertiaryVariable != "maximumCombo" && goal.counterTertiaryVariable != "ringLevelFound")
+            if (goal.counterTertiaryVariable != "maximumCombo" && goal.counterTertiaryVariable != "ringLevelFound" && goal.counterTertiaryVariable != "petLevelFound")
             {
                 ProgressManager.UnRegisterEvent(goal.counterTertiaryVariable, new Action<float>(goal.TertiaryUpdated));
             }

@@ -95,6 +95,7 @@ public class Projectile : MonoBehaviour {
 				GameController.game.HitGlass(this,myTransform.position, HitGround, HitPlayer);
 				// Gla destroys itself directly on a player hit, without the dying check below.
 				Destroy(gameObject);
+				return;
 			} break;
 			case "TSh": if (HitPlayer) { Disable(); } break;
 			case "Sti": if (HitPlayer) { Disable(); } break;

@@ -139,9 +139,9 @@ public class Puck : MonoBehaviour {
 			criticalMode = false;
 			damageMultiplier = 1.0f;
 			particleCritical.SetActive(false);
-			// Removes only the normal-crit width; a mega crit added 0.12 and its particle is not
-			// turned off here.
-			trailRenderer.startWidth -= 0.1f;
+			// A mega crit added 0.12 to the width and showed its own particle.
+			trailRenderer.startWidth -= particleMegaCritical.activeSelf ? 0.12f : 0.1f;
+			particleMegaCritical.SetActive(false);
 		}
 		
 		if (howitzerMode) {
@@ -164,6 +164,7 @@ public class Puck : MonoBehaviour {
 		if (rainbowMode) {
 			rainbowMode = false;
 			trailRenderer.colorGradient = normalGradient;
+			spriteRenderer.color = Color.white;
 		}
 
 		trailRenderer.time = 0.15f;

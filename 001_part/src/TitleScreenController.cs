@@ -385,7 +385,7 @@ public class TitleScreenController : MonoBehaviour
 					HZVideoAd.Show ();
 				}
 				//If a video isn't available, show an interstitial.
-				else if (HZIncentivizedAd.IsAvailable ())
+				else if (HZInterstitialAd.IsAvailable ())
 				{
 					//Increase the count and show the interstitial.
 					GameCore.core.adsShown++;

@@ -96,6 +96,7 @@ public class Player
     static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>
     {
         { "items", 16 }, { "helpPages", 4 }, { "bestLabels", 12 }, { "pooledObjects", 1 }, { "specialButtons", 4 }, { "lifeIcon", 2 },
+        { "goalButtons", 3 }, { "goalNames", 3 }, { "goalStatuses", 3 }, { "goalGold", 3 }, { "goalGoldImage", 3 },
     };
 
     public readonly TextWriter output;
