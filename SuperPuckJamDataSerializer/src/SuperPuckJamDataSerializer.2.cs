@@ -5,6 +5,134 @@ using SuperPuckJamData;
 
 public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 {
+  /// <summary>
+  /// Writes Event in its own numbering: title is 15 and message is 16 here, but 2 and 3 in
+  /// ActiveMessage. Changing a number breaks Event data that is already saved.
+  /// </summary>
+  private static void Write(global::SuperPuckJamData.Event obj, global::ProtoBuf.ProtoWriter dest) {
+    if (obj.GetType() != typeof(global::SuperPuckJamData.Event)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SuperPuckJamData.Event), obj.GetType());
+    int? id = obj.id;
+    if ((id != null && id != default(int))) {
+        int newitem__id = id.GetValueOrDefault();
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__id, dest);
+    }
+    else {}
+    string eventId = obj.eventId;
+    if (eventId != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(eventId, dest);
+    }
+    string name = obj.name;
+    if (name != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(name, dest);
+    }
+    float? modifierPrimary = obj.modifierPrimary;
+    if ((modifierPrimary != null && modifierPrimary != default(float))) {
+        float newitem__modifierPrimary = modifierPrimary.GetValueOrDefault();
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Fixed32, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierPrimary, dest);
+    }
+    else {}
+    float? modifierSecondary = obj.modifierSecondary;
+    if ((modifierSecondary != null && modifierSecondary != default(float))) {
+        float newitem__modifierSecondary = modifierSecondary.GetValueOrDefault();
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Fixed32, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierSecondary, dest);
+    }
+    else {}
+    float? modifierTertiary = obj.modifierTertiary;
+    if ((modifierTertiary != null && modifierTertiary != default(float))) {
+        float newitem__modifierTertiary = modifierTertiary.GetValueOrDefault();
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Fixed32, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierTertiary, dest);
+    }
+    else {}
+    string modifierPrimaryVariable = obj.modifierPrimaryVariable;
+    if (modifierPrimaryVariable != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(modifierPrimaryVariable, dest);
+    }
+    string modifierSecondaryVariable = obj.modifierSecondaryVariable;
+    if (modifierSecondaryVariable != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(modifierSecondaryVariable, dest);
+    }
+    string modifierTertiaryVariable = obj.modifierTertiaryVariable;
+    if (modifierTertiaryVariable != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(modifierTertiaryVariable, dest);
+    }
+    // startDate and expirationDate are always written, even at DateTime's default value, so every
+    // saved Event carries both as nested fields 10 and 11.
+    global::System.DateTime startDate = obj.startDate;
+    {
+        // Field 10 with WireType.String gives the header (10 << 3) | 2 = 82, followed by the
+        // length-prefixed date value.
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.BclHelpers.WriteDateTime(startDate, dest);
+    }
+    global::System.DateTime expirationDate = obj.expirationDate;
+    {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.BclHelpers.WriteDateTime(expirationDate, dest);
+    }
+    bool? active = obj.active;
+    // active is written only when true, so an inactive Event carries no field 12.
+    if ((active != null && active != default(bool))) {
+        bool newitem__active = active.GetValueOrDefault();
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__active, dest);
+    }
+    else {}
+    string linkUrl = obj.linkUrl;
+    if (linkUrl != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(linkUrl, dest);
+    }
+    string imageUrl = obj.imageUrl;
+    if (imageUrl != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(imageUrl, dest);
+    }
+    string title = obj.title;
+    if (title != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(title, dest);
+    }
+    string message = obj.message;
+    if (message != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(message, dest);
+    }
+    string modifierSpecialType = obj.modifierSpecialType;
+    if (modifierSpecialType != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(modifierSpecialType, dest);
+    }
+    string modifierSpecialValue = obj.modifierSpecialValue;
+    if (modifierSpecialValue != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(modifierSpecialValue, dest);
+    }
+    int? iconNumber = obj.iconNumber;
+    // An iconNumber of 0 is left out. Field 19 with Varint gives the header (19 << 3) | 0 = 152,
+    // which needs 2 bytes because it is at least 128.
+    if ((iconNumber != null && iconNumber != default(int))) {
+        int newitem__iconNumber = iconNumber.GetValueOrDefault();
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__iconNumber, dest);
+    }
+    else {}
+    // displayMode, field 20, is the highest number written for Event. A new member needs a number
+    // above 20 that has never been used.
+    string displayMode = obj.displayMode;
+    if (displayMode != null) {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.String, dest);
+        global::ProtoBuf.ProtoWriter.WriteString(displayMode, dest);
+    }
+  }
 	private static Event Read(Event value, ProtoReader source)
 	{
 		int field;
