@@ -11,7 +11,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     while((num = source.ReadFieldHeader()) > 0) {
       switch (num) {
         case 1: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             // Registers the new instance with the reader as soon as it exists and before any of
             // its fields are read. Keep this pairing with the constructor in every case below.
@@ -22,7 +22,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.id = id;                  break;
         }
         case 2: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -30,25 +30,25 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
           string title = source.ReadString();
           // A null string from the reader leaves the field's current value untouched instead of
           // clearing it. The same guard is used for every string field in these readers.
-          if (title != (null)) {
+          if (title != null) {
             value.title = title;
           }
           break;
         }
         case 3: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string message = source.ReadString();
-          if (message != (null)) {
+          if (message != null) {
             value.message = message;
           }
           break;
         }
         case 4: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -57,7 +57,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.addGold = addGold;                  break;
         }
         case 5: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -66,79 +66,79 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.cancelable = cancelable;                  break;
         }
         case 6: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string linkUrl = source.ReadString();
-          if (linkUrl != (null)) {
+          if (linkUrl != null) {
             value.linkUrl = linkUrl;
           }
           break;
         }
         case 7: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string imageUrl = source.ReadString();
-          if (imageUrl != (null)) {
+          if (imageUrl != null) {
             value.imageUrl = imageUrl;
           }
           break;
         }
         case 8: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string objectType = source.ReadString();
-          if (objectType != (null)) {
+          if (objectType != null) {
             value.objectType = objectType;
           }
           break;
         }
         case 9: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string objectData = source.ReadString();
-          if (objectData != (null)) {
+          if (objectData != null) {
             value.objectData = objectData;
           }
           break;
         }
         case 10: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string actionType = source.ReadString();
-          if (actionType != (null)) {
+          if (actionType != null) {
             value.actionType = actionType;
           }
           break;
         }
         case 11: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string actionData = source.ReadString();
-          if (actionData != (null)) {
+          if (actionData != null) {
             value.actionData = actionData;
           }
           break;
         }
         case 12: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -149,7 +149,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.timeStamp = timeStamp;                  break;
         }
         case 13: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -158,7 +158,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.expirationDate = expirationDate;                  break;
         }
         case 14: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -169,7 +169,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.displayPercentage = displayPercentage;                  break;
         }
         case 15: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -178,7 +178,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.maxExecutions = maxExecutions;                  break;
         }
         case 16: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -187,19 +187,19 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.active = active;                  break;
         }
         case 17: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string serverId = source.ReadString();
-          if (serverId != (null)) {
+          if (serverId != null) {
             value.serverId = serverId;
           }
           break;
         }
         case 18: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -208,13 +208,13 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.preserveAspect = preserveAspect;                  break;
         }
         case 19: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string audio = source.ReadString();
-          if (audio != (null)) {
+          if (audio != null) {
             value.audio = audio;
           }
           break;
@@ -222,7 +222,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // Unknown field numbers are skipped, not rejected. Data written with extra fields still
         // loads, and those extra values are dropped.
         default: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -234,7 +234,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     }
     // Reached only when the input held no fields at all. An empty record still comes back as a new
     // instance with its constructor defaults.
-    if (value == (null)) {
+    if (value == null) {
       global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
       global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
       value = __newItem;
@@ -386,7 +386,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     while((num = source.ReadFieldHeader()) > 0) {
       switch (num) {
         case 1: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -395,7 +395,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.armor = armor;                  break;
         }
         case 2: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -404,7 +404,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.invincible = invincible;                  break;
         }
         case 3: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -413,7 +413,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.resurrection = resurrection;                  break;
         }
         case 4: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -422,7 +422,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.doublePuck = doublePuck;                  break;
         }
         case 5: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -433,7 +433,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // Unknown field numbers are skipped so that data written with more power-up kinds still
         // loads, and those counts are lost.
         default: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -444,7 +444,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
       }
     }
     // Input with no fields still yields a new Consumables instance and never null.
-    if (value == (null)) {
+    if (value == null) {
       global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
       global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
       value = __newItem;
@@ -504,19 +504,19 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     while((num = source.ReadFieldHeader()) > 0) {
       switch (num) {
         case 1: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string name = source.ReadString();
-          if (name != (null)) {
+          if (name != null) {
             value.name = name;
           }
           break;
         }
         case 2: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -527,7 +527,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.level = level;                  break;
         }
         case 3: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -536,7 +536,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.modifierPrimary = modifierPrimary;                  break;
         }
         case 4: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -545,7 +545,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.modifierSecondary = modifierSecondary;                  break;
         }
         case 5: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -554,7 +554,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.modifierTertiary = modifierTertiary;                  break;
         }
         case 6: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -563,7 +563,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.equipmentSlot = equipmentSlot;                  break;
         }
         case 7: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -572,7 +572,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.iconNumber = iconNumber;                  break;
         }
         case 8: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -581,7 +581,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.id = id;                  break;
         }
         case 9: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -590,7 +590,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.sortOrder = sortOrder;                  break;
         }
         case 10: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -599,44 +599,44 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
             value.imageNumber = imageNumber;                  break;
         }
         case 11: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string modifierPrimaryVariable = source.ReadString();
-          if (modifierPrimaryVariable != (null)) {
+          if (modifierPrimaryVariable != null) {
             value.modifierPrimaryVariable = modifierPrimaryVariable;
           }
           break;
         }
         case 12: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string modifierSecondaryVariable = source.ReadString();
-          if (modifierSecondaryVariable != (null)) {
+          if (modifierSecondaryVariable != null) {
             value.modifierSecondaryVariable = modifierSecondaryVariable;
           }
           break;
         }
         case 13: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
           }
           string modifierTertiaryVariable = source.ReadString();
-          if (modifierTertiaryVariable != (null)) {
+          if (modifierTertiaryVariable != null) {
             value.modifierTertiaryVariable = modifierTertiaryVariable;
           }
           break;
         }
         // Unknown fields are skipped, so extra gear attributes in newer data do not break loading.
         default: {
-          if (value == (null)) {
+          if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
             global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
             value = __newItem;
@@ -647,7 +647,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
       }
     }
     // An Equipment record with no fields comes back as a new instance, not null.
-    if (value == (null)) {
+    if (value == null) {
       global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
       global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
       value = __newItem;
