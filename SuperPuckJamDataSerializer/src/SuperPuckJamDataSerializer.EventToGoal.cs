@@ -392,8 +392,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 	{
 		// Only the exact GameException type is accepted; a derived type throws, since its extra
 		// members would have no field numbers.
-		if (((object) value).GetType() != typeof (GameException))
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameException), ((object) value).GetType());
+		if (value.GetType() != typeof (GameException))
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameException), value.GetType());
 		string x0;
 		// Null strings are left out entirely, and Read then keeps the target's existing value for
 		// that field.
@@ -499,8 +499,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 	{
 		// Subclasses of GameSettings are rejected with an exception instead of being written as
 		// the base type.
-		if (((object) value).GetType() != typeof (GameSettings))
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameSettings), ((object) value).GetType());
+		if (value.GetType() != typeof (GameSettings))
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameSettings), value.GetType());
 		float x0=value.difficulty;
 		// Zero is treated as the default and not written; for example, a musicVolume of 0 produces
 		// no bytes, and reading leaves whatever value the target already held.
@@ -671,8 +671,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(Goal value, ProtoWriter dest)
 	{
 		// Only the exact Goal type is serialized; any subclass throws.
-		if (((object) value).GetType() != typeof (Goal))
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Goal), ((object) value).GetType());
+		if (value.GetType() != typeof (Goal))
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Goal), value.GetType());
 		string x0;
 		if((x0=value.name)!=null)
 		{

@@ -431,7 +431,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                     while (source.TryReadFieldHeader(field));
                     // Whether the dictionary passed in was reused or a new one was created above,
                     // value ends up holding the dictionary that was just filled.
-                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> dest_newVal = ((object)val == (object)value) ? null : value;
+                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> dest_newVal = (val == value) ? null : value;
                     if (dest_newVal != null)
                     {
                         value = dest_newVal;
@@ -503,7 +503,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                         ((global::System.Collections.Generic.ICollection<global::System.Collections.Generic.KeyValuePair<int, string>>)dest).Add(entry);
                     }
                     while (source.TryReadFieldHeader(field));
-                    global::System.Collections.Generic.Dictionary<int, string> dest_newVal = ((object)val == (object)value) ? null : value;
+                    global::System.Collections.Generic.Dictionary<int, string> dest_newVal = (val == value) ? null : value;
                     if (dest_newVal != null)
                     {
                         value = dest_newVal;

@@ -228,13 +228,13 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     /// Pet. A non-null value must be this exact boxed pair type, or the cast throws
     /// InvalidCastException.
     /// </summary>
-    static internal object _19(object value, ProtoBuf.ProtoReader reader) { if(value==null) return (object) Read(default(System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet>), reader); return (object) Read((System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet>)value, reader); }
+    static internal object _19(object value, ProtoBuf.ProtoReader reader) { if(value==null) return Read(default(System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet>), reader); return Read((System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet>)value, reader); }
     /// <summary>
     /// Same pattern as _19, for key 20.
     /// </summary>
-    static internal object _20(object value, ProtoBuf.ProtoReader reader) { if(value==null) return (object) Read(default(System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics>), reader); return (object) Read((System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics>)value, reader); }
-    static internal object _21(object value, ProtoBuf.ProtoReader reader) { if(value==null) return (object) Read(default(System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>>), reader); return (object) Read((System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>>)value, reader); }
-    static internal object _22(object value, ProtoBuf.ProtoReader reader) { if(value==null) return (object) Read(default(System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.Dictionary<int, string>>), reader); return (object) Read((System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.Dictionary<int, string>>)value, reader); }    
+    static internal object _20(object value, ProtoBuf.ProtoReader reader) { if(value==null) return Read(default(System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics>), reader); return Read((System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics>)value, reader); }
+    static internal object _21(object value, ProtoBuf.ProtoReader reader) { if(value==null) return Read(default(System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>>), reader); return Read((System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>>)value, reader); }
+    static internal object _22(object value, ProtoBuf.ProtoReader reader) { if(value==null) return Read(default(System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.Dictionary<int, string>>), reader); return Read((System.Collections.Generic.KeyValuePair<int, System.Collections.Generic.Dictionary<int, string>>)value, reader); }    
     /// <summary>
     /// Add throws on a repeated type, which would fail this static constructor and leave the
     /// serializer type unusable.
