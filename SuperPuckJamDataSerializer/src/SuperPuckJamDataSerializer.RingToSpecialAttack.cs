@@ -12,142 +12,142 @@ using ProtoBuf.Meta;
             // written with its extra members silently dropped.
             if(obj.GetType() != typeof(global::SuperPuckJamData.Ring)) TypeModel.ThrowUnexpectedSubtype(typeof(global::SuperPuckJamData.Ring), obj.GetType());
             {
-                float tmp1 = obj.itemLevel;
+                float itemLevel = obj.itemLevel;
                 // A zero value is not written, so a reader sees no field and keeps whatever the
                 // target Ring already held. Negative zero compares equal to zero and is also
                 // skipped. NaN is not equal to zero, so it is written.
-                if (tmp1 != default(float)) {
+                if (itemLevel != default(float)) {
                     // Floats are always Fixed32, taking four bytes after the header. The matching
                     // case in Read uses ReadSingle, and the two must agree or the stream
                     // desynchronises.
                     ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp1, dest);
+                    ProtoWriter.WriteSingle(itemLevel, dest);
                 }
             }
             {
-                float tmp2 = obj.level;
-                if (tmp2 != default(float)) {
+                float level = obj.level;
+                if (level != default(float)) {
                     ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp2, dest);
+                    ProtoWriter.WriteSingle(level, dest);
                 }
             }
             {
-                float tmp3 = obj.modifierPrimary;
-                if (tmp3 != default(float)) {
+                float modifierPrimary = obj.modifierPrimary;
+                if (modifierPrimary != default(float)) {
                     ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp3, dest);
+                    ProtoWriter.WriteSingle(modifierPrimary, dest);
                 }
             }
             {
-                float tmp4 = obj.modifierSecondary;
-                if (tmp4 != default(float)) {
+                float modifierSecondary = obj.modifierSecondary;
+                if (modifierSecondary != default(float)) {
                     ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp4, dest);
+                    ProtoWriter.WriteSingle(modifierSecondary, dest);
                 }
             }
             {
-                float tmp5 = obj.modifierTertiary;
-                if (tmp5 != default(float)) {
+                float modifierTertiary = obj.modifierTertiary;
+                if (modifierTertiary != default(float)) {
                     ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp5, dest);
+                    ProtoWriter.WriteSingle(modifierTertiary, dest);
                 }
             }
             {
-                int tmp6 = obj.iconNumber;
-                if (tmp6 != default(int)) {
+                int iconNumber = obj.iconNumber;
+                if (iconNumber != default(int)) {
                     // Ints go out as Variant. With WriteInt32, a negative value takes ten bytes on
                     // the wire, while small positive values take one or two.
                     ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoWriter.WriteInt32(tmp6, dest);
+                    ProtoWriter.WriteInt32(iconNumber, dest);
                 }
             }
             {
-                int tmp7 = obj.id;
-                if (tmp7 != default(int)) {
+                int id = obj.id;
+                if (id != default(int)) {
                     ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoWriter.WriteInt32(tmp7, dest);
+                    ProtoWriter.WriteInt32(id, dest);
                 }
             }
             {
-                int tmp8 = obj.imageNumber;
-                if (tmp8 != default(int)) {
+                int imageNumber = obj.imageNumber;
+                if (imageNumber != default(int)) {
                     ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoWriter.WriteInt32(tmp8, dest);
+                    ProtoWriter.WriteInt32(imageNumber, dest);
                 }
             }
             {
-                string tmp9 = obj.modifierPrimaryVariable;
+                string modifierPrimaryVariable = obj.modifierPrimaryVariable;
                 // Only null is skipped. An empty string is still written as a header plus a zero
                 // length, so it reads back as empty rather than null.
-                if (tmp9 != null) {
+                if (modifierPrimaryVariable != null) {
                     ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp9, dest);
+                    ProtoWriter.WriteString(modifierPrimaryVariable, dest);
                 }
             }
             {
-                string tmp10 = obj.modifierSecondaryVariable;
-                if (tmp10 != null) {
+                string modifierSecondaryVariable = obj.modifierSecondaryVariable;
+                if (modifierSecondaryVariable != null) {
                     ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp10, dest);
+                    ProtoWriter.WriteString(modifierSecondaryVariable, dest);
                 }
             }
             {
-                string tmp11 = obj.modifierTertiaryVariable;
-                if (tmp11 != null) {
+                string modifierTertiaryVariable = obj.modifierTertiaryVariable;
+                if (modifierTertiaryVariable != null) {
                     ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp11, dest);
+                    ProtoWriter.WriteString(modifierTertiaryVariable, dest);
                 }
             }
             {
                 // maxLevel sits at field 12, between the modifier names and the name parts. The
                 // order of these blocks is the order fields appear in the stream. Read accepts
                 // fields in any order, so only the numbers matter, not the position.
-                float tmp12 = obj.maxLevel;
-                if (tmp12 != default(float)) {
+                float maxLevel = obj.maxLevel;
+                if (maxLevel != default(float)) {
                     ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp12, dest);
+                    ProtoWriter.WriteSingle(maxLevel, dest);
                 }
             }
             {
-                string tmp13 = obj.namePrefix;
-                if (tmp13 != null) {
+                string namePrefix = obj.namePrefix;
+                if (namePrefix != null) {
                     ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp13, dest);
+                    ProtoWriter.WriteString(namePrefix, dest);
                 }
             }
             {
-                string tmp14 = obj.nameMetal;
-                if (tmp14 != null) {
+                string nameMetal = obj.nameMetal;
+                if (nameMetal != null) {
                     ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp14, dest);
+                    ProtoWriter.WriteString(nameMetal, dest);
                 }
             }
             {
-                string tmp15 = obj.nameGem;
-                if (tmp15 != null) {
+                string nameGem = obj.nameGem;
+                if (nameGem != null) {
                     ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp15, dest);
+                    ProtoWriter.WriteString(nameGem, dest);
                 }
             }
             {
-                string tmp16 = obj.nameType;
-                if (tmp16 != null) {
+                string nameType = obj.nameType;
+                if (nameType != null) {
                     ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp16, dest);
+                    ProtoWriter.WriteString(nameType, dest);
                 }
             }
             {
-                string tmp17 = obj.nameSuffix;
-                if (tmp17 != null) {
+                string nameSuffix = obj.nameSuffix;
+                if (nameSuffix != null) {
                     ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp17, dest);
+                    ProtoWriter.WriteString(nameSuffix, dest);
                 }
             }
             {
-                string tmp18 = obj.nameCustom;
-                if (tmp18 != null) {
+                string nameCustom = obj.nameCustom;
+                if (nameCustom != null) {
                     ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp18, dest);
+                    ProtoWriter.WriteString(nameCustom, dest);
                 }
             }
         }
@@ -158,12 +158,12 @@ using ProtoBuf.Meta;
         /// passed-in one.
         /// </summary>
         private static global::SuperPuckJamData.Ring Read(global::SuperPuckJamData.Ring obj, ProtoBuf.ProtoReader source) {
-            int num;
+            int field;
             // ReadFieldHeader returns zero at the end of the message or enclosing sub-item, which
             // ends the loop. A field number that is not matched falls through to SkipField below.
-            while ((num = source.ReadFieldHeader()) > 0)
+            while ((field = source.ReadFieldHeader()) > 0)
             {
-                switch(num)
+                switch(field)
                 {
                     case 1:
                     {
@@ -171,128 +171,128 @@ using ProtoBuf.Meta;
                         // with the reader before any member is set, so reference tracking can
                         // resolve it.
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        float tmp19 = source.ReadSingle();
-                        obj.itemLevel = tmp19;
+                        float itemLevel = source.ReadSingle();
+                        obj.itemLevel = itemLevel;
                         continue;
                     }
                     case 2:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        float tmp20 = source.ReadSingle();
-                        obj.level = tmp20;
+                        float level = source.ReadSingle();
+                        obj.level = level;
                         continue;
                     }
                     case 3:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        float tmp21 = source.ReadSingle();
-                        obj.modifierPrimary = tmp21;
+                        float modifierPrimary = source.ReadSingle();
+                        obj.modifierPrimary = modifierPrimary;
                         continue;
                     }
                     case 4:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        float tmp22 = source.ReadSingle();
-                        obj.modifierSecondary = tmp22;
+                        float modifierSecondary = source.ReadSingle();
+                        obj.modifierSecondary = modifierSecondary;
                         continue;
                     }
                     case 5:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        float tmp23 = source.ReadSingle();
-                        obj.modifierTertiary = tmp23;
+                        float modifierTertiary = source.ReadSingle();
+                        obj.modifierTertiary = modifierTertiary;
                         continue;
                     }
                     case 6:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        int tmp24 = source.ReadInt32();
-                        obj.iconNumber = tmp24;
+                        int iconNumber = source.ReadInt32();
+                        obj.iconNumber = iconNumber;
                         continue;
                     }
                     case 7:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        int tmp25 = source.ReadInt32();
-                        obj.id = tmp25;
+                        int id = source.ReadInt32();
+                        obj.id = id;
                         continue;
                     }
                     case 8:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        int tmp26 = source.ReadInt32();
-                        obj.imageNumber = tmp26;
+                        int imageNumber = source.ReadInt32();
+                        obj.imageNumber = imageNumber;
                         continue;
                     }
                     case 9:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp27 = source.ReadString();
+                        string modifierPrimaryVariable = source.ReadString();
                         // A null result never overwrites a value already on the target.
-                        if(tmp27 != null) obj.modifierPrimaryVariable = tmp27;
+                        if(modifierPrimaryVariable != null) obj.modifierPrimaryVariable = modifierPrimaryVariable;
                         continue;
                     }
                     case 10:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp28 = source.ReadString();
-                        if(tmp28 != null) obj.modifierSecondaryVariable = tmp28;
+                        string modifierSecondaryVariable = source.ReadString();
+                        if(modifierSecondaryVariable != null) obj.modifierSecondaryVariable = modifierSecondaryVariable;
                         continue;
                     }
                     case 11:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp29 = source.ReadString();
-                        if(tmp29 != null) obj.modifierTertiaryVariable = tmp29;
+                        string modifierTertiaryVariable = source.ReadString();
+                        if(modifierTertiaryVariable != null) obj.modifierTertiaryVariable = modifierTertiaryVariable;
                         continue;
                     }
                     case 12:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        float tmp30 = source.ReadSingle();
-                        obj.maxLevel = tmp30;
+                        float maxLevel = source.ReadSingle();
+                        obj.maxLevel = maxLevel;
                         continue;
                     }
                     case 13:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp31 = source.ReadString();
-                        if(tmp31 != null) obj.namePrefix = tmp31;
+                        string namePrefix = source.ReadString();
+                        if(namePrefix != null) obj.namePrefix = namePrefix;
                         continue;
                     }
                     case 14:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp32 = source.ReadString();
-                        if(tmp32 != null) obj.nameMetal = tmp32;
+                        string nameMetal = source.ReadString();
+                        if(nameMetal != null) obj.nameMetal = nameMetal;
                         continue;
                     }
                     case 15:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp33 = source.ReadString();
-                        if(tmp33 != null) obj.nameGem = tmp33;
+                        string nameGem = source.ReadString();
+                        if(nameGem != null) obj.nameGem = nameGem;
                         continue;
                     }
                     case 16:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp34 = source.ReadString();
-                        if(tmp34 != null) obj.nameType = tmp34;
+                        string nameType = source.ReadString();
+                        if(nameType != null) obj.nameType = nameType;
                         continue;
                     }
                     case 17:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp35 = source.ReadString();
-                        if(tmp35 != null) obj.nameSuffix = tmp35;
+                        string nameSuffix = source.ReadString();
+                        if(nameSuffix != null) obj.nameSuffix = nameSuffix;
                         continue;
                     }
                     case 18:
                     {
                         if(obj == default(global::SuperPuckJamData.Ring)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.Ring(), source);
-                        string tmp36 = source.ReadString();
-                        if(tmp36 != null) obj.nameCustom = tmp36;
+                        string nameCustom = source.ReadString();
+                        if(nameCustom != null) obj.nameCustom = nameCustom;
                         continue;
                     }
                 }
@@ -318,8 +318,8 @@ using ProtoBuf.Meta;
             // is closed by its EndSubItem before the next one starts.
             SubItemToken token;
             {
-                global::SuperPuckJamData.GameSettings tmp37 = obj.settings;
-                if(tmp37 != null) {
+                global::SuperPuckJamData.GameSettings settings = obj.settings;
+                if(settings != null) {
                     // A nested message uses the String wire type because it is length-prefixed
                     // like a string. A null settings writes nothing, and the reader then keeps its
                     // existing settings.
@@ -327,29 +327,29 @@ using ProtoBuf.Meta;
                     // StartSubItem and EndSubItem must pair up around the nested Write. The length
                     // prefix is fixed up at EndSubItem, so a missing or reordered call corrupts
                     // the surrounding stream.
-                    token = ProtoWriter.StartSubItem(tmp37, dest);
-                        Write(tmp37, dest);
+                    token = ProtoWriter.StartSubItem(settings, dest);
+                        Write(settings, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
             {
-                global::SuperPuckJamData.Statistics tmp38 = obj.statistics;
-                if(tmp38 != null) {
+                global::SuperPuckJamData.Statistics statistics = obj.statistics;
+                if(statistics != null) {
                     ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-                    token = ProtoWriter.StartSubItem(tmp38, dest);
-                        Write(tmp38, dest);
+                    token = ProtoWriter.StartSubItem(statistics, dest);
+                        Write(statistics, dest);
                     ProtoWriter.EndSubItem(token, dest);
                 }
             }
             {
                 // Unlike the other fields, the time stamp has no default check. It is written even
                 // when it is DateTime.MinValue, so every RunScore produces at least this field.
-                global::System.DateTime tmp39 = obj.timeStamp;
+                global::System.DateTime timeStamp = obj.timeStamp;
                 // BclHelpers.WriteDateTime writes the time as its own nested message, which is why
                 // the header says String rather than a numeric wire type. It must be read back
                 // with BclHelpers.ReadDateTime.
                 ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-                ProtoBuf.BclHelpers.WriteDateTime(tmp39, dest);
+                ProtoBuf.BclHelpers.WriteDateTime(timeStamp, dest);
             }
         }
         /// <summary>
@@ -357,10 +357,10 @@ using ProtoBuf.Meta;
         /// statistics message is merged into the object the RunScore already holds.
         /// </summary>
         private static global::SuperPuckJamData.RunScore Read(global::SuperPuckJamData.RunScore obj, ProtoBuf.ProtoReader source) {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
             {
-                switch(num)
+                switch(field)
                 {
                     case 1:
                     {
@@ -372,11 +372,11 @@ using ProtoBuf.Meta;
                         // The current settings are passed in, so the nested Read updates that
                         // instance instead of replacing it. If the RunScore holds none, a new one
                         // is created.
-                        global::SuperPuckJamData.GameSettings tmp41 = Read(obj.settings, source);
+                        global::SuperPuckJamData.GameSettings settings = Read(obj.settings, source);
                         ProtoReader.EndSubItem(token40, source);
                         // The nested Read never returns null. The check only keeps the existing
                         // reference when nothing comes back.
-                        if(tmp41 != null) obj.settings = tmp41;
+                        if(settings != null) obj.settings = settings;
                         continue;
                     }
                     case 2:
@@ -385,9 +385,9 @@ using ProtoBuf.Meta;
                         // The same merge rule applies as for settings. A repeated field 2 merges
                         // into the statistics already read rather than starting over.
                         SubItemToken token42 = ProtoReader.StartSubItem(source);
-                        global::SuperPuckJamData.Statistics tmp43 = Read(obj.statistics, source);
+                        global::SuperPuckJamData.Statistics statistics = Read(obj.statistics, source);
                         ProtoReader.EndSubItem(token42, source);
-                        if(tmp43 != null) obj.statistics = tmp43;
+                        if(statistics != null) obj.statistics = statistics;
                         continue;
                     }
                     case 3:
@@ -395,8 +395,8 @@ using ProtoBuf.Meta;
                         if(obj == default(global::SuperPuckJamData.RunScore)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.RunScore(), source);
                         // When field 3 is absent, timeStamp keeps its prior value. For a new
                         // RunScore that is whatever its constructor sets.
-                        global::System.DateTime tmp44 = ProtoBuf.BclHelpers.ReadDateTime(source);
-                        obj.timeStamp = tmp44;
+                        global::System.DateTime timeStamp = ProtoBuf.BclHelpers.ReadDateTime(source);
+                        obj.timeStamp = timeStamp;
                         continue;
                     }
                 }
@@ -419,78 +419,78 @@ using ProtoBuf.Meta;
             // members.
             if(obj.GetType() != typeof(global::SuperPuckJamData.SpecialAttack)) TypeModel.ThrowUnexpectedSubtype(typeof(global::SuperPuckJamData.SpecialAttack), obj.GetType());
             {
-                string tmp45 = obj.name;
+                string name = obj.name;
                 // A null name is omitted, and an empty name is written with zero length.
-                if (tmp45 != null) {
+                if (name != null) {
                     ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                    ProtoWriter.WriteString(tmp45, dest);
+                    ProtoWriter.WriteString(name, dest);
                 }
             }
             {
-                float tmp46 = obj.level;
+                float level = obj.level;
                 // Zero floats are not written, so a reader falls back to the target's current
                 // value. The same applies to each modifier below.
-                if (tmp46 != default(float)) {
+                if (level != default(float)) {
                     ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp46, dest);
+                    ProtoWriter.WriteSingle(level, dest);
                 }
             }
             {
-                float tmp47 = obj.modifierPrimary;
-                if (tmp47 != default(float)) {
+                float modifierPrimary = obj.modifierPrimary;
+                if (modifierPrimary != default(float)) {
                     ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp47, dest);
+                    ProtoWriter.WriteSingle(modifierPrimary, dest);
                 }
             }
             {
-                float tmp48 = obj.modifierSecondary;
-                if (tmp48 != default(float)) {
+                float modifierSecondary = obj.modifierSecondary;
+                if (modifierSecondary != default(float)) {
                     ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp48, dest);
+                    ProtoWriter.WriteSingle(modifierSecondary, dest);
                 }
             }
             {
-                float tmp49 = obj.modifierTertiary;
-                if (tmp49 != default(float)) {
+                float modifierTertiary = obj.modifierTertiary;
+                if (modifierTertiary != default(float)) {
                     ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp49, dest);
+                    ProtoWriter.WriteSingle(modifierTertiary, dest);
                 }
             }
             {
-                float tmp50 = obj.modifierRage;
-                if (tmp50 != default(float)) {
+                float modifierRage = obj.modifierRage;
+                if (modifierRage != default(float)) {
                     ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp50, dest);
+                    ProtoWriter.WriteSingle(modifierRage, dest);
                 }
             }
             {
-                float tmp51 = obj.modifierRageStart;
-                if (tmp51 != default(float)) {
+                float modifierRageStart = obj.modifierRageStart;
+                if (modifierRageStart != default(float)) {
                     ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp51, dest);
+                    ProtoWriter.WriteSingle(modifierRageStart, dest);
                 }
             }
             {
-                float tmp52 = obj.modifierCooldown;
-                if (tmp52 != default(float)) {
+                float modifierCooldown = obj.modifierCooldown;
+                if (modifierCooldown != default(float)) {
                     ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp52, dest);
+                    ProtoWriter.WriteSingle(modifierCooldown, dest);
                 }
             }
             {
-                float tmp53 = obj.modifierLife;
-                if (tmp53 != default(float)) {
+                float modifierLife = obj.modifierLife;
+                if (modifierLife != default(float)) {
                     ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Fixed32, dest);
-                    ProtoWriter.WriteSingle(tmp53, dest);
+                    ProtoWriter.WriteSingle(modifierLife, dest);
                 }
             }
             {
-                int tmp54 = obj.iconNumber;
+                int iconNumber = obj.iconNumber;
                 // An icon number of zero is never stored. On reading, it comes back as the
                 // target's existing value, zero for a new SpecialAttack.
-                if (tmp54 != default(int)) {
+                if (iconNumber != default(int)) {
                     ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoWriter.WriteInt32(tmp54, dest);
+                    ProtoWriter.WriteInt32(iconNumber, dest);
                 }
             }
         }
@@ -499,82 +499,82 @@ using ProtoBuf.Meta;
         /// the end. Fields that repeat overwrite earlier ones, so the last occurrence wins.
         /// </summary>
         private static global::SuperPuckJamData.SpecialAttack Read(global::SuperPuckJamData.SpecialAttack obj, ProtoBuf.ProtoReader source) {
-            int num;
-            while ((num = source.ReadFieldHeader()) > 0)
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
             {
-                switch(num)
+                switch(field)
                 {
                     case 1:
                     {
                         // The object is registered with the reader as soon as it is created,
                         // before any member is assigned.
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        string tmp55 = source.ReadString();
+                        string name = source.ReadString();
                         // A null name leaves the existing name in place.
-                        if(tmp55 != null) obj.name = tmp55;
+                        if(name != null) obj.name = name;
                         continue;
                     }
                     case 2:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp56 = source.ReadSingle();
-                        obj.level = tmp56;
+                        float level = source.ReadSingle();
+                        obj.level = level;
                         continue;
                     }
                     case 3:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp57 = source.ReadSingle();
-                        obj.modifierPrimary = tmp57;
+                        float modifierPrimary = source.ReadSingle();
+                        obj.modifierPrimary = modifierPrimary;
                         continue;
                     }
                     case 4:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp58 = source.ReadSingle();
-                        obj.modifierSecondary = tmp58;
+                        float modifierSecondary = source.ReadSingle();
+                        obj.modifierSecondary = modifierSecondary;
                         continue;
                     }
                     case 5:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp59 = source.ReadSingle();
-                        obj.modifierTertiary = tmp59;
+                        float modifierTertiary = source.ReadSingle();
+                        obj.modifierTertiary = modifierTertiary;
                         continue;
                     }
                     case 6:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp60 = source.ReadSingle();
-                        obj.modifierRage = tmp60;
+                        float modifierRage = source.ReadSingle();
+                        obj.modifierRage = modifierRage;
                         continue;
                     }
                     case 7:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp61 = source.ReadSingle();
-                        obj.modifierRageStart = tmp61;
+                        float modifierRageStart = source.ReadSingle();
+                        obj.modifierRageStart = modifierRageStart;
                         continue;
                     }
                     case 8:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp62 = source.ReadSingle();
-                        obj.modifierCooldown = tmp62;
+                        float modifierCooldown = source.ReadSingle();
+                        obj.modifierCooldown = modifierCooldown;
                         continue;
                     }
                     case 9:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        float tmp63 = source.ReadSingle();
-                        obj.modifierLife = tmp63;
+                        float modifierLife = source.ReadSingle();
+                        obj.modifierLife = modifierLife;
                         continue;
                     }
                     case 10:
                     {
                         if(obj == default(global::SuperPuckJamData.SpecialAttack)) ProtoReader.NoteObject(obj = new global::SuperPuckJamData.SpecialAttack(), source);
-                        int tmp64 = source.ReadInt32();
-                        obj.iconNumber = tmp64;
+                        int iconNumber = source.ReadInt32();
+                        obj.iconNumber = iconNumber;
                         continue;
                     }
                 }
