@@ -6,140 +6,140 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SuperPuckJamData.Pet), obj.GetType());
 		}
-		float num = obj.itemLevel;
-		if (num != 0f)
+		float itemLevel = obj.itemLevel;
+		if (itemLevel != 0f)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Fixed32, writer);
-			ProtoBuf.ProtoWriter.WriteSingle(num, writer);
+			ProtoBuf.ProtoWriter.WriteSingle(itemLevel, writer);
 		}
-		float num2 = obj.level;
-		if (num2 != 0f)
+		float level = obj.level;
+		if (level != 0f)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed32, writer);
-			ProtoBuf.ProtoWriter.WriteSingle(num2, writer);
+			ProtoBuf.ProtoWriter.WriteSingle(level, writer);
 		}
-		float num3 = obj.modifierPrimary;
-		if (num3 != 0f)
+		float modifierPrimary = obj.modifierPrimary;
+		if (modifierPrimary != 0f)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Fixed32, writer);
-			ProtoBuf.ProtoWriter.WriteSingle(num3, writer);
+			ProtoBuf.ProtoWriter.WriteSingle(modifierPrimary, writer);
 		}
-		float num4 = obj.modifierSecondary;
-		if (num4 != 0f)
+		float modifierSecondary = obj.modifierSecondary;
+		if (modifierSecondary != 0f)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Fixed32, writer);
-			ProtoBuf.ProtoWriter.WriteSingle(num4, writer);
+			ProtoBuf.ProtoWriter.WriteSingle(modifierSecondary, writer);
 		}
-		float num5 = obj.modifierTertiary;
-		if (num5 != 0f)
+		float modifierTertiary = obj.modifierTertiary;
+		if (modifierTertiary != 0f)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Fixed32, writer);
-			ProtoBuf.ProtoWriter.WriteSingle(num5, writer);
+			ProtoBuf.ProtoWriter.WriteSingle(modifierTertiary, writer);
 		}
-		int num6 = obj.iconNumber;
-		if (num6 != 0)
+		int iconNumber = obj.iconNumber;
+		if (iconNumber != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
-			ProtoBuf.ProtoWriter.WriteInt32(num6, writer);
+			ProtoBuf.ProtoWriter.WriteInt32(iconNumber, writer);
 		}
-		int num7 = obj.id;
-		if (num7 != 0)
+		int id = obj.id;
+		if (id != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
-			ProtoBuf.ProtoWriter.WriteInt32(num7, writer);
+			ProtoBuf.ProtoWriter.WriteInt32(id, writer);
 		}
-		int num8 = obj.imageNumber;
-		if (num8 != 0)
+		int imageNumber = obj.imageNumber;
+		if (imageNumber != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
-			ProtoBuf.ProtoWriter.WriteInt32(num8, writer);
+			ProtoBuf.ProtoWriter.WriteInt32(imageNumber, writer);
 		}
-		string text = obj.modifierPrimaryVariable;
-		if (text != null)
+		string modifierPrimaryVariable = obj.modifierPrimaryVariable;
+		if (modifierPrimaryVariable != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text, writer);
+			ProtoBuf.ProtoWriter.WriteString(modifierPrimaryVariable, writer);
 		}
-		string text2 = obj.modifierSecondaryVariable;
-		if (text2 != null)
+		string modifierSecondaryVariable = obj.modifierSecondaryVariable;
+		if (modifierSecondaryVariable != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text2, writer);
+			ProtoBuf.ProtoWriter.WriteString(modifierSecondaryVariable, writer);
 		}
-		string text3 = obj.modifierTertiaryVariable;
-		if (text3 != null)
+		string modifierTertiaryVariable = obj.modifierTertiaryVariable;
+		if (modifierTertiaryVariable != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text3, writer);
+			ProtoBuf.ProtoWriter.WriteString(modifierTertiaryVariable, writer);
 		}
-		float num9 = obj.maxLevel;
-		if (num9 != 0f)
+		float maxLevel = obj.maxLevel;
+		if (maxLevel != 0f)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Fixed32, writer);
-			ProtoBuf.ProtoWriter.WriteSingle(num9, writer);
+			ProtoBuf.ProtoWriter.WriteSingle(maxLevel, writer);
 		}
-		string text4 = obj.namePrefix;
-		if (text4 != null)
+		string namePrefix = obj.namePrefix;
+		if (namePrefix != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text4, writer);
+			ProtoBuf.ProtoWriter.WriteString(namePrefix, writer);
 		}
-		string text5 = obj.namePrefixSecondary;
-		if (text5 != null)
+		string namePrefixSecondary = obj.namePrefixSecondary;
+		if (namePrefixSecondary != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text5, writer);
+			ProtoBuf.ProtoWriter.WriteString(namePrefixSecondary, writer);
 		}
-		string text6 = obj.nameName;
-		if (text6 != null)
+		string nameName = obj.nameName;
+		if (nameName != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text6, writer);
+			ProtoBuf.ProtoWriter.WriteString(nameName, writer);
 		}
-		string text7 = obj.nameType;
-		if (text7 != null)
+		string nameType = obj.nameType;
+		if (nameType != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text7, writer);
+			ProtoBuf.ProtoWriter.WriteString(nameType, writer);
 		}
-		string text8 = obj.nameSuffix;
-		if (text8 != null)
+		string nameSuffix = obj.nameSuffix;
+		if (nameSuffix != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text8, writer);
+			ProtoBuf.ProtoWriter.WriteString(nameSuffix, writer);
 		}
-		string text9 = obj.nameCustom;
-		if (text9 != null)
+		string nameCustom = obj.nameCustom;
+		if (nameCustom != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text9, writer);
+			ProtoBuf.ProtoWriter.WriteString(nameCustom, writer);
 		}
-		string text10 = obj.modifierSpecialType;
-		if (text10 != null)
+		string modifierSpecialType = obj.modifierSpecialType;
+		if (modifierSpecialType != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text10, writer);
+			ProtoBuf.ProtoWriter.WriteString(modifierSpecialType, writer);
 		}
-		string text11 = obj.modifierSpecialValue;
-		if (text11 != null)
+		string modifierSpecialValue = obj.modifierSpecialValue;
+		if (modifierSpecialValue != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text11, writer);
+			ProtoBuf.ProtoWriter.WriteString(modifierSpecialValue, writer);
 		}
-		string text12 = obj.movementType;
-		if (text12 != null)
+		string movementType = obj.movementType;
+		if (movementType != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.String, writer);
-			ProtoBuf.ProtoWriter.WriteString(text12, writer);
+			ProtoBuf.ProtoWriter.WriteString(movementType, writer);
 		}
 	}
 
 	private static global::SuperPuckJamData.Pet Read(global::SuperPuckJamData.Pet obj, ProtoBuf.ProtoReader reader)
 	{
-		int num;
-		while ((num = reader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
-			switch (num)
+			switch (field)
 			{
 			case 1:
 				if (obj == null)
@@ -212,10 +212,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text2 = reader.ReadString();
-				if (text2 != null)
+				string modifierPrimaryVariable = reader.ReadString();
+				if (modifierPrimaryVariable != null)
 				{
-					obj.modifierPrimaryVariable = text2;
+					obj.modifierPrimaryVariable = modifierPrimaryVariable;
 				}
 				continue;
 			}
@@ -226,10 +226,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text4 = reader.ReadString();
-				if (text4 != null)
+				string modifierSecondaryVariable = reader.ReadString();
+				if (modifierSecondaryVariable != null)
 				{
-					obj.modifierSecondaryVariable = text4;
+					obj.modifierSecondaryVariable = modifierSecondaryVariable;
 				}
 				continue;
 			}
@@ -240,10 +240,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text6 = reader.ReadString();
-				if (text6 != null)
+				string modifierTertiaryVariable = reader.ReadString();
+				if (modifierTertiaryVariable != null)
 				{
-					obj.modifierTertiaryVariable = text6;
+					obj.modifierTertiaryVariable = modifierTertiaryVariable;
 				}
 				continue;
 			}
@@ -262,10 +262,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text8 = reader.ReadString();
-				if (text8 != null)
+				string namePrefix = reader.ReadString();
+				if (namePrefix != null)
 				{
-					obj.namePrefix = text8;
+					obj.namePrefix = namePrefix;
 				}
 				continue;
 			}
@@ -276,10 +276,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text10 = reader.ReadString();
-				if (text10 != null)
+				string namePrefixSecondary = reader.ReadString();
+				if (namePrefixSecondary != null)
 				{
-					obj.namePrefixSecondary = text10;
+					obj.namePrefixSecondary = namePrefixSecondary;
 				}
 				continue;
 			}
@@ -290,10 +290,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text12 = reader.ReadString();
-				if (text12 != null)
+				string nameName = reader.ReadString();
+				if (nameName != null)
 				{
-					obj.nameName = text12;
+					obj.nameName = nameName;
 				}
 				continue;
 			}
@@ -304,10 +304,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text14 = reader.ReadString();
-				if (text14 != null)
+				string nameType = reader.ReadString();
+				if (nameType != null)
 				{
-					obj.nameType = text14;
+					obj.nameType = nameType;
 				}
 				continue;
 			}
@@ -318,10 +318,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text16 = reader.ReadString();
-				if (text16 != null)
+				string nameSuffix = reader.ReadString();
+				if (nameSuffix != null)
 				{
-					obj.nameSuffix = text16;
+					obj.nameSuffix = nameSuffix;
 				}
 				continue;
 			}
@@ -332,10 +332,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text18 = reader.ReadString();
-				if (text18 != null)
+				string nameCustom = reader.ReadString();
+				if (nameCustom != null)
 				{
-					obj.nameCustom = text18;
+					obj.nameCustom = nameCustom;
 				}
 				continue;
 			}
@@ -346,10 +346,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text20 = reader.ReadString();
-				if (text20 != null)
+				string modifierSpecialType = reader.ReadString();
+				if (modifierSpecialType != null)
 				{
-					obj.modifierSpecialType = text20;
+					obj.modifierSpecialType = modifierSpecialType;
 				}
 				continue;
 			}
@@ -360,10 +360,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text22 = reader.ReadString();
-				if (text22 != null)
+				string modifierSpecialValue = reader.ReadString();
+				if (modifierSpecialValue != null)
 				{
-					obj.modifierSpecialValue = text22;
+					obj.modifierSpecialValue = modifierSpecialValue;
 				}
 				continue;
 			}
@@ -374,10 +374,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					obj = new global::SuperPuckJamData.Pet();
 					ProtoBuf.ProtoReader.NoteObject(obj, reader);
 				}
-				string text24 = reader.ReadString();
-				if (text24 != null)
+				string movementType = reader.ReadString();
+				if (movementType != null)
 				{
-					obj.movementType = text24;
+					obj.movementType = movementType;
 				}
 				continue;
 			}
