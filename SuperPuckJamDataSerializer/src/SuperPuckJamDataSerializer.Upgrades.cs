@@ -15,124 +15,124 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 		// Field numbers in this method form the saved-data contract with the matching reader.
 		// Changing a number, or giving one to another member, would make old saves load into the
 		// wrong upgrade.
-		int num = instance.life;
-		if (num != 0) {
+		int life = instance.life;
+		if (life != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			// WriteInt32 uses plain varint encoding. Small positive levels take one byte, for
 			// example a level of 3 is the single byte 0x03. A negative value is written as a
 			// ten-byte varint, so levels are expected to be zero or above to keep the format
 			// compact.
-			ProtoBuf.ProtoWriter.WriteInt32(num, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(life, dest);
 		}
-		int num1 = instance.autoHit;
-		if (num1 != 0) {
+		int autoHit = instance.autoHit;
+		if (autoHit != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(autoHit, dest);
 		}
-		int num2 = instance.increasedItems;
-		if (num2 != 0) {
+		int increasedItems = instance.increasedItems;
+		if (increasedItems != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(increasedItems, dest);
 		}
-		int num3 = instance.increasedRage;
-		if (num3 != 0) {
+		int increasedRage = instance.increasedRage;
+		if (increasedRage != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(increasedRage, dest);
 		}
-		int num4 = instance.increasedLuck;
-		if (num4 != 0) {
+		int increasedLuck = instance.increasedLuck;
+		if (increasedLuck != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(increasedLuck, dest);
 		}
-		int num5 = instance.criticalAttack;
-		if (num5 != 0) {
+		int criticalAttack = instance.criticalAttack;
+		if (criticalAttack != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num5, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(criticalAttack, dest);
 		}
-		int num6 = instance.criticalPuck;
-		if (num6 != 0) {
+		int criticalPuck = instance.criticalPuck;
+		if (criticalPuck != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num6, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(criticalPuck, dest);
 		}
-		int num7 = instance.adrenaline;
-		if (num7 != 0) {
+		int adrenaline = instance.adrenaline;
+		if (adrenaline != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num7, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(adrenaline, dest);
 		}
-		int num8 = instance.flamingPunch;
-		if (num8 != 0) {
+		int flamingPunch = instance.flamingPunch;
+		if (flamingPunch != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num8, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(flamingPunch, dest);
 		}
-		int num9 = instance.goreDeath;
-		if (num9 != 0) {
+		int goreDeath = instance.goreDeath;
+		if (goreDeath != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num9, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(goreDeath, dest);
 		}
-		int num10 = instance.decapitateDeath;
-		if (num10 != 0) {
+		int decapitateDeath = instance.decapitateDeath;
+		if (decapitateDeath != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num10, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(decapitateDeath, dest);
 		}
-		int num11 = instance.autoPreempt;
-		if (num11 != 0) {
+		int autoPreempt = instance.autoPreempt;
+		if (autoPreempt != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num11, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(autoPreempt, dest);
 		}
-		int num12 = instance.autoEnrage;
-		if (num12 != 0) {
+		int autoEnrage = instance.autoEnrage;
+		if (autoEnrage != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num12, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(autoEnrage, dest);
 		}
-		int num13 = instance.autoPrevent;
-		if (num13 != 0) {
+		int autoPrevent = instance.autoPrevent;
+		if (autoPrevent != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num13, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(autoPrevent, dest);
 		}
-		int num14 = instance.anyCritical;
-		if (num14 != 0) {
+		int anyCritical = instance.anyCritical;
+		if (anyCritical != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num14, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(anyCritical, dest);
 		}
 		// The numbering skips 16 and resumes at 17. New upgrades should take numbers not already
 		// used by the reader, so older saves do not bind to them.
-		int num15 = instance.quickStick;
-		if (num15 != 0) {
+		int quickStick = instance.quickStick;
+		if (quickStick != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num15, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(quickStick, dest);
 		}
-		int num16 = instance.quickCharge;
-		if (num16 != 0) {
+		int quickCharge = instance.quickCharge;
+		if (quickCharge != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num16, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(quickCharge, dest);
 		}
-		int num17 = instance.caseBoost;
-		if (num17 != 0) {
+		int caseBoost = instance.caseBoost;
+		if (caseBoost != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num17, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(caseBoost, dest);
 		}
-		int num18 = instance.ringBoost;
-		if (num18 != 0) {
+		int ringBoost = instance.ringBoost;
+		if (ringBoost != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num18, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(ringBoost, dest);
 		}
-		int num19 = instance.petAbilityBoost;
-		if (num19 != 0) {
+		int petAbilityBoost = instance.petAbilityBoost;
+		if (petAbilityBoost != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num19, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(petAbilityBoost, dest);
 		}
-		int num20 = instance.experienceBoost;
-		if (num20 != 0) {
+		int experienceBoost = instance.experienceBoost;
+		if (experienceBoost != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num20, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(experienceBoost, dest);
 		}
 		// This is the last field written. Fields are emitted in ascending field-number order,
 		// which protobuf readers do not require but which keeps the output deterministic for
 		// identical input.
-		int num21 = instance.delivery;
-		if (num21 != 0) {
+		int delivery = instance.delivery;
+		if (delivery != 0) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32(num21, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(delivery, dest);
 		}
 	}
 
