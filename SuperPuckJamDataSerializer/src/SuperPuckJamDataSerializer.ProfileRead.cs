@@ -37,12 +37,12 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						// two must stay together.
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					string text2 = reader.ReadString();
+					string name = reader.ReadString();
 					// A null string leaves the previously held name in place instead of clearing
 					// it.
-					if (text2 != null)
+					if (name != null)
 					{
-						obj.name = text2;
+						obj.name = name;
 					}
 					continue;
 				}
@@ -55,8 +55,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 					}
 					// Floats are read as fixed 32-bit values, so this field must have been written
 					// as a float. A varint-encoded field here would make the reader fail.
-					float num2 = reader.ReadSingle();
-					obj.gold = num2;
+					float gold = reader.ReadSingle();
+					obj.gold = gold;
 					continue;
 				}
 				case 3:
@@ -66,8 +66,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					int num3 = reader.ReadInt32();
-					obj.gamesPlayed = num3;
+					int gamesPlayed = reader.ReadInt32();
+					obj.gamesPlayed = gamesPlayed;
 					continue;
 				}
 				case 4:
@@ -79,8 +79,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 					}
 					// A boolean is stored as a varint, where zero is false and any non-zero value
 					// is true.
-					bool flag = reader.ReadBoolean();
-					obj.hideAds = flag;
+					bool hideAds = reader.ReadBoolean();
+					obj.hideAds = hideAds;
 					continue;
 				}
 				case 5:
@@ -368,8 +368,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					bool flag2 = reader.ReadBoolean();
-					obj.hideTutorial = flag2;
+					bool hideTutorial = reader.ReadBoolean();
+					obj.hideTutorial = hideTutorial;
 					continue;
 				}
 				case 17:
@@ -896,8 +896,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					float num4 = reader.ReadSingle();
-					obj.level = num4;
+					float level = reader.ReadSingle();
+					obj.level = level;
 					continue;
 				}
 				case 38:
@@ -907,8 +907,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					float num5 = reader.ReadSingle();
-					obj.experience = num5;
+					float experience = reader.ReadSingle();
+					obj.experience = experience;
 					continue;
 				}
 				case 39:
@@ -918,8 +918,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					float num6 = reader.ReadSingle();
-					obj.perceivedLevel = num6;
+					float perceivedLevel = reader.ReadSingle();
+					obj.perceivedLevel = perceivedLevel;
 					continue;
 				}
 				case 40:
@@ -929,8 +929,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					float num7 = reader.ReadSingle();
-					obj.perceivedExperience = num7;
+					float perceivedExperience = reader.ReadSingle();
+					obj.perceivedExperience = perceivedExperience;
 					continue;
 				}
 			}
