@@ -394,31 +394,31 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 		// members would have no field numbers.
 		if (value.GetType() != typeof (GameException))
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameException), value.GetType());
-		string x0;
+		string message;
 		// Null strings are left out entirely, and Read then keeps the target's existing value for
 		// that field.
-		if((x0=value.message)!=null)
+		if((message=value.message)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(x0, dest);
+			ProtoWriter.WriteString(message, dest);
 		}
-		string x1;
-		if((x1=value.stackTrace)!=null)
+		string stackTrace;
+		if((stackTrace=value.stackTrace)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(x1, dest);
+			ProtoWriter.WriteString(stackTrace, dest);
 		}
-		string x2;
-		if((x2=value.deviceDetail)!=null)
+		string deviceDetail;
+		if((deviceDetail=value.deviceDetail)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-			ProtoWriter.WriteString(x2, dest);
+			ProtoWriter.WriteString(deviceDetail, dest);
 		}
 		// timeStamp is written unconditionally because a DateTime is never null; it goes out under
 		// WireType.String as a length-prefixed block.
-		var x3=value.timeStamp;
+		var timeStamp=value.timeStamp;
 		ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-		BclHelpers.WriteDateTime(x3, dest);
+		BclHelpers.WriteDateTime(timeStamp, dest);
 	}
 	/// <summary>
 	/// Same lazy-create, skip-unknown, never-return-null pattern as the Event reader, for fields 1
@@ -501,56 +501,56 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 		// the base type.
 		if (value.GetType() != typeof (GameSettings))
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (GameSettings), value.GetType());
-		float x0=value.difficulty;
+		float difficulty=value.difficulty;
 		// Zero is treated as the default and not written; for example, a musicVolume of 0 produces
 		// no bytes, and reading leaves whatever value the target already held.
-		if((x0!=0f))
+		if((difficulty!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x0, dest);
+			ProtoWriter.WriteSingle(difficulty, dest);
 		}
-		float x1=value.musicVolume;
-		if((x1!=0f))
+		float musicVolume=value.musicVolume;
+		if((musicVolume!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x1, dest);
+			ProtoWriter.WriteSingle(musicVolume, dest);
 		}
-		float x2=value.graphicQuality;
-		if((x2!=0f))
+		float graphicQuality=value.graphicQuality;
+		if((graphicQuality!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x2, dest);
+			ProtoWriter.WriteSingle(graphicQuality, dest);
 		}
-		float x3=value.soundVolume;
-		if((x3!=0f))
+		float soundVolume=value.soundVolume;
+		if((soundVolume!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x3, dest);
+			ProtoWriter.WriteSingle(soundVolume, dest);
 		}
-		bool x4=value.invertYAxis;
+		bool invertYAxis=value.invertYAxis;
 		// False booleans are omitted, so only settings that are switched on appear in the output.
-		if((x4))
+		if((invertYAxis))
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-			ProtoWriter.WriteBoolean(x4, dest);
+			ProtoWriter.WriteBoolean(invertYAxis, dest);
 		}
-		bool x5=value.hideQuitConfirmation;
-		if((x5))
+		bool hideQuitConfirmation=value.hideQuitConfirmation;
+		if((hideQuitConfirmation))
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-			ProtoWriter.WriteBoolean(x5, dest);
+			ProtoWriter.WriteBoolean(hideQuitConfirmation, dest);
 		}
-		bool x6=value.cameraShaking;
-		if((x6))
+		bool cameraShaking=value.cameraShaking;
+		if((cameraShaking))
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-			ProtoWriter.WriteBoolean(x6, dest);
+			ProtoWriter.WriteBoolean(cameraShaking, dest);
 		}
-		bool x7=value.rememberGameMode;
-		if((x7))
+		bool rememberGameMode=value.rememberGameMode;
+		if((rememberGameMode))
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-			ProtoWriter.WriteBoolean(x7, dest);
+			ProtoWriter.WriteBoolean(rememberGameMode, dest);
 		}
 	}
 	/// <summary>
