@@ -5,11 +5,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
   /// seen, or at the end if there are no fields, so the result is never null.
   /// </summary>
   private static global::SuperPuckJamData.ActiveMessage Read(global::SuperPuckJamData.ActiveMessage value, global::ProtoBuf.ProtoReader source) {
-    int num;
+    int field;
     // Fields may arrive in any order and may repeat. A repeated field overwrites the earlier
     // value, so the last occurrence wins.
-    while((num = source.ReadFieldHeader()) > 0) {
-      switch (num) {
+    while((field = source.ReadFieldHeader()) > 0) {
+      switch (field) {
         case 1: {
           if (value == null) {
             global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
@@ -382,9 +382,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
   /// it, which is also what a saved zero turns into, because zero counts are never written.
   /// </summary>
   private static global::SuperPuckJamData.Consumables Read(global::SuperPuckJamData.Consumables value, global::ProtoBuf.ProtoReader source) {
-    int num;
-    while((num = source.ReadFieldHeader()) > 0) {
-      switch (num) {
+    int field;
+    while((field = source.ReadFieldHeader()) > 0) {
+      switch (field) {
         case 1: {
           if (value == null) {
             global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
@@ -500,9 +500,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
   /// names are the same.
   /// </summary>
   private static global::SuperPuckJamData.Equipment Read(global::SuperPuckJamData.Equipment value, global::ProtoBuf.ProtoReader source) {
-    int num;
-    while((num = source.ReadFieldHeader()) > 0) {
-      switch (num) {
+    int field;
+    while((field = source.ReadFieldHeader()) > 0) {
+      switch (field) {
         case 1: {
           if (value == null) {
             global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();

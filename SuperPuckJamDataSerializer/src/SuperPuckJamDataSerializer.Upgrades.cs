@@ -144,11 +144,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::SuperPuckJamData.Upgrades Read(global::SuperPuckJamData.Upgrades instance, ProtoBuf.ProtoReader source)
     {
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
             int objValue;
-            switch (num)
+            switch (field)
             {
                 case 1:
                     if (instance == null)
