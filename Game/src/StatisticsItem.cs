@@ -14,15 +14,15 @@ public class StatisticsItem : MonoBehaviour {
 	public string title;
 	public bool isNewHigh;
 	
-	private float shopCount = 0f;
-	private float shopPolarity = 1f;
-	private Color shopColor;
+	private float pulseCount = 0f;
+	private float pulsePolarity = 1f;
+	private Color baseColor;
 	
 	// Use this for initialization
 	void Start () {
 		// The starting title colour is the base the pulse fades from, and the value text uses it
 		// too.
-		shopColor = textTitle.color;
+		baseColor = textTitle.color;
 		
 		textTitle.text = title;
 		textValue.text = value;
@@ -35,16 +35,16 @@ public class StatisticsItem : MonoBehaviour {
 			
 			// Scaled by 60 × deltaTime, the step is 0.025 at 60 Hz. A full 0→1 sweep then takes
 			// about 40 steps, about 0.67s.
-			shopCount += 0.025f * shopPolarity * 60f * Time.deltaTime;
+			pulseCount += 0.025f * pulsePolarity * 60f * Time.deltaTime;
 			// The colour count can overshoot 0 or 1 by one step before the direction flips.
-			if(shopCount <= 0){
-				shopPolarity = 1f;
-			} else if(shopCount >= 1){
-				shopPolarity = -1f;
+			if(pulseCount <= 0){
+				pulsePolarity = 1f;
+			} else if(pulseCount >= 1){
+				pulsePolarity = -1f;
 			}
 			
-			textTitle.color = Color.Lerp(shopColor, Color.magenta, shopCount);
-			textValue.color = Color.Lerp(shopColor, Color.magenta, shopCount);
+			textTitle.color = Color.Lerp(baseColor, Color.magenta, pulseCount);
+			textValue.color = Color.Lerp(baseColor, Color.magenta, pulseCount);
 		}
 	}
 }
