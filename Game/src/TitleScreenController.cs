@@ -2719,10 +2719,10 @@ public class TitleScreenController : MonoBehaviour
     public void ResetStoreItems()
     {
         //Destory the list items
-        foreach (StoreItem twink in storeItems)
+        foreach (StoreItem item in storeItems)
         {
             //Make like silly putty.
-            Destroy(twink.gameObject);
+            Destroy(item.gameObject);
         }
 
         //Initialize the list...
@@ -3763,10 +3763,9 @@ public class TitleScreenController : MonoBehaviour
         bool displayPct = (gameOver ? true : totals);
 
         //Remove any existing elements.
-        foreach (StatisticsItem twink in statisticItems)
+        foreach (StatisticsItem item in statisticItems)
         {
-            //Current Twink!!
-            Destroy(twink.gameObject);
+            Destroy(item.gameObject);
         }
 
         //Initialize the list...
