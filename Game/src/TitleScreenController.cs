@@ -3009,62 +3009,62 @@ public class TitleScreenController : MonoBehaviour
         if (IsEquipment || Code.StartsWith ("Level-")) { requiredIndent = 0; }
     
         //Setup relevant values...
-        StoreItem story;
+        StoreItem row;
         GameObject temp;
         // Layout is counted in rows: itemPosition is multiplied by 63 pixels per row. Example:
         // with itemPosition at 4 before this row and a prefab topSpace of 0, the row's top inset
         // is 4 * 63 + 3 = 255. The panel grows to 63 * (4 + 1) + 20 = 335 so the new row fits.
         float eachHeight = 63f;
         
-        //Instantiate the story.
+        //Instantiate the row.
         temp = Instantiate(itemPrefab) as GameObject;
-        story = temp.GetComponent <StoreItem>();
+        row = temp.GetComponent <StoreItem>();
         
-        //Update the story
-        itemPosition += story.topSpace;
+        //Update the row
+        itemPosition += row.topSpace;
         
         //Set the values...
-        story.title = Title;
-        story.description = Description;
+        row.title = Title;
+        row.description = Description;
         // The discount is applied once here, when the row is built, and stored on the row.
-        story.cost = Cost * masterStoreDiscount;
-        story.code = Code;
-        story.isPurchased = IsPurchased;
-        story.isAvailable = IsAvailable;
-        story.isEquipment = IsEquipment;
-        story.isEquipped = IsEquipped;
-        story.itemID = ItemID;
-        story.allowUnequip = AllowUnequip;
-        story.itemImage.sprite = Icon;
+        row.cost = Cost * masterStoreDiscount;
+        row.code = Code;
+        row.isPurchased = IsPurchased;
+        row.isAvailable = IsAvailable;
+        row.isEquipment = IsEquipment;
+        row.isEquipped = IsEquipped;
+        row.itemID = ItemID;
+        row.allowUnequip = AllowUnequip;
+        row.itemImage.sprite = Icon;
 
         // How much we stick the top of the items down to position properly.
         itemPanel.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, 0, eachHeight * (itemPosition + 1) + 20);
         
         // Store Rect Transform for further editing.
-        RectTransform storyRect = story.GetComponent<RectTransform>();
+        RectTransform rowRect = row.GetComponent<RectTransform>();
         
-        // Make story a child of the StoryPanel
-        story.transform.SetParent(itemPanel.transform);
-        storyRect.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+        // Make row a child of the itemPanel
+        row.transform.SetParent(itemPanel.transform);
+        rowRect.localScale = new Vector3(1.0f, 1.0f, 1.0f);
         
         // Size of the element
         // The 5 is the space above.
-        storyRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, itemPosition * eachHeight + 3, story.initialRectHeight);
+        rowRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, itemPosition * eachHeight + 3, row.initialRectHeight);
         // Each indent step shifts the row 12 pixels right and makes it 12 pixels narrower. At
         // indent 2 the left inset is 5 + 24 = 29 and the width is the panel's width minus 24.
-        storyRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 5 + requiredIndent * 12, itemPanel.rect.width - requiredIndent * 12);
+        rowRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 5 + requiredIndent * 12, itemPanel.rect.width - requiredIndent * 12);
         
         //Increment position for next trip...
-        itemPosition += story.height;
+        itemPosition += row.height;
         // The row after this one indents one step further unless AddSpaceToPanel, a category, an
         // equipment row or a Level- row resets it first.
         requiredIndent ++;
 		
 		//Add this to the stack.
-		storeItems.Add (story);
+		storeItems.Add (row);
 	    
 	    //Return what we made...
-        return story;
+        return row;
     }
 	
 	/// <summary>
@@ -3104,7 +3104,7 @@ public class TitleScreenController : MonoBehaviour
     public StoreItem AddCategoryToPanel(string Title, bool Subtext = false)
     {
         //Setup relevant values...
-        StoreItem story;
+        StoreItem row;
         // Categories use the same 63-pixel rows but never indent. The AddSpaceToPanel(0, 0) call
         // below resets the chain so the rows after a category start flush.
         GameObject temp;
@@ -3113,41 +3113,41 @@ public class TitleScreenController : MonoBehaviour
         //For spacing (un-elegant code)
         AddSpaceToPanel (0, 0);
 
-        //Instantiate the story.
+        //Instantiate the row.
         if (Subtext) { temp = Instantiate(subtextPrefab) as GameObject; }
         else { temp = Instantiate(categoryPrefab) as GameObject; }
-        story = temp.GetComponent <StoreItem>();
+        row = temp.GetComponent <StoreItem>();
         
-        //Update the story
-        itemPosition += story.topSpace;
+        //Update the row
+        itemPosition += row.topSpace;
         
         //Set the values...
-        story.title = Title;
+        row.title = Title;
         
         // How much we stick the top of the items down to position properly.
         itemPanel.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, 0, eachHeight * (itemPosition + 1) + 20);
         
         // Store Rect Transform for further editing.
-        RectTransform storyRect = story.GetComponent<RectTransform>();
+        RectTransform rowRect = row.GetComponent<RectTransform>();
         
-        // Make story a child of the StoryPanel
-        story.transform.SetParent(itemPanel.transform);
-        storyRect.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+        // Make row a child of the itemPanel
+        row.transform.SetParent(itemPanel.transform);
+        rowRect.localScale = new Vector3(1.0f, 1.0f, 1.0f);
         
         // Size of the element
         // The 5 is the space above.
-        storyRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, itemPosition * eachHeight + 3, story.initialRectHeight);
+        rowRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, itemPosition * eachHeight + 3, row.initialRectHeight);
         // Category rows always take the full panel width from a 5-pixel left inset.
-        storyRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 5, itemPanel.rect.width);
+        rowRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 5, itemPanel.rect.width);
         
         //Increment position for next trip...
-        itemPosition += story.height;
+        itemPosition += row.height;
 		
 		//Add this to the stack.
-		storeItems.Add (story);
+		storeItems.Add (row);
 	    
 	    //Return what we made...
-        return story;
+        return row;
     }
 
     /// <summary>
@@ -3883,22 +3883,22 @@ public class TitleScreenController : MonoBehaviour
     public StatisticsItem AddStatisticItemToPanel(string Title, string Value, bool IsNewHigh)
     {
         //Setup relevant values...
-        StatisticsItem story;
+        StatisticsItem row;
         // Statistic rows are placed the same way as store rows but at 45 pixels each, with no
         // topSpace or indent.
         GameObject temp;
         float eachHeight = 45f;
 
-        //Instantiate the story.
+        //Instantiate the row.
         temp = Instantiate(itemPrefab) as GameObject;
         // On statistics and game-over scenes itemPrefab has to carry a StatisticsItem, while the
         // store scenes need a StoreItem on the same field.
-        story = temp.GetComponent<StatisticsItem>();
+        row = temp.GetComponent<StatisticsItem>();
 
         //Set the values...
-        story.title = Title;
-        story.value = Value;
-        story.isNewHigh = IsNewHigh;
+        row.title = Title;
+        row.value = Value;
+        row.isNewHigh = IsNewHigh;
 
         //How much we stick the top of the items down to position properly.
         Rect panelRect = itemPanel.rect;
@@ -3907,25 +3907,25 @@ public class TitleScreenController : MonoBehaviour
         if (panelRect.height < (eachHeight * itemPosition) + 55f) { itemPanel.SetInsetAndSizeFromParentEdge (RectTransform.Edge.Top, 0, (eachHeight * itemPosition) + 55f); }
 
         // Store Rect Transform for further editing.
-        RectTransform storyRect = story.GetComponent<RectTransform>();
+        RectTransform rowRect = row.GetComponent<RectTransform>();
 
-        //Make story a child of the StoryPanel
-        story.transform.SetParent(itemPanel.transform);
-        storyRect.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+        //Make row a child of the itemPanel
+        row.transform.SetParent(itemPanel.transform);
+        rowRect.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 
         //Size of the element
-        storyRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, itemPosition * eachHeight + 5, 45f);
+        rowRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Top, itemPosition * eachHeight + 5, 45f);
         // Statistic rows are 45 pixels high at a fixed 5-pixel left inset; their layout never
         // indents.
-        storyRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 5, itemPanel.rect.width);
+        rowRect.SetInsetAndSizeFromParentEdge(RectTransform.Edge.Left, 5, itemPanel.rect.width);
 
         //Increment position for next item placement.
         itemPosition += 1f;
 		
 		//Add this to the stack.
-		statisticItems.Add (story);
+		statisticItems.Add (row);
 		
 		//Return what we made...
-		return story;
+		return row;
     }
 }
