@@ -497,7 +497,7 @@ public class TitleScreenController : MonoBehaviour
 	public void InstantiateTwinkle(Vector3 location)
 	{
 		//Instantiate a singular twinkle.
-		GameObject temp = Instantiate (twink, new Vector3 (location.x + UnityEngine.Random.Range (-.35f, 2.5f), location.y + UnityEngine.Random.Range (-.25f, .25f), location.z),Quaternion.identity) as GameObject;
+		GameObject temp = Instantiate (twink, new Vector3 (location.x + UnityEngine.Random.Range (-.35f, 2.5f), location.y + UnityEngine.Random.Range (-.25f, .25f), location.z),Quaternion.identity);
 		
 		//Give it a random force for bonus sparkles.
 		temp.GetComponent<Rigidbody2D>().AddForce(new Vector2 (UnityEngine.Random.Range (-.5f, .5f), UnityEngine.Random.Range (0f, .5f)), ForceMode2D.Impulse);
@@ -546,7 +546,7 @@ public class TitleScreenController : MonoBehaviour
 			for (int x = 1; x <= frameDivisor; x++)
 			{
 				//Update the color...
-				foreground.color = Color.Lerp (Color.clear, targetColorFore, (float)x / frameDivisor);
+				foreground.color = Color.Lerp (Color.clear, targetColorFore, x / frameDivisor);
 				
 				//And wait before doing it again.
 				yield return new WaitForSeconds (riseTime / frameDivisor);
@@ -557,7 +557,7 @@ public class TitleScreenController : MonoBehaviour
 		for (int x = 1; x <= frameDivisor; x++)
 		{
 			//Go back to transparent.
-			foreground.color = Color.Lerp (targetColorFore, Color.clear, (float)x / frameDivisor);
+			foreground.color = Color.Lerp (targetColorFore, Color.clear, x / frameDivisor);
 
 			//And wait before doing it again.
 			yield return new WaitForSeconds (fallTime / frameDivisor);
@@ -990,7 +990,7 @@ public class TitleScreenController : MonoBehaviour
 		if (!string.IsNullOrEmpty (activeMessage.imageUrl) || !string.IsNullOrEmpty (activeMessage.linkUrl) || !string.IsNullOrEmpty (activeMessage.message) || !string.IsNullOrEmpty (activeMessage.title)) 
 		{ 
 			//Instatiate this sucker...
-			GameObject message = Instantiate (activeMessagePrefab) as GameObject;
+			GameObject message = Instantiate (activeMessagePrefab);
 			
 			//Grab the controller and get busy.
 			ActiveMessageController controller = message.GetComponent <ActiveMessageController> ();
@@ -3017,7 +3017,7 @@ public class TitleScreenController : MonoBehaviour
         float eachHeight = 63f;
         
         //Instantiate the row.
-        temp = Instantiate(itemPrefab) as GameObject;
+        temp = Instantiate(itemPrefab);
         row = temp.GetComponent <StoreItem>();
         
         //Update the row
@@ -3114,8 +3114,8 @@ public class TitleScreenController : MonoBehaviour
         AddSpaceToPanel (0, 0);
 
         //Instantiate the row.
-        if (Subtext) { temp = Instantiate(subtextPrefab) as GameObject; }
-        else { temp = Instantiate(categoryPrefab) as GameObject; }
+        if (Subtext) { temp = Instantiate(subtextPrefab); }
+        else { temp = Instantiate(categoryPrefab); }
         row = temp.GetComponent <StoreItem>();
         
         //Update the row
@@ -3890,7 +3890,7 @@ public class TitleScreenController : MonoBehaviour
         float eachHeight = 45f;
 
         //Instantiate the row.
-        temp = Instantiate(itemPrefab) as GameObject;
+        temp = Instantiate(itemPrefab);
         // On statistics and game-over scenes itemPrefab has to carry a StatisticsItem, while the
         // store scenes need a StoreItem on the same field.
         row = temp.GetComponent<StatisticsItem>();
