@@ -2320,7 +2320,7 @@ public class TitleScreenController : MonoBehaviour
         GameCore.core.AdjustCoins (-confirmCost);
 
         //Play there a gold coin on.
-        GameCore.core.PlaySound ("Purchase");;
+        GameCore.core.PlaySound ("Purchase");
 
         //Process Purchase Achievements
         GameCore.core.ProcessPurchaseAchievements();
@@ -2355,7 +2355,7 @@ public class TitleScreenController : MonoBehaviour
 		GameCore.core.AdjustCoins (confirmCost);
 		
 		//Play there a gold coin on.
-		GameCore.core.PlaySound ("Purchase");;
+		GameCore.core.PlaySound ("Purchase");
 		
 		//Process Purchase Achievements
 		GameCore.core.ProcessPurchaseAchievements();
