@@ -3691,7 +3691,7 @@ public class TitleScreenController : MonoBehaviour
         // index 1 as Casual. On this screen statScore is the heading and statCoin the switch
         // button's text.
         if (statisticsMode == 0) {
-            AddStatisticsItemsToScreen(GameCore.core.profile.statsBest[0], false, false, false);
+            AddStatisticsItemsToScreen(GameCore.core.profile.statsBest[(int)GameType.Classic], false, false, false);
             statScore.text = "Bests (Classic)";
             statCoin.text = "Switch to Totals (Classic)";
             statisticsMode = 1;
@@ -3700,7 +3700,7 @@ public class TitleScreenController : MonoBehaviour
 			if (googleAnalytics != null) { googleAnalytics.LogScreen ("Statistics-Bests-Classic"); }
         }
         else if (statisticsMode == 1) {
-            AddStatisticsItemsToScreen(GameCore.core.profile.statsTotals[0], false, true, false);
+            AddStatisticsItemsToScreen(GameCore.core.profile.statsTotals[(int)GameType.Classic], false, true, false);
             statScore.text = "Totals (Classic)";
             statCoin.text =  "Switch to Bests (Casual)";
 			
@@ -3709,7 +3709,7 @@ public class TitleScreenController : MonoBehaviour
 			statisticsMode = 2;
         }
         else if (statisticsMode == 2) {
-            AddStatisticsItemsToScreen(GameCore.core.profile.statsBest[1], false, false, false);
+            AddStatisticsItemsToScreen(GameCore.core.profile.statsBest[(int)GameType.Casual], false, false, false);
             statScore.text = "Bests (Casual)";
             statCoin.text =  "Switch to Totals (Casual)";
             statisticsMode = 3;
@@ -3718,7 +3718,7 @@ public class TitleScreenController : MonoBehaviour
 			if (googleAnalytics != null) { googleAnalytics.LogScreen ("Statistics-Bests-Casual"); }
         }
 		else if (statisticsMode == 3) {
-			AddStatisticsItemsToScreen(GameCore.core.profile.statsTotals[1], false, true, false);
+			AddStatisticsItemsToScreen(GameCore.core.profile.statsTotals[(int)GameType.Casual], false, true, false);
 			statScore.text = "Totals (Casual)";
 			statCoin.text = "Switch to Bests (All)";
 
@@ -3788,7 +3788,7 @@ public class TitleScreenController : MonoBehaviour
             AddStatisticItemToPanel("Goals Dismissed", statistics.goalsDismissed.ToString(), false);
             // The reference comparison means Weekly Goals Completed appears only for the all-modes
             // totals and the index 0 (Classic) totals.
-            if (all || statistics == GameCore.core.profile.statsTotals[0]) { AddStatisticItemToPanel("Weekly Goals Completed", statistics.weeklyGoalsCompleted.ToString(), false); }
+            if (all || statistics == GameCore.core.profile.statsTotals[(int)GameType.Classic]) { AddStatisticItemToPanel("Weekly Goals Completed", statistics.weeklyGoalsCompleted.ToString(), false); }
             if (all)
             {
                 AddStatisticItemToPanel("Upgrades Purchased", statistics.upgradesPurchased.ToString(), false);
