@@ -1150,9 +1150,9 @@ public class GameController : MonoBehaviour
 	{
 		GameObject wall;
 		if (UnityEngine.Random.Range (0f, 1f) < 0.5f) 
-			wall = Instantiate(glass) as GameObject;
+			wall = Instantiate(glass);
 		else 
-			wall = Instantiate(tires) as GameObject;   
+			wall = Instantiate(tires);   
 		
 		wall.transform.position = offscreen;
 		Collider2D tempCollider = wall.GetComponent<Projectile>().physicsCollider;
@@ -1479,8 +1479,8 @@ public class GameController : MonoBehaviour
 		for (int x = 0; x < Count; x++)
 		{
 			yield return new WaitForSeconds(UnityEngine.Random.Range(0.15f, 1f)/speed);
-			if (UnityEngine.Random.Range (0f, 1f) < 0.375f) wall = Instantiate (glass) as GameObject;
-			else wall = Instantiate (tires) as GameObject;            
+			if (UnityEngine.Random.Range (0f, 1f) < 0.375f) wall = Instantiate (glass);
+			else wall = Instantiate (tires);            
 			wall.transform.position = offscreen;
 		}
 	}
@@ -2036,9 +2036,9 @@ public class GameController : MonoBehaviour
 		lastProjectile = 0f;
 		GameObject tempItem;
 		if (UnityEngine.Random.Range(0f, 1f) < MolotovChance)
-			tempItem = Instantiate (molotov) as GameObject;
+			tempItem = Instantiate (molotov);
 		else
-			tempItem = Instantiate (bottle) as GameObject;
+			tempItem = Instantiate (bottle);
 		Rigidbody2D rigidbody = tempItem.GetComponent<Rigidbody2D>();
 		tempItem.transform.position = GameCore.RandomVector3(10f, 12f, 0f, -4f, 1f);
 		rigidbody.AddForce(GameCore.RandomVector2(-1.35f * speed, -3.65f * speed, 2.75f, 4.25f), ForceMode2D.Impulse);
@@ -2053,9 +2053,9 @@ public class GameController : MonoBehaviour
 		{
 			GameObject tempItem;
 			if (UnityEngine.Random.Range(0f, 1f) < MolotovChance)
-				tempItem = Instantiate (molotov) as GameObject;
+				tempItem = Instantiate (molotov);
 			else
-				tempItem = Instantiate (bottle) as GameObject;
+				tempItem = Instantiate (bottle);
 			
 			Rigidbody2D rigidbody = tempItem.GetComponent<Rigidbody2D>();
 			tempItem.transform.position = Position;
@@ -2070,9 +2070,9 @@ public class GameController : MonoBehaviour
 		lastProjectile = 0f;
 		GameObject tempItem;
 		if (UnityEngine.Random.Range(0f, 1f) < 0.1f)
-			tempItem = Instantiate (kegBig) as GameObject;
+			tempItem = Instantiate (kegBig);
 		else
-			tempItem = Instantiate (keg) as GameObject;
+			tempItem = Instantiate (keg);
 		Rigidbody2D rigidbody = tempItem.GetComponent<Rigidbody2D>();
 		tempItem.transform.position = GameCore.RandomVector3(9.6f, 9.6f, -0f, -4f, 1f);
 		tempItem.transform.rotation = Quaternion.Euler(0, 0, UnityEngine.Random.Range (0, 360));
@@ -2087,10 +2087,10 @@ public class GameController : MonoBehaviour
 		if (UnityEngine.Random.Range(0f, 1f) < CrateChance)
 		{
 			if (UnityEngine.Random.Range(0f, 1f) < 0.5f)
-				tempItem = Instantiate (crate) as GameObject;
-			else tempItem = Instantiate (crate2) as GameObject;
+				tempItem = Instantiate (crate);
+			else tempItem = Instantiate (crate2);
 		}
-		else tempItem = Instantiate (blimpKeg) as GameObject;
+		else tempItem = Instantiate (blimpKeg);
 		tempItem.transform.position = location;
 		projectiles.Add(tempItem.GetComponent<Projectile>());
 	}
@@ -2100,8 +2100,8 @@ public class GameController : MonoBehaviour
 		lastProjectile = 0f;
 		GameObject tempItem;
 		if (UnityEngine.Random.Range(0f, 1f) < 0.5f) 
-			tempItem = Instantiate (crate) as GameObject;
-		else tempItem = Instantiate (crate2) as GameObject;
+			tempItem = Instantiate (crate);
+		else tempItem = Instantiate (crate2);
 
 		Rigidbody2D rigidbody = tempItem.GetComponent<Rigidbody2D>();
 		tempItem.transform.position = GameCore.RandomVector3(10f, 12f, 0f, -4f, 1f);
@@ -2112,7 +2112,7 @@ public class GameController : MonoBehaviour
 
 	public void ThrowTShirt (Vector3 Position)
 	{
-		GameObject tempItem = Instantiate (tShirt) as GameObject;
+		GameObject tempItem = Instantiate (tShirt);
 		Rigidbody2D rigidbody = tempItem.GetComponent<Rigidbody2D>();
 		tempItem.transform.position = Position;
 		tempItem.transform.rotation = Quaternion.Euler(0, 0, 67);
@@ -2126,7 +2126,7 @@ public class GameController : MonoBehaviour
 		// Levels above the last prefab use the last one.
 		if (Level >= goalieStick.Length)
 			Level = goalieStick.Length - 1;
-		GameObject tempItem = Instantiate (goalieStick[Level]) as GameObject;
+		GameObject tempItem = Instantiate (goalieStick[Level]);
 		Rigidbody2D rigidbody = tempItem.GetComponent<Rigidbody2D>();
 		tempItem.transform.position = Position;
 		rigidbody.AddForce(GameCore.RandomVector2(-1.2f, -1.6f, 0.15f, 0.3f), ForceMode2D.Impulse);
@@ -2138,9 +2138,9 @@ public class GameController : MonoBehaviour
 	{
 		GameObject tempLight;
 		if (UnityEngine.Random.Range(0f, 1f) < masterLightZapChance)
-			tempLight = Instantiate(lightFixtureZap) as GameObject;
+			tempLight = Instantiate(lightFixtureZap);
 		else
-			tempLight = Instantiate(lightFixture) as GameObject;
+			tempLight = Instantiate(lightFixture);
 		tempLight.transform.position = new Vector3(11f, 2.6f + UnityEngine.Random.Range(0f,1f), 0f);
 		projectiles.Add(tempLight.GetComponentInChildren<Projectile>());
 	}
@@ -2149,9 +2149,9 @@ public class GameController : MonoBehaviour
 	{
 		GameObject tempBlimp;
 		if (UnityEngine.Random.Range(0f, 1f) < masterBlimpJetChance)
-			tempBlimp = Instantiate(blimpFast) as GameObject;
+			tempBlimp = Instantiate(blimpFast);
 		else
-			tempBlimp = Instantiate(blimp) as GameObject;
+			tempBlimp = Instantiate(blimp);
 		tempBlimp.transform.position = new Vector3(11f, UnityEngine.Random.Range(1f, 3.5f) , 0f); 
 		projectiles.Add(tempBlimp.GetComponentInChildren<Projectile>());
 		
@@ -2409,9 +2409,9 @@ public class GameController : MonoBehaviour
 	{
 		GameObject TempWave;
 		if (player.uberCount >= 3)
-			TempWave = Instantiate(waveAttackUltra) as GameObject;
+			TempWave = Instantiate(waveAttackUltra);
 		else
-			TempWave = Instantiate(waveAttack) as GameObject;
+			TempWave = Instantiate(waveAttack);
 			
 		if (LargeMode) TempWave.transform.localScale *= 1.4f;
 		TempWave.transform.position = player.myTransform.position;
@@ -2654,7 +2654,7 @@ public class GameController : MonoBehaviour
 		Rigidbody2D tempRigidbody;
 		for ( int x = 0; x < 3; x ++)
 		{
-			tempPiece = Instantiate(bottlePiece) as GameObject;
+			tempPiece = Instantiate(bottlePiece);
 			tempPiece.transform.position = Location;
 			tempRigidbody = tempPiece.GetComponent<Rigidbody2D>();
 			tempPiece.GetComponent<SpriteRenderer>().sprite = bottlePieces[x];
@@ -2713,7 +2713,7 @@ public class GameController : MonoBehaviour
 		Rigidbody2D tempRigidbody;
 		for ( int x = 0; x < Pieces.Length; x ++)
 		{
-			tempPiece = Instantiate(cratePiece) as GameObject;
+			tempPiece = Instantiate(cratePiece);
 			tempPiece.transform.position = Location;
 			tempRigidbody = tempPiece.GetComponent<Rigidbody2D>();
 			tempPiece.GetComponent<SpriteRenderer>().sprite = Pieces[x];
@@ -2769,7 +2769,7 @@ public class GameController : MonoBehaviour
 		{
 			if (UnityEngine.Random.Range(0f, 1f) < 0.5f)
 			{
-				tempPiece = Instantiate(kegPiece) as GameObject;
+				tempPiece = Instantiate(kegPiece);
 				tempPiece.transform.position = Location;
 				tempRigidbody = tempPiece.GetComponent<Rigidbody2D>();
 				tempPiece.GetComponent<SpriteRenderer>().sprite = kegPieces[x];
@@ -2823,7 +2823,7 @@ public class GameController : MonoBehaviour
 		{
 			if (UnityEngine.Random.Range(0f, 1f) < 0.35f)
 			{
-				tempPiece = Instantiate(kegPiece) as GameObject;
+				tempPiece = Instantiate(kegPiece);
 				tempPiece.transform.position = Location;
 				tempRigidbody = tempPiece.GetComponent<Rigidbody2D>();
 				tempPiece.GetComponent<SpriteRenderer>().sprite = kegPieces[x];
@@ -2861,7 +2861,7 @@ public class GameController : MonoBehaviour
 		Rigidbody2D tempRigidbody;
 		for ( int x = 0; x < 5; x ++)
 		{
-			tempTire = Instantiate(tire) as GameObject;
+			tempTire = Instantiate(tire);
 			tempRigidbody = tempTire.GetComponent<Rigidbody2D>();
 			tempTire.transform.position = Location + new Vector3(0f, -1f + 0.5f * x);
 			tempRigidbody.AddForce(	GameCore.RandomVector2(0f, 5f, 0f, 5f), 
