@@ -3538,9 +3538,8 @@ public class GameController : MonoBehaviour
 		int count = casesCollected.Count;
 		panelCases.Refresh(count);
 		yield return new WaitForSeconds(0.3f);
-		foreach (float t in casesCollected)
+		foreach (float caseDistance in casesCollected)
 		{
-			float caseDistance = (float)t;
 			yield return new WaitForSeconds(0.75f);
 			count--; panelCases.Refresh(count);
 			panelCases.AnimateCaseIn(count == 0);
@@ -3679,8 +3678,7 @@ public class GameController : MonoBehaviour
 		// aspect ratio. Depth 50 is arbitrary.
 		float screenAspect = (float)Screen.width / (float)Screen.height;
 		float cameraHeight = camera.orthographicSize * 2;
-		Bounds bounds = new Bounds(camera.transform.position, new Vector3(cameraHeight * screenAspect, cameraHeight, 50));
-		return bounds;
+		return new Bounds(camera.transform.position, new Vector3(cameraHeight * screenAspect, cameraHeight, 50));
 	}
 
 }
