@@ -175,7 +175,7 @@ public class GameController : MonoBehaviour
 	public float masterSpeedIncrement;
 	public float masterDifficultyIncrement;
 
-	public float masterDistanceMultiplier; //6.65 Easy / 7.575 Normal
+	public float masterDistanceMultiplier; //6.65 Classic / 7.575 Casual
 
 	public float masterBlimpChanceMultiplier;
 	public float masterBlimpJetChance;
@@ -344,7 +344,7 @@ public class GameController : MonoBehaviour
 
 	/// <summary>
 	/// Order matters here: baseline values first, then equipment, rings, pets and events add to
-	/// them, then level rewards, and finally non-Easy modes scale gold, cases and experience down.
+	/// them, then level rewards, and finally non-Classic modes scale gold, cases and experience down.
 	/// Moving the final scaling earlier would let later bonuses escape it.
 	/// </summary>
 	private void ApplyEquipment()
@@ -352,7 +352,7 @@ public class GameController : MonoBehaviour
 		//Baseline.
 		player.maxLife = 3 + core.profile.upgrades.life;
 		player.life = player.maxLife;
-		if(GameCore.core.gameType == GameType.Easy)
+		if(GameCore.core.gameType == GameType.Classic)
 		{
 			speed = 0.875f;
 			difficulty = GameCore.core.profile.settings.difficulty + 0.007f;
@@ -548,7 +548,7 @@ public class GameController : MonoBehaviour
 		ApplyLevelModifiers ();
         
 
-		if (GameCore.core.gameType != GameType.Easy)
+		if (GameCore.core.gameType != GameType.Classic)
 		{
             masterGoldModifier *= 0.5f;
             masterGoldModifierItems *= 0.5f;
@@ -3640,8 +3640,8 @@ public class GameController : MonoBehaviour
 		GoalManager.ReplaceCompletedGoals();
 		yield return StartCoroutine(panelGoals.Refresh());
 				
-		// Key -10000 holds the weekly goal; Easy mode only.
-		if (GameCore.core.gameType == GameType.Easy && GameCore.core.profile.activeSpecialGoals.Count > 0 && GameCore.core.profile.activeSpecialGoals[-10000].Complete())
+		// Key -10000 holds the weekly goal; Classic mode only.
+		if (GameCore.core.gameType == GameType.Classic && GameCore.core.profile.activeSpecialGoals.Count > 0 && GameCore.core.profile.activeSpecialGoals[-10000].Complete())
 		{
 			if (any)
 				yield return new WaitForSeconds(0.8f);
