@@ -297,7 +297,7 @@ public class GameController : MonoBehaviour
 
 		// Slot 3 of equippedEquipment is read as the puck equipment; that slot must always hold an
 		// item, or the dictionary lookup throws.
-		puckImage = core.puckImages[core.profile.equipment[core.profile.equippedEquipment[3]].imageNumber];
+		puckImage = core.puckImages[core.profile.equipment[core.profile.equippedEquipment[(int)EquipmentSlot.Puck]].imageNumber];
 		StartCoroutine(PeriodicUpdate());
 		googleAnalytics.LogScreen("Game");
 	}
