@@ -457,7 +457,7 @@ public class GameController : MonoBehaviour
 		masterMissedCratesReleaseItemPercentage = 0f;
 		masterChargeMaximum = 1f;
 		//Equipment.
-		string variable;
+		string equipmentCode;
 		string modifierPrimaryVariable;
 		string modifierSecondaryVariable;
 		string modifierTertiaryVariable;
@@ -467,20 +467,20 @@ public class GameController : MonoBehaviour
 		{
 			if (core.profile.equippedEquipment.ContainsKey((int)slot))
 			{
-				variable = core.profile.equippedEquipment[(int)slot];
-				modifierPrimaryVariable = core.profile.equipment[variable].modifierPrimaryVariable;
-				modifierSecondaryVariable = core.profile.equipment[variable].modifierSecondaryVariable;
-				modifierTertiaryVariable = core.profile.equipment[variable].modifierTertiaryVariable;
+				equipmentCode = core.profile.equippedEquipment[(int)slot];
+				modifierPrimaryVariable = core.profile.equipment[equipmentCode].modifierPrimaryVariable;
+				modifierSecondaryVariable = core.profile.equipment[equipmentCode].modifierSecondaryVariable;
+				modifierTertiaryVariable = core.profile.equipment[equipmentCode].modifierTertiaryVariable;
 				
 				if (modifierPrimaryVariable != null  && modifierPrimaryVariable != string.Empty) 
-					ModifyMasterVariable(modifierPrimaryVariable, core.profile.equipment[variable].modifierPrimary); 
+					ModifyMasterVariable(modifierPrimaryVariable, core.profile.equipment[equipmentCode].modifierPrimary); 
 				if (modifierSecondaryVariable != null  && modifierSecondaryVariable != string.Empty)
-					ModifyMasterVariable(modifierSecondaryVariable, core.profile.equipment[variable].modifierSecondary); 
+					ModifyMasterVariable(modifierSecondaryVariable, core.profile.equipment[equipmentCode].modifierSecondary); 
 				if (modifierTertiaryVariable != null  && modifierTertiaryVariable != string.Empty) 
-					ModifyMasterVariable(modifierTertiaryVariable, core.profile.equipment[variable].modifierTertiary); 
+					ModifyMasterVariable(modifierTertiaryVariable, core.profile.equipment[equipmentCode].modifierTertiary); 
 				
 				// Puzzle Box Check.
-				if (variable == "Equipment-PuzzleBox")
+				if (equipmentCode == "Equipment-PuzzleBox")
 					ApplyPuzzleBoxEffect();
 			}
 		}
