@@ -2632,7 +2632,7 @@ public class GameController : MonoBehaviour
 		SpecialEffectController.specialEffects.InstantiateElectricSparks (Position, 1 + (int)Damage * 2);
 	}
 
-	public void HitBottle (Projectile Item, Vector3 Location, bool HitGround, bool HitPlayer, bool isMolotov)
+	public void HitBottle (Projectile Bottle, Vector3 Location, bool HitGround, bool HitPlayer, bool isMolotov)
 	{
 		GameCore.core.PlaySound("BottleBreak" + UnityEngine.Random.Range(1,3).ToString(), Location, UnityEngine.Random.Range(0.9f,1.05f));
 		// Shots fired during invincibility still count as kills even when they hit the player.
@@ -2674,12 +2674,12 @@ public class GameController : MonoBehaviour
 		}
 		else
 		{
-			SpecialEffectController.specialEffects.InstantiateBeer(Location, Item.rigidBody2D.velocity, HitGround, 1f, 7, 0.7f);
+			SpecialEffectController.specialEffects.InstantiateBeer(Location, Bottle.rigidBody2D.velocity, HitGround, 1f, 7, 0.7f);
 			Instantiate(beerSplash, Location, Quaternion.identity);
 		}
 	}
 
-	public void HitCrate (Projectile Item, Vector3 Location, bool HitGround, int Type)
+	public void HitCrate (Projectile Crate, Vector3 Location, bool HitGround, int Type)
 	{
 		GameCore.core.PlaySound("CrateBreak1", Location, UnityEngine.Random.Range(0.9f,1.05f));
 		if (!HitGround)
@@ -2723,13 +2723,13 @@ public class GameController : MonoBehaviour
 		}
 		
 		Instantiate(crateBreak, Location, Quaternion.identity);
-		SpecialEffectController.specialEffects.InstantiateBeer(Location, Item.rigidBody2D.velocity, HitGround, 1f, 5, 0.8f);
+		SpecialEffectController.specialEffects.InstantiateBeer(Location, Crate.rigidBody2D.velocity, HitGround, 1f, 5, 0.8f);
 	}
 
-	public void HitKeg (Projectile Item, Vector3 Location, bool HitGround, bool HitPlayer)
+	public void HitKeg (Projectile Keg, Vector3 Location, bool HitGround, bool HitPlayer)
 	{
 		float Scale = 1f;
-		if (Item.type == "KegL")
+		if (Keg.type == "KegL")
 			Scale = 1.5f;
 		GameCore.core.PlaySound("Explosion", Location, UnityEngine.Random.Range(0.85f, 1.05f));
 		if (!HitGround)
@@ -2747,7 +2747,7 @@ public class GameController : MonoBehaviour
 		{
 			SpecialEffectController.specialEffects.InstantiateStarburst(Location, 7f * Scale, new Color(1f,1f,0.5f,0.7f));
 			SpecialEffectController.specialEffects.InstantiateStarburst(Location, 4.5f * Scale, new Color(1f,1f,1f,0.7f));
-			SpecialEffectController.specialEffects.InstantiateBeer(Location, Item.rigidBody2D.velocity, true, 3f* Scale, (int)(15f * Scale), 0.85f);
+			SpecialEffectController.specialEffects.InstantiateBeer(Location, Keg.rigidBody2D.velocity, true, 3f* Scale, (int)(15f * Scale), 0.85f);
 			Instantiate(beerSplashBig, Location, Quaternion.identity);
 		}
 		// The blast radius grows by 3 per unit of scale above 1: 4.25 for normal kegs, 5.75 for
@@ -2781,7 +2781,7 @@ public class GameController : MonoBehaviour
 		}
 	}
 
-	public void HitBlimpKeg (Projectile Item, Vector3 Location, bool HitGround, bool HitPlayer)
+	public void HitBlimpKeg (Projectile Keg, Vector3 Location, bool HitGround, bool HitPlayer)
 	{
 		GameCore.core.PlaySound("Explosion", Location, UnityEngine.Random.Range(0.85f, 1.05f));
 		if (!HitGround)
@@ -2797,7 +2797,7 @@ public class GameController : MonoBehaviour
 
 		SpecialEffectController.specialEffects.InstantiateStarburst(Location, 7f, new Color(1f,1f,0.5f,0.7f));
 		SpecialEffectController.specialEffects.InstantiateStarburst(Location, 4.5f, new Color(1f,1f,1f,0.7f));
-		SpecialEffectController.specialEffects.InstantiateBeer(Location, Item.rigidBody2D.velocity, true, 3f, 12, 0.8f);
+		SpecialEffectController.specialEffects.InstantiateBeer(Location, Keg.rigidBody2D.velocity, true, 3f, 12, 0.8f);
 		Instantiate(beerSplashBig, Location, Quaternion.identity);
 		
 		HarmEnemiesNear(Location, 4f, masterKegDamage, 100, !HitPlayer);
@@ -2846,7 +2846,7 @@ public class GameController : MonoBehaviour
 		HarmEnemiesNear(Location, 4.25f, 2f, 100, true);
 	}
 
-	public void HitTires (Projectile Item, Vector3 Location, bool HitGround, bool HitPlayer)
+	public void HitTires (Projectile Tires, Vector3 Location, bool HitGround, bool HitPlayer)
 	{
 		if (player.invincible)
 		{
@@ -2870,7 +2870,7 @@ public class GameController : MonoBehaviour
 		}
 	}
 
-	public void HitGlass (Projectile Item, Vector3 Location, bool HitGround, bool HitPlayer)
+	public void HitGlass (Projectile Glass, Vector3 Location, bool HitGround, bool HitPlayer)
 	{
 		if (player.invincible || !HitPlayer)
 		{
@@ -2887,7 +2887,7 @@ public class GameController : MonoBehaviour
 		Instantiate(glassBreak2, Location + new Vector3(0f, 0.25f), Quaternion.identity);
 	}
 
-	public void HitLight (Projectile Item, Vector3 Location, bool HitGround, bool HitPlayer)
+	public void HitLight (Projectile Lamp, Vector3 Location, bool HitGround, bool HitPlayer)
 	{
 		AddRage(0.2f);
 		ApplyCombo();
@@ -2896,16 +2896,16 @@ public class GameController : MonoBehaviour
 		GameCore.core.PlaySound("Spark", Location);
 		SpecialEffectController.specialEffects.InstantiateStarburst(Location, 2f, Color.white);
 		SpecialEffectController.specialEffects.InstantiateElectricSparks(Location, 18);
-		Item.myTransform.SetParent(null);
-		Item.myTransform.FindChild("Fixture").gameObject.SetActive(false);
-		Rigidbody2D rigidBody2D = Item.GetComponent<Rigidbody2D>();
+		Lamp.myTransform.SetParent(null);
+		Lamp.myTransform.FindChild("Fixture").gameObject.SetActive(false);
+		Rigidbody2D rigidBody2D = Lamp.GetComponent<Rigidbody2D>();
 		rigidBody2D.isKinematic = false;
 		rigidBody2D.AddForce(new Vector3(0.8f, 0f, 0f), ForceMode2D.Impulse);
 		rigidBody2D.AddTorque(UnityEngine.Random.Range(-30f, 30f));
 		rigidBody2D.gravityScale = 1.15f;
 	}
 
-	public void HitLightGround (Projectile Item, Vector3 Location, bool HitGround, bool HitPlayer)
+	public void HitLightGround (Projectile Lamp, Vector3 Location, bool HitGround, bool HitPlayer)
 	{
 		SpecialEffectController.specialEffects.InstantiateElectricSparks(Location, (int)(12 * masterLightDamageRadiusMultiplier));
 		Instantiate(glassBreak, Location, Quaternion.identity);
@@ -2918,7 +2918,7 @@ public class GameController : MonoBehaviour
 				projectile.Hit (false, false, masterLightDamage); // Hit with light damage.
 			}
 		}
-		if (Item.type == "LigZ")
+		if (Lamp.type == "LigZ")
 		{
 			GameCore.core.PlaySound("Spark", Location, 0.575f);
 			GameCore.core.PlaySound("Spark", Location, 0.65f);
