@@ -3056,7 +3056,7 @@ public class GameController : MonoBehaviour
 		}
 		else if (item.type == "Slow") 
 		{
-			GameCore.core.FlashForeground(0f, 0.5f, new Color(1f, 1f, 1f), 0.4f);
+			GameCore.core.FlashForeground(0f, 0.5f, Color.white, 0.4f);
 			game.speed -= 0.05f;
 		}
 		else if (item.type == "Case")
