@@ -2502,9 +2502,9 @@ public class GameController : MonoBehaviour
 			}
 			
 			float Distance = 4.75f + 0.5f * chargeMode;
-			foreach (ObjectPooler objectPools in enemyPools)
+			foreach (ObjectPooler pool in enemyPools)
 			{
-				foreach (GameObject entry in objectPools.objects)
+				foreach (GameObject entry in pool.objects)
 				{
 					if (entry.activeInHierarchy)
 					{
@@ -3240,9 +3240,9 @@ public class GameController : MonoBehaviour
 
 	public void HarmEnemiesNear(Vector3 Position, float Distance, float Damage, int MaxTargets, bool PlayerCaused)
 	{
-		foreach (ObjectPooler objectPools in enemyPools)
+		foreach (ObjectPooler pool in enemyPools)
 		{
-			foreach (GameObject entry in objectPools.objects)
+			foreach (GameObject entry in pool.objects)
 			{
 				if (entry.activeInHierarchy)
 				{
@@ -3262,9 +3262,9 @@ public class GameController : MonoBehaviour
 
 	public void HarmEnemiesNearDelay(Vector3 Position, float Distance, float Damage, int MaxTargets, bool PlayerCaused, float delayMultiplier)
 	{
-		foreach (ObjectPooler objectPools in enemyPools)
+		foreach (ObjectPooler pool in enemyPools)
 		{
-			foreach (GameObject entry in objectPools.objects)
+			foreach (GameObject entry in pool.objects)
 			{
 				if (entry.activeInHierarchy)
 				{
