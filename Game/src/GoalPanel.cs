@@ -265,19 +265,19 @@ public class GoalPanel : MonoBehaviour
         if(mode == GoalSelectorMode.Events)
         {
             eventDetail.gameObject.SetActive(true);
-            Event eventR = events[index];
-            eventTitle.text = eventR.title;
+            Event selectedEvent = events[index];
+            eventTitle.text = selectedEvent.title;
             // A custom message wins over the generated description.
-            if(string.IsNullOrEmpty(eventR.message))
+            if(string.IsNullOrEmpty(selectedEvent.message))
             {
-                eventDescription.text = eventR.GetDescription();
+                eventDescription.text = selectedEvent.GetDescription();
             }
             else
             {
-                eventDescription.text = eventR.message;
+                eventDescription.text = selectedEvent.message;
             }
-            eventDescription.text += "\n\nEvent Ends: " + eventR.expirationDate.ToShortDateString();
-            eventImage.sprite = GameCore.core.storeIcons[eventR.iconNumber];
+            eventDescription.text += "\n\nEvent Ends: " + selectedEvent.expirationDate.ToShortDateString();
+            eventImage.sprite = GameCore.core.storeIcons[selectedEvent.iconNumber];
         }
         else if ((GameCore.core.gameType == GameType.SPJ && index == -10000 && GameCore.core.profile.activeSpecialGoals.Count > 0) || index > -10000)
         {
@@ -674,11 +674,11 @@ public class GoalPanel : MonoBehaviour
     /// </summary>
     public void AnimateAwayGoal(Goal goal)
     {
-        foreach (KeyValuePair<int, Goal> grl in GameCore.core.profile.currentGoals[(int)GameCore.core.gameType])
+        foreach (KeyValuePair<int, Goal> pair in GameCore.core.profile.currentGoals[(int)GameCore.core.gameType])
         {
-            if (grl.Value == goal)
+            if (pair.Value == goal)
             {
-                StartCoroutine(AnimateAwayGoalSub(grl.Value, grl.Key));
+                StartCoroutine(AnimateAwayGoalSub(pair.Value, pair.Key));
                 break;
             }
         }
