@@ -670,8 +670,8 @@ public class ProgressManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Record-style: only a higher pet level is stored and announced. Goals treat petLevelFound as
-	/// an additive counter, so they add each new level to their progress.
+	/// Record-style like SetRingLevel: only a higher pet level is stored and announced, and the
+	/// listener receives the level itself.
 	/// </summary>
 	public static void SetPetLevel(float Amount)
 	{
