@@ -205,31 +205,31 @@ public class SpecialEffectController : MonoBehaviour {
 	}
 	
 	public void InstantiateFireSplash(Vector3 Position, float Scale){	
-		GameObject temp = (GameObject) Instantiate(fireSplashBig);
+		GameObject temp = Instantiate(fireSplashBig);
 		temp.transform.position = Position;
 		temp.transform.localScale = new Vector3(Scale,Scale,Scale);
 	}
 	
 	public void InstantiateFireSplashSmall(Vector3 Position, float Scale){	
-		GameObject temp = (GameObject) Instantiate(fireSplashSmall);
+		GameObject temp = Instantiate(fireSplashSmall);
 		temp.transform.position = Position;
 		temp.transform.localScale = new Vector3(Scale,Scale,Scale);
 	}
 	
 	public void InstantiateCheckFlash(Vector3 Position, float Scale){		
-		GameObject checkFlash = (GameObject) Instantiate(this.checkFlash);
+		GameObject checkFlash = Instantiate(this.checkFlash);
 		checkFlash.transform.position = Position;
 		checkFlash.transform.localScale = new Vector3(Scale,Scale,Scale);
 	}
 	
 	public void InstantiateStickAttackFlash(Vector3 Position, float Scale){
-		GameObject temp = (GameObject)Instantiate(stickAttackFlash);
+		GameObject temp = Instantiate(stickAttackFlash);
 		temp.transform.position = Position;
 		temp.transform.localScale = new Vector3(Scale,Scale,Scale);
 	}
 	
 	public void InstantiateEnemyHead(Vector3 Position){
-		GameObject temp = (GameObject)Instantiate(enemyHead);
+		GameObject temp = Instantiate(enemyHead);
 		temp.transform.position = Position;
 		
 		Rigidbody2D myRigidBody = temp.GetComponent<Rigidbody2D>();
@@ -238,7 +238,7 @@ public class SpecialEffectController : MonoBehaviour {
 	}
 	
 	public void InstantiateStick(Vector3 Position, bool PlayerMode){
-		GameObject temp = (GameObject)(Instantiate(stick));
+		GameObject temp = Instantiate(stick);
 		Transform myTransform = temp.transform;
 		myTransform.position = Position;
 		
@@ -317,7 +317,7 @@ public class SpecialEffectController : MonoBehaviour {
 				// build up. Any other camera move is overwritten while a shake runs.
 				gameCamera.transform.position = originalCameraLocation + new Vector3(xCord,yCord,0);
 				
-				yield return new WaitForSeconds((float)totalTime/(float)frames);
+				yield return new WaitForSeconds(totalTime/frames);
 				// A newer shake overwrites cameraShakeKey, so this older coroutine stops at its
 				// next step and leaves the camera to the newer one.
 				if (cameraShakeKey != key) break;
