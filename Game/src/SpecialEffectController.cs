@@ -279,8 +279,8 @@ public class SpecialEffectController : MonoBehaviour {
 			
 			GameCore.core.FlashForeground(0f, 0.08f, Color.white, Random.Range(0.04f, 0.12f) * Strength, true);
 			
-			GameObject camaraFlash = flashPool.GetObject();
-			LifeParticle LP = camaraFlash.GetComponent<LifeParticle>();
+			GameObject cameraFlash = flashPool.GetObject();
+			LifeParticle LP = cameraFlash.GetComponent<LifeParticle>();
 			
 			LP.Reset();
 			LP.myTransform.position = GameCore.RandomVector3(-9.5f,9.5f, 4f, 0f, 0f);
