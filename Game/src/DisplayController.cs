@@ -106,11 +106,11 @@ public class DisplayController : MonoBehaviour {
 		// x=81). The full icon is parented second, so it draws on top. Both start hidden until the
 		// first life change in UpdateUI.
 		for (int x = 0; x < 8; x++) {
-			this.emptyLife[x] = (Image)Instantiate (lifeIcon[1]);
+			this.emptyLife[x] = Instantiate (lifeIcon[1]);
 			this.emptyLife[x].transform.SetParent (this.livesDisplayTransform, false);
 			this.emptyLife[x].rectTransform.anchoredPosition = new Vector2 (27 * x, 0);
 			this.emptyLife[x].enabled = false;
-			this.fullLife[x] = (Image)Instantiate (lifeIcon[0]);
+			this.fullLife[x] = Instantiate (lifeIcon[0]);
 			this.fullLife[x].transform.SetParent (this.livesDisplayTransform, false);
 			this.fullLife[x].rectTransform.anchoredPosition = new Vector2 (27 * x, 0);
 			this.fullLife[x].enabled = false;
@@ -379,7 +379,7 @@ public class DisplayController : MonoBehaviour {
 
 	public IEnumerator FlashSpecialSubPrefab (string Text, float Delay, float Strength) {
 		yield return new WaitForSeconds(Delay);
-		GameObject obj = (GameObject)Instantiate (this.textSpecialPrefab);
+		GameObject obj = Instantiate (this.textSpecialPrefab);
 		Text objText = obj.GetComponent<Text>();
 		RectTransform objRect = objText.rectTransform;
 
@@ -422,7 +422,7 @@ public class DisplayController : MonoBehaviour {
 		// Claims 4 s. It is visible for 3.5 s, which leaves a short gap before the next queued
 		// message.
 		messageTimer = 4f;
-		GameObject obj = (GameObject)Instantiate (this.goalCompletePrefab);
+		GameObject obj = Instantiate (this.goalCompletePrefab);
 		GoalComplete objGoal = obj.GetComponent<GoalComplete>();
 		RectTransform objRect = obj.GetComponent<RectTransform>();
 		FadeInOut objFade = obj.GetComponent<FadeInOut>();
@@ -448,7 +448,7 @@ public class DisplayController : MonoBehaviour {
 		// Never waits. It takes over the timer at once and can overlap a message already showing.
 		// 3 s covers the 2.75 s it is visible.
 		messageTimer = 3f;
-		GameObject obj = (GameObject)Instantiate (this.bossAnnouncePrefab);
+		GameObject obj = Instantiate (this.bossAnnouncePrefab);
 		GoalComplete objGoal = obj.GetComponent<GoalComplete>();
 		RectTransform objRect = obj.GetComponent<RectTransform>();
 		FadeInOut objFade = obj.GetComponent<FadeInOut>();
@@ -476,7 +476,7 @@ public class DisplayController : MonoBehaviour {
 		
 		// 5 s covers the 4.25 s it is on screen.
 		messageTimer = 5f;
-		GameObject obj = (GameObject)Instantiate (this.levelUpPrefab);
+		GameObject obj = Instantiate (this.levelUpPrefab);
 		LevelBar levelBar = obj.transform.Find("LevelBox").GetComponent<LevelBar>();
 		RectTransform objRect = obj.GetComponent<RectTransform>();
 		FadeInOut objFade = obj.GetComponent<FadeInOut>();
@@ -506,7 +506,7 @@ public class DisplayController : MonoBehaviour {
 		}
 		// 4.5 s covers the 4.25 s it is on screen.
 		messageTimer = 4.5f;
-		GameObject obj = (GameObject)Instantiate (this.bossRewardPrefab);
+		GameObject obj = Instantiate (this.bossRewardPrefab);
 		GoalComplete objGoal = obj.GetComponent<GoalComplete>();
 		RectTransform objRect = obj.GetComponent<RectTransform>();
 		FadeInOut objFade = obj.GetComponent<FadeInOut>();
@@ -530,7 +530,7 @@ public class DisplayController : MonoBehaviour {
 	public IEnumerator FlashSpecialAnnounceSub (string Text) {
 		// Shown immediately like the boss announce. 2.5 s covers the 2 s it is on screen.
 		messageTimer = 2.5f;
-		GameObject obj = (GameObject)Instantiate (this.specialAnnouncePrefab);
+		GameObject obj = Instantiate (this.specialAnnouncePrefab);
 		GoalComplete objGoal = obj.GetComponent<GoalComplete>();
 		RectTransform objRect = obj.GetComponent<RectTransform>();
 		FadeInOut objFade = obj.GetComponent<FadeInOut>();
