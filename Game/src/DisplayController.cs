@@ -48,7 +48,7 @@ public class DisplayController : MonoBehaviour {
 	private int originalScoreFontSize;
 	private Color originalScoreColor;
 	private float keyGoldFlash = 0f;
-	private float keyColorFlash = 0f;
+	private float keyScoreFlash = 0f;
 	private float keyComboFlash = 0f;
 	private float keySpecialFlash = 0f;
 	private Vector3 lifeEffectOffset = new Vector3(0.25f, -0.35f, 0f);
@@ -270,10 +270,10 @@ public class DisplayController : MonoBehaviour {
 	}
 
 	public IEnumerator FlashScore (float previous, float current) {
-		// Random token. A newer flash overwrites keyColorFlash, the older coroutine sees the
+		// Random token. A newer flash overwrites keyScoreFlash, the older coroutine sees the
 		// mismatch and exits, and only the newest one restores font size and colour.
 		float key = Random.Range (0f, 10000f);
-		this.keyColorFlash = key;
+		this.keyScoreFlash = key;
 		// Starts from the current size, not the original, so quick gains stack the bump.
 		float start = this.textScore.fontSize;
 		float pct = 0f;
@@ -305,13 +305,13 @@ public class DisplayController : MonoBehaviour {
 				this.textScore.fontSize = Mathf.CeilToInt (x);
 			}
 			yield return this.wait0_02;
-			if (key != this.keyColorFlash) {
+			if (key != this.keyScoreFlash) {
 				break;
 			}
 			this.textScoreBumpRectTransform.anchoredPosition = new Vector3 (this.textScoreBumpRectTransform.anchoredPosition.x, -110f - (20f * (1f - pct)));
 			this.textScoreBump.color = new Color (this.textScoreBump.color.r, this.textScoreBump.color.g, this.textScoreBump.color.b, pct);
 		}
-		if (key == this.keyColorFlash) {
+		if (key == this.keyScoreFlash) {
 			this.textScore.fontSize = this.originalScoreFontSize;
 			this.textScore.color = this.originalScoreColor;
 			this.textScoreBump.enabled = false;
