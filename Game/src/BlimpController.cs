@@ -248,16 +248,16 @@ public class BlimpController : MonoBehaviour {
 					}
 				}
 				if(subMode == 2) {
-					// Capped so that the keg interval .4 - .25 * diff2 never falls below .125 s
+					// Capped so that the keg interval .4 - .25 * cappedDifficulty never falls below .125 s
 					// and the random drop rate stays bounded.
-					float diff2 = difficulty * .9f;
-					if(diff2 > 1.1f) {
-						diff2 = 1.1f;
+					float cappedDifficulty = difficulty * .9f;
+					if(cappedDifficulty > 1.1f) {
+						cappedDifficulty = 1.1f;
 					}
 					counter += 1f * Time.deltaTime;
 					myTransform.Translate(new Vector3((-14f - 4f * difficulty) * Time.deltaTime, Mathf.Sin(localTime * 1.1f) * Time.deltaTime * .4f, 0));
 					// Kegs drop on a timer or by chance, but only while the ship is right of x -2.
-					if((counter >= .4f - .25f * diff2 || Random.Range(0f, 1f) < (1.25f + 1.25f * diff2) * Time.deltaTime) && myTransform.position.x > -2) {
+					if((counter >= .4f - .25f * cappedDifficulty || Random.Range(0f, 1f) < (1.25f + 1.25f * cappedDifficulty) * Time.deltaTime) && myTransform.position.x > -2) {
 						GameController.game.ThrowBlimpKeg(myTransform.position + kegOffset, .15f - .03f * level);
 						counter = 0;
 					}
