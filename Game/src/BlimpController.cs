@@ -43,7 +43,7 @@ public class BlimpController : MonoBehaviour {
     public float difficulty;
 
     private float scriptTime ;
-	private Vector3 myLocalPosition;
+	private Vector3 balloonRestPosition;
 	private Transform gunnerTransform;
 	public GameObject baloon;
 	public GameObject fire;
@@ -71,7 +71,7 @@ public class BlimpController : MonoBehaviour {
 		bladeCollider = blade.GetComponent<Collider2D>();
 		gunnerCollider = gunner.GetComponent<Collider2D>();
 		gunnerTransform = gunner.transform;
-		myLocalPosition = baloon.transform.localPosition;
+		balloonRestPosition = baloon.transform.localPosition;
 	}
 
 	void Start () {
@@ -425,14 +425,14 @@ public class BlimpController : MonoBehaviour {
 	}
 
 	private IEnumerator HitSub(float Amount) {
-		Transform ballonTransform = baloon.transform;
+		Transform balloonTransform = baloon.transform;
 		// Shake length scales with damage. For example, 1 damage gives 11 steps, about 0.17 s at
 		// .015 s each.
 		for(float x = .5f + .5f * Amount; x >= 0; x -= .1f) {
-			ballonTransform.localPosition = myLocalPosition + GameCore.RandomVector3(-.1f, .1f, -.1f, .1f, 0);
+			balloonTransform.localPosition = balloonRestPosition + GameCore.RandomVector3(-.1f, .1f, -.1f, .1f, 0);
 			yield return new WaitForSeconds(.015f);
 		}
-		ballonTransform.localPosition = myLocalPosition;
+		balloonTransform.localPosition = balloonRestPosition;
 	}
 
 	/// <summary>
@@ -479,12 +479,12 @@ public class BlimpController : MonoBehaviour {
 		audioSource.Stop();
 		gameObject.layer = 9;
 		GameCore.core.PlaySound("EnemyDie1", myTransform.position);
-		Transform ballonTransform = baloon.transform;
+		Transform balloonTransform = baloon.transform;
 		WaitForSeconds timer = new WaitForSeconds(.1f);
 		// 50 steps of .1 s each, tilting the balloon to 31.4 degrees while random explosions go
 		// off.
 		for(int x = 0; x < 50; x++) {
-			ballonTransform.localRotation = Quaternion.Euler(0,0, x * .64f);
+			balloonTransform.localRotation = Quaternion.Euler(0,0, x * .64f);
 			
 			if(Random.Range(0f, 1f) < .42f) {
 				Vector3 pos = GameCore.RandomVector3(-4.5f, 4.5f, -1.75f, 1.75f, 0);
