@@ -575,7 +575,7 @@ public class PlayerController : MonoBehaviour
 		bool HitAccepted = false;
 		
 		//Check for shield
-		if (this.ShieldMode > 0 && CostRage != false)
+		if (this.ShieldMode > 0 && CostRage)
 		{
 			//Has shield, remove use of shield, remove 1 hp of damage, reduce hit shake
 			if (GameController.game.masterShieldDamage > 0)
