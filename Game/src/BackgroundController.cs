@@ -171,20 +171,20 @@ public class BackgroundController : MonoBehaviour {
 	/// set of orders unchanged.
 	/// </summary>
 	private void Move(SpriteRenderer[] Row, Transform[] RowTransform, float Spacing, bool AdjustSort) {
-		SpriteRenderer tmp = Row[0];
-		Transform tmpTransform = RowTransform[0];
-		int maxIndex = Row.Length;
-		for (int i = 0 ; i < maxIndex - 1 ; i ++) {         
+		SpriteRenderer recycled = Row[0];
+		Transform recycledTransform = RowTransform[0];
+		int length = Row.Length;
+		for (int i = 0 ; i < length - 1 ; i ++) {         
 			Row[i] = Row[i + 1];
 			RowTransform[i] = RowTransform[i + 1];
 			if (AdjustSort) {
 				Row[i].sortingOrder = Row[i].sortingOrder + 1;
 			}
 		}
-		Row[maxIndex - 1] = tmp;
-		RowTransform[maxIndex - 1] = tmpTransform;
+		Row[length - 1] = recycled;
+		RowTransform[length - 1] = recycledTransform;
 		if (AdjustSort) {
-			tmp.sortingOrder = tmp.sortingOrder - (maxIndex - 1);
+			recycled.sortingOrder = recycled.sortingOrder - (length - 1);
 		}
 	}
 
