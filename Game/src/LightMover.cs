@@ -17,7 +17,7 @@ public class LightMover : MonoBehaviour {
 	private float jumpHeight = 0.0f;
 
 	private float localTime = 0.0f;
-	private float tP = 0.0f;
+	private float swayTime = 0.0f;
 	private float rotationOffset = 0.0f;
 	
 	// Use this for initialization
@@ -37,17 +37,17 @@ public class LightMover : MonoBehaviour {
 		
 		localTime = localTime + Time.fixedDeltaTime;
 		if (!boss) {
-			tP = Time.fixedTime + rotationOffset;
+			swayTime = Time.fixedTime + rotationOffset;
 		}
 		else {
-			tP = localTime;
+			swayTime = localTime;
 		}
 		if (blimp) {
-			myTransform.localRotation = Quaternion.Euler(0, 0, rotationOffset-Mathf.Sin (tP*(movementScale+0.25f))*movementScale*3);
+			myTransform.localRotation = Quaternion.Euler(0, 0, rotationOffset-Mathf.Sin (swayTime*(movementScale+0.25f))*movementScale*3);
 		}
 		else if (pet) {
-			myTransform.Translate((Mathf.Sin(tP/1.5f)*Time.fixedDeltaTime*0.6f), Mathf.Sin (tP)*Time.fixedDeltaTime*0.4f, 0);
-			myTransform.localRotation = Quaternion.Euler(0, 0, rotationOffset-Mathf.Sin (tP*(movementScale+0.25f))*movementScale*3);
+			myTransform.Translate((Mathf.Sin(swayTime/1.5f)*Time.fixedDeltaTime*0.6f), Mathf.Sin (swayTime)*Time.fixedDeltaTime*0.4f, 0);
+			myTransform.localRotation = Quaternion.Euler(0, 0, rotationOffset-Mathf.Sin (swayTime*(movementScale+0.25f))*movementScale*3);
 
 			if (sparking) {
 				SpecialEffectController.specialEffects.InstantiateSpark(myTransform.position+sparkOffset, myRenderer.sortingOrder+1);
