@@ -85,19 +85,19 @@ public class Blood : MonoBehaviour {
 			// Wall drops live 15 s instead of the 5 s set in Reset.
 			Invoke("Inactivate",15f);
 			moveScale = 2.5f;
-			float randomScale2 = Random.Range(1f,1.35f);
+			float randomStretch = Random.Range(1f,1.35f);
 			Vector3 localScale = myTransform.localScale;
-			localScale.x = myTransform.localScale.x*1.4f*randomScale*randomScale2;
+			localScale.x = myTransform.localScale.x*1.4f*randomScale*randomStretch;
 			// Y is derived from the old x scale, not y; the x assignment only touches the local
 			// copy, so the old value is still read here.
 			localScale.y = myTransform.localScale.x*2.8f*randomScale;
 			myTransform.localScale = localScale;
 			Smear (GameCore.RandomVector2 (-.075f,.075f,-.9f,-1f));
 		} else {
-			float randomScale2 = Random.Range(.85f,1.15f);
+			float randomStretch = Random.Range(.85f,1.15f);
 			Vector3 localScale = myTransform.localScale;
 			localScale.x = myTransform.localScale.x*3.25f*randomScale;
-			localScale.y = myTransform.localScale.x*1.625f*randomScale*randomScale2;
+			localScale.y = myTransform.localScale.x*1.625f*randomScale*randomStretch;
 			myTransform.localScale = localScale;
 			if (Random.Range(0f,1f) < .3f) {
 				Smear (GameCore.RandomVector2 (-1f,1f,-1f,1f));
