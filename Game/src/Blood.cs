@@ -106,7 +106,7 @@ public class Blood : MonoBehaviour {
 		// Large splats get an extra splash effect, parented so it scrolls and deactivates with the
 		// drop.
 		if (myTransform.localScale.x > 1.15f || myTransform.localScale.y > 1.15f) {
-			GameObject splash = Instantiate(GameController.game.bloodSplash, myTransform.position, Quaternion.identity) as GameObject;
+			GameObject splash = Instantiate(GameController.game.bloodSplash, myTransform.position, Quaternion.identity);
 			splash.transform.parent = this.gameObject.transform;
 		}
 	}

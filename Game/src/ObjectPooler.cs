@@ -98,14 +98,14 @@ public class ObjectPooler : MonoBehaviour
 	private GameObject GenerateNew() 
 	{
 		if (pooledObjects.Length == 1) {
-			return (GameObject)Instantiate(pooledObjects[0]);
+			return Instantiate(pooledObjects[0]);
 		}
 		else {
 			randomFloat = Random.Range(0.0f, 1.0f);
 			for (int i = 0; i < pooledObjects.Length; i++) {
 				// The last prefab also takes a roll of exactly 1.
 				if (randomFloat < objectProbability[i] || i == pooledObjects.Length - 1) {
-					return (GameObject)Instantiate(pooledObjects[i]);
+					return Instantiate(pooledObjects[i]);
 				}
 				else {
 					randomFloat = randomFloat - objectProbability[i];
