@@ -84,7 +84,7 @@ public class ComboEffect : MonoBehaviour {
 			myRectTransform.Translate(0f,-.0025f,0f);
 		}
 		for (float i = 3f; i >= 1f; i -= .4f) {
-			myRectTransform.localScale = new Vector3((i*(10f + comboMult*.5f) + start)*.012f,(i*(10f + comboMult*.5f) + start)*.012f,1f);;
+			myRectTransform.localScale = new Vector3((i*(10f + comboMult*.5f) + start)*.012f,(i*(10f + comboMult*.5f) + start)*.012f,1f);
 			yield return 0;
 			if (key != keyComboFlash) {
 				yield break;
@@ -94,7 +94,7 @@ public class ComboEffect : MonoBehaviour {
 		// DelayFactor sets the hold length. One step waits 0.03 s, so at 1 there are about 29
 		// steps, about 0.9 s.
 		for (float i = 1f; i >= 0f; i -= .035f*DelayFactor) {
-			myRectTransform.localScale = new Vector3((i*(10f + comboMult*.5f) + start)*.012f,(i*(10f + comboMult*.5f) + start)*.012f,1f);;
+			myRectTransform.localScale = new Vector3((i*(10f + comboMult*.5f) + start)*.012f,(i*(10f + comboMult*.5f) + start)*.012f,1f);
 			yield return wait;
 			if (key != keyComboFlash) {
 				yield break;
