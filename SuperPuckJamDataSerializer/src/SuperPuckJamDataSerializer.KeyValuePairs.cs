@@ -8,12 +8,12 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.SpecialAttack> instance, ProtoBuf.ProtoWriter dest)
     {
-        string keyValue = instance.Key;
-        if (keyValue != null)
+        string key = instance.Key;
+        if (key != null)
         {
             // Field 1 with wire type String gives the header byte (1 << 3) | 2 = 10.
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(keyValue, dest);
+            ProtoBuf.ProtoWriter.WriteString(key, dest);
         }
 
         global::SuperPuckJamData.SpecialAttack val = instance.Value;
@@ -32,17 +32,17 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // returned in a new pair at the end.
         string key = instance.Key;
         global::SuperPuckJamData.SpecialAttack value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     // If field 1 appears more than once, the last one wins.
-                    string keyValue = source.ReadString();
-                    if (keyValue != null)
+                    string newKey = source.ReadString();
+                    if (newKey != null)
                     {
-                        key = keyValue;
+                        key = newKey;
                     }
                     break;
                 case 2:
@@ -53,11 +53,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                     // bytes. EndSubItem must follow, even for an empty sub-message, to restore the
                     // outer limit.
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::SuperPuckJamData.SpecialAttack oldVal = Read(val, source);
+                    global::SuperPuckJamData.SpecialAttack newValue = Read(val, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    if (oldVal != null)
+                    if (newValue != null)
                     {
-                        value = oldVal;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -77,14 +77,14 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::System.Collections.Generic.KeyValuePair<int, string> instance, ProtoBuf.ProtoWriter dest)
     {
-        int value = instance.Key;
+        int key = instance.Key;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
-        string keyValue = instance.Value;
-        if (keyValue != null)
+        ProtoBuf.ProtoWriter.WriteInt32(key, dest);
+        string val = instance.Value;
+        if (val != null)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(keyValue, dest);
+            ProtoBuf.ProtoWriter.WriteString(val, dest);
         }
     }
 
@@ -94,19 +94,19 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // pair.
         int key = instance.Key;
         string value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     key = source.ReadInt32();
                     break;
                 case 2:
-                    string keyValue = source.ReadString();
-                    if (keyValue != null)
+                    string newValue = source.ReadString();
+                    if (newValue != null)
                     {
-                        value = keyValue;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -124,9 +124,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> instance, ProtoBuf.ProtoWriter dest)
     {
-        int value = instance.Key;
+        int key = instance.Key;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(key, dest);
         global::SuperPuckJamData.Goal val = instance.Value;
         if (val != null)
         {
@@ -141,10 +141,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     {
         int key = instance.Key;
         global::SuperPuckJamData.Goal value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     key = source.ReadInt32();
@@ -152,11 +152,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 2:
                     global::SuperPuckJamData.Goal val = value;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::SuperPuckJamData.Goal oldVal = Read(val, source);
+                    global::SuperPuckJamData.Goal newValue = Read(val, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    if (oldVal != null)
+                    if (newValue != null)
                     {
-                        value = oldVal;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -170,11 +170,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 
     private static void Write(global::System.Collections.Generic.KeyValuePair<string, global::SuperPuckJamData.Equipment> instance, ProtoBuf.ProtoWriter dest)
     {
-        string keyValue = instance.Key;
-        if (keyValue != null)
+        string key = instance.Key;
+        if (key != null)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-            ProtoBuf.ProtoWriter.WriteString(keyValue, dest);
+            ProtoBuf.ProtoWriter.WriteString(key, dest);
         }
 
         global::SuperPuckJamData.Equipment val = instance.Value;
@@ -191,26 +191,26 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     {
         string key = instance.Key;
         global::SuperPuckJamData.Equipment value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
-                    string keyValue = source.ReadString();
-                    if (keyValue != null)
+                    string newKey = source.ReadString();
+                    if (newKey != null)
                     {
-                        key = keyValue;
+                        key = newKey;
                     }
                     break;
                 case 2:
                     global::SuperPuckJamData.Equipment val = value;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::SuperPuckJamData.Equipment oldVal = Read(val, source);
+                    global::SuperPuckJamData.Equipment newValue = Read(val, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    if (oldVal != null)
+                    if (newValue != null)
                     {
-                        value = oldVal;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -224,9 +224,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 
     private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Ring> instance, ProtoBuf.ProtoWriter dest)
     {
-        int value = instance.Key;
+        int key = instance.Key;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(key, dest);
         global::SuperPuckJamData.Ring val = instance.Value;
         if (val != null)
         {
@@ -241,10 +241,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     {
         int key = instance.Key;
         global::SuperPuckJamData.Ring value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     key = source.ReadInt32();
@@ -252,11 +252,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 2:
                     global::SuperPuckJamData.Ring val = value;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::SuperPuckJamData.Ring oldVal = Read(val, source);
+                    global::SuperPuckJamData.Ring newValue = Read(val, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    if (oldVal != null)
+                    if (newValue != null)
                     {
-                        value = oldVal;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -270,9 +270,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 
     private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Pet> instance, ProtoBuf.ProtoWriter dest)
     {
-        int value = instance.Key;
+        int key = instance.Key;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(key, dest);
         global::SuperPuckJamData.Pet val = instance.Value;
         if (val != null)
         {
@@ -287,10 +287,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     {
         int key = instance.Key;
         global::SuperPuckJamData.Pet value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     key = source.ReadInt32();
@@ -298,11 +298,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 2:
                     global::SuperPuckJamData.Pet val = value;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::SuperPuckJamData.Pet oldVal = Read(val, source);
+                    global::SuperPuckJamData.Pet newValue = Read(val, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    if (oldVal != null)
+                    if (newValue != null)
                     {
-                        value = oldVal;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -316,9 +316,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 
     private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Statistics> instance, ProtoBuf.ProtoWriter dest)
     {
-        int value = instance.Key;
+        int key = instance.Key;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(key, dest);
         global::SuperPuckJamData.Statistics val = instance.Value;
         if (val != null)
         {
@@ -333,10 +333,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     {
         int key = instance.Key;
         global::SuperPuckJamData.Statistics value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     key = source.ReadInt32();
@@ -344,11 +344,11 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 2:
                     global::SuperPuckJamData.Statistics val = value;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::SuperPuckJamData.Statistics oldVal = Read(val, source);
+                    global::SuperPuckJamData.Statistics newValue = Read(val, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    if (oldVal != null)
+                    if (newValue != null)
                     {
-                        value = oldVal;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -366,9 +366,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>> instance, ProtoBuf.ProtoWriter dest)
     {
-        int value = instance.Key;
+        int key = instance.Key;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(key, dest);
         global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> val = instance.Value;
         if (val != null)
         {
@@ -394,16 +394,16 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     {
         int key = instance.Key;
         global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     key = source.ReadInt32();
                     break;
                 case 2:
-                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> val = value;
+                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> originalValue = value;
                     // A dictionary already in the incoming pair is added to, not replaced. A new
                     // one is created only when none was passed. If field 2 never appears, the pair
                     // keeps a null value, or the dictionary passed in.
@@ -411,7 +411,7 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                     {
                         value = new global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal>();
                     }
-                    int field = source.FieldNumber;
+                    int fieldNumber = source.FieldNumber;
                     // Consecutive field 2 entries are all read in this one loop.
                     // TryReadFieldHeader stops at the first header with another field number and
                     // leaves it for the outer loop. Each entry goes in through ICollection.Add,
@@ -421,20 +421,18 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                     {
                         global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> dest = value;
 
-                        global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> arg = default(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>);
-                        global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> tmp = arg;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                        global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> entry = Read(tmp, source);
+                        global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal> entry = Read(default(global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>), source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         ((global::System.Collections.Generic.ICollection<global::System.Collections.Generic.KeyValuePair<int, global::SuperPuckJamData.Goal>>)dest).Add(entry);
                     }
-                    while (source.TryReadFieldHeader(field));
+                    while (source.TryReadFieldHeader(fieldNumber));
                     // Whether the dictionary passed in was reused or a new one was created above,
                     // value ends up holding the dictionary that was just filled.
-                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> dest_newVal = (val == value) ? null : value;
-                    if (dest_newVal != null)
+                    global::System.Collections.Generic.SortedDictionary<int, global::SuperPuckJamData.Goal> newValue = (originalValue == value) ? null : value;
+                    if (newValue != null)
                     {
-                        value = dest_newVal;
+                        value = newValue;
                     }
                     break;
                 default:
@@ -451,9 +449,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::System.Collections.Generic.KeyValuePair<int, global::System.Collections.Generic.Dictionary<int, string>> instance, ProtoBuf.ProtoWriter dest)
     {
-        int value = instance.Key;
+        int key = instance.Key;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        ProtoBuf.ProtoWriter.WriteInt32(value, dest);
+        ProtoBuf.ProtoWriter.WriteInt32(key, dest);
         global::System.Collections.Generic.Dictionary<int, string> val = instance.Value;
         if (val != null)
         {
@@ -476,37 +474,35 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     {
         int key = instance.Key;
         global::System.Collections.Generic.Dictionary<int, string> value = instance.Value;
-        int num;
-        while ((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     key = source.ReadInt32();
                     break;
                 case 2:
-                    global::System.Collections.Generic.Dictionary<int, string> val = value;
+                    global::System.Collections.Generic.Dictionary<int, string> originalValue = value;
                     if (value == null)
                     {
                         value = new global::System.Collections.Generic.Dictionary<int, string>();
                     }
-                    int field = source.FieldNumber;
+                    int fieldNumber = source.FieldNumber;
                     do
                     {
                         global::System.Collections.Generic.Dictionary<int, string> dest = value;
 
-                        global::System.Collections.Generic.KeyValuePair<int, string> arg = default(global::System.Collections.Generic.KeyValuePair<int, string>);
-                        global::System.Collections.Generic.KeyValuePair<int, string> tmp = arg;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-                        global::System.Collections.Generic.KeyValuePair<int, string> entry = Read(tmp, source);
+                        global::System.Collections.Generic.KeyValuePair<int, string> entry = Read(default(global::System.Collections.Generic.KeyValuePair<int, string>), source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         ((global::System.Collections.Generic.ICollection<global::System.Collections.Generic.KeyValuePair<int, string>>)dest).Add(entry);
                     }
-                    while (source.TryReadFieldHeader(field));
-                    global::System.Collections.Generic.Dictionary<int, string> dest_newVal = (val == value) ? null : value;
-                    if (dest_newVal != null)
+                    while (source.TryReadFieldHeader(fieldNumber));
+                    global::System.Collections.Generic.Dictionary<int, string> newValue = (originalValue == value) ? null : value;
+                    if (newValue != null)
                     {
-                        value = dest_newVal;
+                        value = newValue;
                     }
                     break;
                 default:
