@@ -160,10 +160,10 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
+				string eventId;
 				// A null from ReadString leaves the existing eventId untouched, so merging into an
 				// existing Event keeps its old text.
-				if((tmp=source.ReadString())!=null)value.eventId=tmp;
+				if((eventId=source.ReadString())!=null)value.eventId=eventId;
 				break;
 			}
 			case 3:
@@ -173,8 +173,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.name=tmp;
+				string name;
+				if((name=source.ReadString())!=null)value.name=name;
 				break;
 			}
 			case 4:
@@ -214,8 +214,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.modifierPrimaryVariable=tmp;
+				string modifierPrimaryVariable;
+				if((modifierPrimaryVariable=source.ReadString())!=null)value.modifierPrimaryVariable=modifierPrimaryVariable;
 				break;
 			}
 			case 8:
@@ -225,8 +225,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.modifierSecondaryVariable=tmp;
+				string modifierSecondaryVariable;
+				if((modifierSecondaryVariable=source.ReadString())!=null)value.modifierSecondaryVariable=modifierSecondaryVariable;
 				break;
 			}
 			case 9:
@@ -236,8 +236,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.modifierTertiaryVariable=tmp;
+				string modifierTertiaryVariable;
+				if((modifierTertiaryVariable=source.ReadString())!=null)value.modifierTertiaryVariable=modifierTertiaryVariable;
 				break;
 			}
 			case 10:
@@ -282,8 +282,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.linkUrl=tmp;
+				string linkUrl;
+				if((linkUrl=source.ReadString())!=null)value.linkUrl=linkUrl;
 				break;
 			}
 			case 14:
@@ -293,8 +293,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.imageUrl=tmp;
+				string imageUrl;
+				if((imageUrl=source.ReadString())!=null)value.imageUrl=imageUrl;
 				break;
 			}
 			case 15:
@@ -304,8 +304,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.title=tmp;
+				string title;
+				if((title=source.ReadString())!=null)value.title=title;
 				break;
 			}
 			case 16:
@@ -315,8 +315,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.message=tmp;
+				string message;
+				if((message=source.ReadString())!=null)value.message=message;
 				break;
 			}
 			case 17:
@@ -326,8 +326,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.modifierSpecialType=tmp;
+				string modifierSpecialType;
+				if((modifierSpecialType=source.ReadString())!=null)value.modifierSpecialType=modifierSpecialType;
 				break;
 			}
 			case 18:
@@ -337,8 +337,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.modifierSpecialValue=tmp;
+				string modifierSpecialValue;
+				if((modifierSpecialValue=source.ReadString())!=null)value.modifierSpecialValue=modifierSpecialValue;
 				break;
 			}
 			case 19:
@@ -358,8 +358,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Event();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.displayMode=tmp;
+				string displayMode;
+				if((displayMode=source.ReadString())!=null)value.displayMode=displayMode;
 				break;
 			}
 			// Unknown field numbers are skipped rather than rejected, so data written with extra
@@ -435,8 +435,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new GameException();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.message=tmp;
+				string message;
+				if((message=source.ReadString())!=null)value.message=message;
 				break;
 			}
 			case 2:
@@ -446,8 +446,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new GameException();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.stackTrace=tmp;
+				string stackTrace;
+				if((stackTrace=source.ReadString())!=null)value.stackTrace=stackTrace;
 				break;
 			}
 			case 3:
@@ -457,8 +457,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new GameException();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.deviceDetail=tmp;
+				string deviceDetail;
+				if((deviceDetail=source.ReadString())!=null)value.deviceDetail=deviceDetail;
 				break;
 			}
 			case 4:
@@ -673,117 +673,117 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 		// Only the exact Goal type is serialized; any subclass throws.
 		if (value.GetType() != typeof (Goal))
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Goal), value.GetType());
-		string x0;
-		if((x0=value.name)!=null)
+		string name;
+		if((name=value.name)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(x0, dest);
+			ProtoWriter.WriteString(name, dest);
 		}
-		string x1;
-		if((x1=value.description)!=null)
+		string description;
+		if((description=value.description)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(x1, dest);
+			ProtoWriter.WriteString(description, dest);
 		}
 		// The counters and gold are floats that are left out when exactly 0f; a counter of -0f
 		// compares equal to 0f and is also omitted.
-		float x2=value.counterPrimary;
-		if((x2!=0f))
+		float counterPrimary=value.counterPrimary;
+		if((counterPrimary!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x2, dest);
+			ProtoWriter.WriteSingle(counterPrimary, dest);
 		}
-		float x3=value.counterSecondary;
-		if((x3!=0f))
+		float counterSecondary=value.counterSecondary;
+		if((counterSecondary!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x3, dest);
+			ProtoWriter.WriteSingle(counterSecondary, dest);
 		}
-		float x4=value.counterTertiary;
-		if((x4!=0f))
+		float counterTertiary=value.counterTertiary;
+		if((counterTertiary!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x4, dest);
+			ProtoWriter.WriteSingle(counterTertiary, dest);
 		}
-		string x5;
-		if((x5=value.counterPrimaryName)!=null)
+		string counterPrimaryName;
+		if((counterPrimaryName=value.counterPrimaryName)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-			ProtoWriter.WriteString(x5, dest);
+			ProtoWriter.WriteString(counterPrimaryName, dest);
 		}
-		string x6;
-		if((x6=value.counterSecondaryName)!=null)
+		string counterSecondaryName;
+		if((counterSecondaryName=value.counterSecondaryName)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-			ProtoWriter.WriteString(x6, dest);
+			ProtoWriter.WriteString(counterSecondaryName, dest);
 		}
-		string x7;
-		if((x7=value.counterTertiaryName)!=null)
+		string counterTertiaryName;
+		if((counterTertiaryName=value.counterTertiaryName)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-			ProtoWriter.WriteString(x7, dest);
+			ProtoWriter.WriteString(counterTertiaryName, dest);
 		}
-		string x8;
-		if((x8=value.counterPrimaryVariable)!=null)
+		string counterPrimaryVariable;
+		if((counterPrimaryVariable=value.counterPrimaryVariable)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
-			ProtoWriter.WriteString(x8, dest);
+			ProtoWriter.WriteString(counterPrimaryVariable, dest);
 		}
-		string x9;
-		if((x9=value.counterSecondaryVariable)!=null)
+		string counterSecondaryVariable;
+		if((counterSecondaryVariable=value.counterSecondaryVariable)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
-			ProtoWriter.WriteString(x9, dest);
+			ProtoWriter.WriteString(counterSecondaryVariable, dest);
 		}
-		string x10;
-		if((x10=value.counterTertiaryVariable)!=null)
+		string counterTertiaryVariable;
+		if((counterTertiaryVariable=value.counterTertiaryVariable)!=null)
 		{
 			ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
-			ProtoWriter.WriteString(x10, dest);
+			ProtoWriter.WriteString(counterTertiaryVariable, dest);
 		}
-		float x11=value.gold;
-		if((x11!=0f))
+		float gold=value.gold;
+		if((gold!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(12, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x11, dest);
+			ProtoWriter.WriteSingle(gold, dest);
 		}
 		// Integers use varint encoding and are skipped when 0; a negative id such as -1 takes ten
 		// bytes because WriteInt32 sign-extends it.
-		int x12=value.iconNumber;
-		if((x12!=0))
+		int iconNumber=value.iconNumber;
+		if((iconNumber!=0))
 		{
 			ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(x12, dest);
+			ProtoWriter.WriteInt32(iconNumber, dest);
 		}
-		int x13=value.id;
-		if((x13!=0))
+		int id=value.id;
+		if((id!=0))
 		{
 			ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(x13, dest);
+			ProtoWriter.WriteInt32(id, dest);
 		}
-		float x14=value.counterPrimaryGoal;
-		if((x14!=0f))
+		float counterPrimaryGoal=value.counterPrimaryGoal;
+		if((counterPrimaryGoal!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(15, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x14, dest);
+			ProtoWriter.WriteSingle(counterPrimaryGoal, dest);
 		}
-		float x15=value.counterSecondaryGoal;
-		if((x15!=0f))
+		float counterSecondaryGoal=value.counterSecondaryGoal;
+		if((counterSecondaryGoal!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(16, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x15, dest);
+			ProtoWriter.WriteSingle(counterSecondaryGoal, dest);
 		}
-		float x16=value.counterTertiaryGoal;
-		if((x16!=0f))
+		float counterTertiaryGoal=value.counterTertiaryGoal;
+		if((counterTertiaryGoal!=0f))
 		{
 			ProtoWriter.WriteFieldHeader(17, WireType.Fixed32, dest);
-			ProtoWriter.WriteSingle(x16, dest);
+			ProtoWriter.WriteSingle(counterTertiaryGoal, dest);
 		}
-		int x17=value.index;
-		if((x17!=0))
+		int index=value.index;
+		if((index!=0))
 		{
 			ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(x17, dest);
+			ProtoWriter.WriteInt32(index, dest);
 		}
 	}
 	/// <summary>
@@ -801,8 +801,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.name=tmp;
+				string name;
+				if((name=source.ReadString())!=null)value.name=name;
 				break;
 			}
 			case 2:
@@ -812,8 +812,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.description=tmp;
+				string description;
+				if((description=source.ReadString())!=null)value.description=description;
 				break;
 			}
 			case 3:
@@ -853,8 +853,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.counterPrimaryName=tmp;
+				string counterPrimaryName;
+				if((counterPrimaryName=source.ReadString())!=null)value.counterPrimaryName=counterPrimaryName;
 				break;
 			}
 			case 7:
@@ -864,8 +864,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.counterSecondaryName=tmp;
+				string counterSecondaryName;
+				if((counterSecondaryName=source.ReadString())!=null)value.counterSecondaryName=counterSecondaryName;
 				break;
 			}
 			case 8:
@@ -875,8 +875,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.counterTertiaryName=tmp;
+				string counterTertiaryName;
+				if((counterTertiaryName=source.ReadString())!=null)value.counterTertiaryName=counterTertiaryName;
 				break;
 			}
 			case 9:
@@ -886,8 +886,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.counterPrimaryVariable=tmp;
+				string counterPrimaryVariable;
+				if((counterPrimaryVariable=source.ReadString())!=null)value.counterPrimaryVariable=counterPrimaryVariable;
 				break;
 			}
 			case 10:
@@ -897,8 +897,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.counterSecondaryVariable=tmp;
+				string counterSecondaryVariable;
+				if((counterSecondaryVariable=source.ReadString())!=null)value.counterSecondaryVariable=counterSecondaryVariable;
 				break;
 			}
 			case 11:
@@ -908,8 +908,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					value = new Goal();
 					ProtoReader.NoteObject(value, source);
 				}
-				string tmp;
-				if((tmp=source.ReadString())!=null)value.counterTertiaryVariable=tmp;
+				string counterTertiaryVariable;
+				if((counterTertiaryVariable=source.ReadString())!=null)value.counterTertiaryVariable=counterTertiaryVariable;
 				break;
 			}
 			case 12:
