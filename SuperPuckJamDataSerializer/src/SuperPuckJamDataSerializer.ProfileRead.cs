@@ -11,20 +11,19 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 	/// </summary>
 	private static global::SuperPuckJamData.Profile Read(global::SuperPuckJamData.Profile obj, global::ProtoBuf.ProtoReader reader)
 	{
-		int num;
+		int field;
 		// ReadFieldHeader returns 0 at the end of the current message or sub-item, so this loop
 		// stops at the profile's own boundary, not the end of the whole stream.
-		while ((num = reader.ReadFieldHeader()) > 0)
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
 			SubItemToken token;
 			global::SuperPuckJamData.GameSettings gameSettings;
 			global::SuperPuckJamData.Upgrades upgrades;
 			global::SuperPuckJamData.Consumables consumables;
-			global::SuperPuckJamData.Statistics statistics;
+			global::SuperPuckJamData.Statistics statisticsBest;
 			int fieldNumber;
-			global::SuperPuckJamData.Statistics statistics2;
-			string text;
-			switch (num)
+			global::SuperPuckJamData.Statistics statisticsTotals;
+			switch (field)
 			{
 				case 1:
 				{
@@ -90,7 +89,6 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					global::SuperPuckJamData.GameSettings gameSettings2 = obj.settings;
 					// StartSubItem and EndSubItem must always be paired around the nested read.
 					// EndSubItem checks that the nested Read consumed exactly the sub-item's
 					// length and leaves the reader positioned on the next profile field.
@@ -98,9 +96,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 					// The existing settings are passed in, so a GameSettings sub-message merges
 					// into the current instance instead of replacing it. Fields absent from the
 					// stream keep their old values.
-					global::SuperPuckJamData.GameSettings gameSettings3 = global::SuperPuckJamDataSerializer.Read(gameSettings2, reader);
+					gameSettings = global::SuperPuckJamDataSerializer.Read(obj.settings, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					gameSettings = gameSettings3;
 					// A null result leaves the existing settings untouched.
 					if (gameSettings != null)
 					{
@@ -115,11 +112,9 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					global::SuperPuckJamData.Upgrades upgrades2 = obj.upgrades;
 					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::SuperPuckJamData.Upgrades upgrades3 = global::SuperPuckJamDataSerializer.Read(upgrades2, reader);
+					upgrades = global::SuperPuckJamDataSerializer.Read(obj.upgrades, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					upgrades = upgrades3;
 					if (upgrades != null)
 					{
 						obj.upgrades = upgrades;
@@ -133,11 +128,9 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					global::SuperPuckJamData.Consumables consumables2 = obj.consumables;
 					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::SuperPuckJamData.Consumables consumables3 = global::SuperPuckJamDataSerializer.Read(consumables2, reader);
+					consumables = global::SuperPuckJamDataSerializer.Read(obj.consumables, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					consumables = consumables3;
 					if (consumables != null)
 					{
 						obj.consumables = consumables;
@@ -151,14 +144,12 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					global::SuperPuckJamData.Statistics statistics3 = obj.statisticsBest;
 					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::SuperPuckJamData.Statistics statistics4 = global::SuperPuckJamDataSerializer.Read(statistics3, reader);
+					statisticsBest = global::SuperPuckJamDataSerializer.Read(obj.statisticsBest, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					statistics = statistics4;
-					if (statistics != null)
+					if (statisticsBest != null)
 					{
-						obj.statisticsBest = statistics;
+						obj.statisticsBest = statisticsBest;
 					}
 					continue;
 				}
@@ -205,14 +196,12 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					global::SuperPuckJamData.Statistics statistics5 = obj.statisticsTotals;
 					token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::SuperPuckJamData.Statistics statistics6 = global::SuperPuckJamDataSerializer.Read(statistics5, reader);
+					statisticsTotals = global::SuperPuckJamDataSerializer.Read(obj.statisticsTotals, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-					statistics2 = statistics6;
-					if (statistics2 != null)
+					if (statisticsTotals != null)
 					{
-						obj.statisticsTotals = statistics2;
+						obj.statisticsTotals = statisticsTotals;
 					}
 					continue;
 				}
@@ -437,12 +426,10 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					// text is shared by every string case. Each case tests it for null right after
-					// its own read, so no value carries over between fields.
-					text = reader.ReadString();
-					if (text != null)
+					string profileVersion = reader.ReadString();
+					if (profileVersion != null)
 					{
-						obj.profileVersion = text;
+						obj.profileVersion = profileVersion;
 					}
 					continue;
 				}
@@ -453,10 +440,10 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					text = reader.ReadString();
-					if (text != null)
+					string profileVersionSocial = reader.ReadString();
+					if (profileVersionSocial != null)
 					{
-						obj.profileVersionSocial = text;
+						obj.profileVersionSocial = profileVersionSocial;
 					}
 					continue;
 				}
@@ -525,10 +512,10 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					text = reader.ReadString();
-					if (text != null)
+					string id = reader.ReadString();
+					if (id != null)
 					{
-						obj.id = text;
+						obj.id = id;
 					}
 					continue;
 				}
@@ -657,10 +644,10 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					text = reader.ReadString();
-					if (text != null)
+					string email = reader.ReadString();
+					if (email != null)
 					{
-						obj.email = text;
+						obj.email = email;
 					}
 					continue;
 				}
@@ -850,11 +837,8 @@ public sealed partial class SuperPuckJamDataSerializer : global::ProtoBuf.Meta.T
 						obj = new global::SuperPuckJamData.Profile();
 						global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
 					}
-					// fieldNumber is reused here only as a temporary for the int value. Every
-					// repeated-field case reassigns it from reader.FieldNumber before use, so this
-					// does not leak into those loops.
-					fieldNumber = reader.ReadInt32();
-					obj.lastGameMode = fieldNumber;
+					int lastGameMode = reader.ReadInt32();
+					obj.lastGameMode = lastGameMode;
 					continue;
 				}
 				case 36:
