@@ -254,15 +254,13 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // Zero is left out, so a record saved with id 0 reads back with whatever value the constructor
     // gives id. If the constructor sets a non-zero value, a zero does not survive the round trip.
     if ((id != null && id != default(int))) {
-        int newitem__id = id.GetValueOrDefault();
         // The header is one varint holding (field << 3) | wiretype. For field 1 with Varint (0),
         // that is (1 << 3) | 0 = 8, a single byte.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // A negative int32 is written as a sign-extended varint of 10 bytes. Positive values below
         // 128 take 1 byte.
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__id, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(id.GetValueOrDefault(), dest);
     }
-    else {}
     string title = obj.title;
     // Null strings are omitted, but an empty string is written as a zero-length field, so reading
     // distinguishes "" from null.
@@ -277,20 +275,16 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     }
     int? addGold = obj.addGold;
     if ((addGold != null && addGold != default(int))) {
-        int newitem__addGold = addGold.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__addGold, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(addGold.GetValueOrDefault(), dest);
     }
-    else {}
     bool? cancelable = obj.cancelable;
     // Only true is written. False and null both produce no bytes and read back as the member's
     // initial value.
     if ((cancelable != null && cancelable != default(bool))) {
-        bool newitem__cancelable = cancelable.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__cancelable, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(cancelable.GetValueOrDefault(), dest);
     }
-    else {}
     string linkUrl = obj.linkUrl;
     if (linkUrl != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
@@ -338,27 +332,21 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // 0.0f and -0.0f both compare equal to the default and are left out. NaN compares unequal to
     // everything, so it is always written.
     if ((displayPercentage != null && displayPercentage != default(float))) {
-        float newitem__displayPercentage = displayPercentage.GetValueOrDefault();
         // Field 14 with Fixed32 (5) gives the header (14 << 3) | 5 = 117, followed by 4 bytes of
         // the float.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__displayPercentage, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(displayPercentage.GetValueOrDefault(), dest);
     }
-    else {}
     int? maxExecutions = obj.maxExecutions;
     if ((maxExecutions != null && maxExecutions != default(int))) {
-        int newitem__maxExecutions = maxExecutions.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__maxExecutions, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(maxExecutions.GetValueOrDefault(), dest);
     }
-    else {}
     bool? active = obj.active;
     if ((active != null && active != default(bool))) {
-        bool newitem__active = active.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__active, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(active.GetValueOrDefault(), dest);
     }
-    else {}
     string serverId = obj.serverId;
     if (serverId != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, dest);
@@ -366,11 +354,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     }
     bool? preserveAspect = obj.preserveAspect;
     if ((preserveAspect != null && preserveAspect != default(bool))) {
-        bool newitem__preserveAspect = preserveAspect.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__preserveAspect, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(preserveAspect.GetValueOrDefault(), dest);
     }
-    else {}
     string audio = obj.audio;
     if (audio != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.String, dest);
@@ -460,39 +446,29 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     int? armor = obj.armor;
     // A count of zero writes nothing. An empty stock costs zero bytes in total.
     if ((armor != null && armor != default(int))) {
-        int newitem__armor = armor.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__armor, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(armor.GetValueOrDefault(), dest);
     }
-    else {}
     int? invincible = obj.invincible;
     if ((invincible != null && invincible != default(int))) {
-        int newitem__invincible = invincible.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__invincible, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(invincible.GetValueOrDefault(), dest);
     }
-    else {}
     int? resurrection = obj.resurrection;
     if ((resurrection != null && resurrection != default(int))) {
-        int newitem__resurrection = resurrection.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__resurrection, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(resurrection.GetValueOrDefault(), dest);
     }
-    else {}
     int? doublePuck = obj.doublePuck;
     if ((doublePuck != null && doublePuck != default(int))) {
-        int newitem__doublePuck = doublePuck.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__doublePuck, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(doublePuck.GetValueOrDefault(), dest);
     }
-    else {}
     int? potion = obj.potion;
     if ((potion != null && potion != default(int))) {
-        int newitem__potion = potion.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__potion, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(potion.GetValueOrDefault(), dest);
     }
-    else {}
   }
   /// <summary>
   /// Reads one piece of gear with the same lazy creation and last-value-wins rules as the other
@@ -669,69 +645,51 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // A level of 0 is left out and reads back as the member's initial value. NaN is written
     // because it never equals zero.
     if ((level != null && level != default(float))) {
-        float newitem__level = level.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__level, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(level.GetValueOrDefault(), dest);
     }
-    else {}
     float? modifierPrimary = obj.modifierPrimary;
     if ((modifierPrimary != null && modifierPrimary != default(float))) {
-        float newitem__modifierPrimary = modifierPrimary.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierPrimary, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(modifierPrimary.GetValueOrDefault(), dest);
     }
-    else {}
     float? modifierSecondary = obj.modifierSecondary;
     if ((modifierSecondary != null && modifierSecondary != default(float))) {
-        float newitem__modifierSecondary = modifierSecondary.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierSecondary, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(modifierSecondary.GetValueOrDefault(), dest);
     }
-    else {}
     float? modifierTertiary = obj.modifierTertiary;
     if ((modifierTertiary != null && modifierTertiary != default(float))) {
-        float newitem__modifierTertiary = modifierTertiary.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierTertiary, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(modifierTertiary.GetValueOrDefault(), dest);
     }
-    else {}
     // Zero is left out, so slot 0, icon 0 and image 0 are not stored. They come back as whatever
     // the constructor sets.
     int? equipmentSlot = obj.equipmentSlot;
     if ((equipmentSlot != null && equipmentSlot != default(int))) {
-        int newitem__equipmentSlot = equipmentSlot.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__equipmentSlot, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(equipmentSlot.GetValueOrDefault(), dest);
     }
-    else {}
     int? iconNumber = obj.iconNumber;
     if ((iconNumber != null && iconNumber != default(int))) {
-        int newitem__iconNumber = iconNumber.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__iconNumber, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(iconNumber.GetValueOrDefault(), dest);
     }
-    else {}
     int? id = obj.id;
     if ((id != null && id != default(int))) {
-        int newitem__id = id.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__id, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(id.GetValueOrDefault(), dest);
     }
-    else {}
     int? sortOrder = obj.sortOrder;
     if ((sortOrder != null && sortOrder != default(int))) {
-        int newitem__sortOrder = sortOrder.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__sortOrder, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(sortOrder.GetValueOrDefault(), dest);
     }
-    else {}
     int? imageNumber = obj.imageNumber;
     if ((imageNumber != null && imageNumber != default(int))) {
-        int newitem__imageNumber = imageNumber.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__imageNumber, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(imageNumber.GetValueOrDefault(), dest);
     }
-    else {}
     string modifierPrimaryVariable = obj.modifierPrimaryVariable;
     if (modifierPrimaryVariable != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);

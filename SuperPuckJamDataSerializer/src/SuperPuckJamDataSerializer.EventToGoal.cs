@@ -13,11 +13,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     if (obj.GetType() != typeof(global::SuperPuckJamData.Event)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SuperPuckJamData.Event), obj.GetType());
     int? id = obj.id;
     if ((id != null && id != default(int))) {
-        int newitem__id = id.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__id, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(id.GetValueOrDefault(), dest);
     }
-    else {}
     string eventId = obj.eventId;
     if (eventId != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
@@ -30,25 +28,19 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     }
     float? modifierPrimary = obj.modifierPrimary;
     if ((modifierPrimary != null && modifierPrimary != default(float))) {
-        float newitem__modifierPrimary = modifierPrimary.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierPrimary, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(modifierPrimary.GetValueOrDefault(), dest);
     }
-    else {}
     float? modifierSecondary = obj.modifierSecondary;
     if ((modifierSecondary != null && modifierSecondary != default(float))) {
-        float newitem__modifierSecondary = modifierSecondary.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierSecondary, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(modifierSecondary.GetValueOrDefault(), dest);
     }
-    else {}
     float? modifierTertiary = obj.modifierTertiary;
     if ((modifierTertiary != null && modifierTertiary != default(float))) {
-        float newitem__modifierTertiary = modifierTertiary.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Fixed32, dest);
-        global::ProtoBuf.ProtoWriter.WriteSingle( newitem__modifierTertiary, dest);
+        global::ProtoBuf.ProtoWriter.WriteSingle(modifierTertiary.GetValueOrDefault(), dest);
     }
-    else {}
     string modifierPrimaryVariable = obj.modifierPrimaryVariable;
     if (modifierPrimaryVariable != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
@@ -81,11 +73,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     bool? active = obj.active;
     // active is written only when true, so an inactive Event carries no field 12.
     if ((active != null && active != default(bool))) {
-        bool newitem__active = active.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean( newitem__active, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(active.GetValueOrDefault(), dest);
     }
-    else {}
     string linkUrl = obj.linkUrl;
     if (linkUrl != null) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, dest);
@@ -120,11 +110,9 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // An iconNumber of 0 is left out. Field 19 with Varint gives the header (19 << 3) | 0 = 152,
     // which needs 2 bytes because it is at least 128.
     if ((iconNumber != null && iconNumber != default(int))) {
-        int newitem__iconNumber = iconNumber.GetValueOrDefault();
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32( newitem__iconNumber, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(iconNumber.GetValueOrDefault(), dest);
     }
-    else {}
     // displayMode, field 20, is the highest number written for Event. A new member needs a number
     // above 20 that has never been used.
     string displayMode = obj.displayMode;
