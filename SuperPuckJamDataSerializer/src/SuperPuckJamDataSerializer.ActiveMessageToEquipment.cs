@@ -12,20 +12,18 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
       switch (field) {
         case 1: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
+            value = new global::SuperPuckJamData.ActiveMessage();
             // Registers the new instance with the reader as soon as it exists and before any of
             // its fields are read. Keep this pairing with the constructor in every case below.
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int id = source.ReadInt32();
             value.id = id;                  break;
         }
         case 2: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string title = source.ReadString();
           // A null string from the reader leaves the field's current value untouched instead of
@@ -37,9 +35,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 3: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string message = source.ReadString();
           if (message != null) {
@@ -49,27 +46,24 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 4: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int addGold = source.ReadInt32();
             value.addGold = addGold;                  break;
         }
         case 5: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           bool cancelable = source.ReadBoolean();
             value.cancelable = cancelable;                  break;
         }
         case 6: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string linkUrl = source.ReadString();
           if (linkUrl != null) {
@@ -79,9 +73,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 7: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string imageUrl = source.ReadString();
           if (imageUrl != null) {
@@ -91,9 +84,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 8: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string objectType = source.ReadString();
           if (objectType != null) {
@@ -103,9 +95,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 9: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string objectData = source.ReadString();
           if (objectData != null) {
@@ -115,9 +106,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 10: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string actionType = source.ReadString();
           if (actionType != null) {
@@ -127,9 +117,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 11: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string actionData = source.ReadString();
           if (actionData != null) {
@@ -139,9 +128,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 12: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           // BclHelpers.ReadDateTime reads a nested length-delimited value. That is why the writer
           // tags fields 12 and 13 with WireType.String rather than Varint.
@@ -150,18 +138,16 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 13: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           global::System.DateTime expirationDate = global::ProtoBuf.BclHelpers.ReadDateTime(source);
             value.expirationDate = expirationDate;                  break;
         }
         case 14: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           // Field 14 is a Fixed32 float of exactly 4 bytes. A writer using a different wire type
           // for this field number would not match this read.
@@ -170,27 +156,24 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 15: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int maxExecutions = source.ReadInt32();
             value.maxExecutions = maxExecutions;                  break;
         }
         case 16: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           bool active = source.ReadBoolean();
             value.active = active;                  break;
         }
         case 17: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string serverId = source.ReadString();
           if (serverId != null) {
@@ -200,18 +183,16 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 18: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           bool preserveAspect = source.ReadBoolean();
             value.preserveAspect = preserveAspect;                  break;
         }
         case 19: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string audio = source.ReadString();
           if (audio != null) {
@@ -223,9 +204,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // loads, and those extra values are dropped.
         default: {
           if (value == null) {
-            global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.ActiveMessage();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           source.SkipField();
           break;
@@ -235,9 +215,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     // Reached only when the input held no fields at all. An empty record still comes back as a new
     // instance with its constructor defaults.
     if (value == null) {
-      global::SuperPuckJamData.ActiveMessage __newItem = new global::SuperPuckJamData.ActiveMessage();
-      global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-      value = __newItem;
+      value = new global::SuperPuckJamData.ActiveMessage();
+      global::ProtoBuf.ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -373,45 +352,40 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
       switch (field) {
         case 1: {
           if (value == null) {
-            global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Consumables();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int armor = source.ReadInt32();
             value.armor = armor;                  break;
         }
         case 2: {
           if (value == null) {
-            global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Consumables();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int invincible = source.ReadInt32();
             value.invincible = invincible;                  break;
         }
         case 3: {
           if (value == null) {
-            global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Consumables();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int resurrection = source.ReadInt32();
             value.resurrection = resurrection;                  break;
         }
         case 4: {
           if (value == null) {
-            global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Consumables();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int doublePuck = source.ReadInt32();
             value.doublePuck = doublePuck;                  break;
         }
         case 5: {
           if (value == null) {
-            global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Consumables();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int potion = source.ReadInt32();
             value.potion = potion;                  break;
@@ -420,9 +394,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // loads, and those counts are lost.
         default: {
           if (value == null) {
-            global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Consumables();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           source.SkipField();
           break;
@@ -431,9 +404,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     }
     // Input with no fields still yields a new Consumables instance and never null.
     if (value == null) {
-      global::SuperPuckJamData.Consumables __newItem = new global::SuperPuckJamData.Consumables();
-      global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-      value = __newItem;
+      value = new global::SuperPuckJamData.Consumables();
+      global::ProtoBuf.ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -481,9 +453,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
       switch (field) {
         case 1: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string name = source.ReadString();
           if (name != null) {
@@ -493,9 +464,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 2: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           // level and the three modifiers are Fixed32 floats. Their writer must keep
           // WireType.Fixed32 for fields 2 to 5.
@@ -504,81 +474,72 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 3: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           float modifierPrimary = source.ReadSingle();
             value.modifierPrimary = modifierPrimary;                  break;
         }
         case 4: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           float modifierSecondary = source.ReadSingle();
             value.modifierSecondary = modifierSecondary;                  break;
         }
         case 5: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           float modifierTertiary = source.ReadSingle();
             value.modifierTertiary = modifierTertiary;                  break;
         }
         case 6: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int equipmentSlot = source.ReadInt32();
             value.equipmentSlot = equipmentSlot;                  break;
         }
         case 7: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int iconNumber = source.ReadInt32();
             value.iconNumber = iconNumber;                  break;
         }
         case 8: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int id = source.ReadInt32();
             value.id = id;                  break;
         }
         case 9: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int sortOrder = source.ReadInt32();
             value.sortOrder = sortOrder;                  break;
         }
         case 10: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           int imageNumber = source.ReadInt32();
             value.imageNumber = imageNumber;                  break;
         }
         case 11: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string modifierPrimaryVariable = source.ReadString();
           if (modifierPrimaryVariable != null) {
@@ -588,9 +549,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 12: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string modifierSecondaryVariable = source.ReadString();
           if (modifierSecondaryVariable != null) {
@@ -600,9 +560,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         }
         case 13: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           string modifierTertiaryVariable = source.ReadString();
           if (modifierTertiaryVariable != null) {
@@ -613,9 +572,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // Unknown fields are skipped, so extra gear attributes in newer data do not break loading.
         default: {
           if (value == null) {
-            global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-            global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-            value = __newItem;
+            value = new global::SuperPuckJamData.Equipment();
+            global::ProtoBuf.ProtoReader.NoteObject(value, source);
           }
           source.SkipField();
           break;
@@ -624,9 +582,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
     }
     // An Equipment record with no fields comes back as a new instance, not null.
     if (value == null) {
-      global::SuperPuckJamData.Equipment __newItem = new global::SuperPuckJamData.Equipment();
-      global::ProtoBuf.ProtoReader.NoteObject(__newItem, source);
-      value = __newItem;
+      value = new global::SuperPuckJamData.Equipment();
+      global::ProtoBuf.ProtoReader.NoteObject(value, source);
     }
     return value;
   }
