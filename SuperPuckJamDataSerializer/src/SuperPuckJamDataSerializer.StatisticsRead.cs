@@ -6,25 +6,24 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 	/// is created on first use. The result is never null, even for an empty message.
 	/// </summary>
 	private static SuperPuckJamData.Statistics Read(SuperPuckJamData.Statistics instance, ProtoBuf.ProtoReader source) {
-		int num;
+		int field;
 		// ReadFieldHeader returns zero or less at the end of this message, which ends the loop.
 		// Each case must consume exactly its own payload so the next header is read from the right
 		// position.
-		while ((num = source.ReadFieldHeader()) > 0) {
+		while ((field = source.ReadFieldHeader()) > 0) {
 			// Every statistic except the timestamp is stored as a float and read as a 32-bit fixed
 			// value. Changing a field's type here without changing the writer would make existing
 			// saves read wrongly.
 			float single;
-			switch (num) {
+			switch (field) {
 				case 1: {
 						// The object is created lazily and registered with NoteObject before any
 						// of its fields are assigned. That registration lets the reader resolve
 						// references back to this object while the message is still being read, so
 						// it must stay ahead of the field reads.
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics, source);
-							instance = statistics;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						// The case labels are the field numbers stored in saved data. Renumbering
 						// a case would move existing values into a different statistic.
@@ -34,9 +33,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 2: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics1 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics1, source);
-							instance = statistics1;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.totalScore = single;
@@ -44,9 +42,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 3: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics2 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics2, source);
-							instance = statistics2;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.totalDistance = single;
@@ -54,9 +51,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 4: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics3 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics3, source);
-							instance = statistics3;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.enemiesKilled = single;
@@ -64,9 +60,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 5: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics4 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics4, source);
-							instance = statistics4;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.bottlesKilled = single;
@@ -74,9 +69,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 6: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics5 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics5, source);
-							instance = statistics5;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.hitByEnemies = single;
@@ -84,9 +78,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 7: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics6 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics6, source);
-							instance = statistics6;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.hitByBottles = single;
@@ -94,9 +87,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 8: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics7 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics7, source);
-							instance = statistics7;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.itemsCollected = single;
@@ -104,9 +96,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 9: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics8 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics8, source);
-							instance = statistics8;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.pucksThrown = single;
@@ -114,9 +105,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 10: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics9 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics9, source);
-							instance = statistics9;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.stickSwung = single;
@@ -124,9 +114,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 11: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics10 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics10, source);
-							instance = statistics10;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						// The timestamp is the only non-float field. It uses protobuf-net's BCL
 						// DateTime encoding and not ReadSingle, so the save must hold it in that
@@ -137,9 +126,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 12: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics11 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics11, source);
-							instance = statistics11;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.cratesKilled = single;
@@ -147,9 +135,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 13: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics12 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics12, source);
-							instance = statistics12;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.enemiesHit = single;
@@ -157,9 +144,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 14: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics13 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics13, source);
-							instance = statistics13;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.maximumCombo = single;
@@ -167,9 +153,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 15: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics14 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics14, source);
-							instance = statistics14;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.damageDealt = single;
@@ -177,9 +162,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 16: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics15 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics15, source);
-							instance = statistics15;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.cratesMissed = single;
@@ -187,9 +171,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 17: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics16 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics16, source);
-							instance = statistics16;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.bottlesMissed = single;
@@ -197,9 +180,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 18: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics17 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics17, source);
-							instance = statistics17;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.pucksDeflected = single;
@@ -207,9 +189,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 19: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics18 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics18, source);
-							instance = statistics18;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.enemiesMissed = single;
@@ -217,9 +198,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 20: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics19 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics19, source);
-							instance = statistics19;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.stickHits = single;
@@ -227,9 +207,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 21: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics20 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics20, source);
-							instance = statistics20;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.faceShots = single;
@@ -237,9 +216,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 22: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics21 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics21, source);
-							instance = statistics21;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.groinShots = single;
@@ -247,9 +225,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 23: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics22 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics22, source);
-							instance = statistics22;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.hitByKegs = single;
@@ -257,9 +234,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 24: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics23 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics23, source);
-							instance = statistics23;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.kegsKilled = single;
@@ -267,9 +243,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 25: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics24 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics24, source);
-							instance = statistics24;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.goldSpent = single;
@@ -277,9 +252,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 26: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics25 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics25, source);
-							instance = statistics25;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.criticalPuckHits = single;
@@ -287,9 +261,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 27: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics26 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics26, source);
-							instance = statistics26;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.criticalStickHits = single;
@@ -297,9 +270,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 28: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics27 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics27, source);
-							instance = statistics27;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.upgradesPurchased = single;
@@ -307,9 +279,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 29: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics28 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics28, source);
-							instance = statistics28;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.preemptiveStrikes = single;
@@ -317,9 +288,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 30: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics29 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics29, source);
-							instance = statistics29;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.counterAttacks = single;
@@ -327,9 +297,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 31: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics30 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics30, source);
-							instance = statistics30;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.timesEnraged = single;
@@ -337,9 +306,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 32: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics31 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics31, source);
-							instance = statistics31;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.damageNeglected = single;
@@ -347,9 +315,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 33: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics32 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics32, source);
-							instance = statistics32;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.specialPuckStorm = single;
@@ -357,9 +324,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 34: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics33 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics33, source);
-							instance = statistics33;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.specialHowitzer = single;
@@ -367,9 +333,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 35: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics34 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics34, source);
-							instance = statistics34;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.specialEnforcer = single;
@@ -377,9 +342,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 36: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics35 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics35, source);
-							instance = statistics35;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.specialCheck = single;
@@ -387,9 +351,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 37: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics36 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics36, source);
-							instance = statistics36;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.hitByTires = single;
@@ -397,9 +360,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 38: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics37 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics37, source);
-							instance = statistics37;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.hitByTShirts = single;
@@ -407,9 +369,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 39: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics38 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics38, source);
-							instance = statistics38;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.goaliesKilled = single;
@@ -417,9 +378,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 40: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics39 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics39, source);
-							instance = statistics39;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.jambonisKilled = single;
@@ -427,9 +387,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 41: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics40 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics40, source);
-							instance = statistics40;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.lightsDestroyed = single;
@@ -437,9 +396,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 42: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics41 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics41, source);
-							instance = statistics41;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.rainbowKills = single;
@@ -447,9 +405,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 43: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics42 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics42, source);
-							instance = statistics42;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.enemiesDecapitated = single;
@@ -457,9 +414,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 44: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics43 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics43, source);
-							instance = statistics43;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.rageGained = single;
@@ -467,9 +423,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 45: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics44 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics44, source);
-							instance = statistics44;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.rageWasted = single;
@@ -477,9 +432,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 46: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics45 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics45, source);
-							instance = statistics45;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.rageLost = single;
@@ -487,9 +441,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 47: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics46 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics46, source);
-							instance = statistics46;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.rageSpent = single;
@@ -497,9 +450,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 48: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics47 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics47, source);
-							instance = statistics47;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.chargedShots = single;
@@ -507,9 +459,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 49: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics48 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics48, source);
-							instance = statistics48;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.toiletPaperExplosion = single;
@@ -517,9 +468,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 50: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics49 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics49, source);
-							instance = statistics49;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.goalsCompleted = single;
@@ -527,9 +477,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 51: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics50 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics50, source);
-							instance = statistics50;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.gameTime = single;
@@ -537,9 +486,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 52: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics51 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics51, source);
-							instance = statistics51;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.goldFromSales = single;
@@ -547,9 +495,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 53: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics52 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics52, source);
-							instance = statistics52;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.equipmentFound = single;
@@ -557,9 +504,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 54: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics53 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics53, source);
-							instance = statistics53;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.equipmentUpgrades = single;
@@ -567,9 +513,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 55: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics54 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics54, source);
-							instance = statistics54;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.equipmentSold = single;
@@ -577,9 +522,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 56: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics55 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics55, source);
-							instance = statistics55;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.casesCollected = single;
@@ -587,9 +531,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 57: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics56 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics56, source);
-							instance = statistics56;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.blimpsDestroyed = single;
@@ -597,9 +540,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 58: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics57 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics57, source);
-							instance = statistics57;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.superEnemiesKilled = single;
@@ -607,9 +549,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 59: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics58 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics58, source);
-							instance = statistics58;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.ringLevelFound = single;
@@ -617,9 +558,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 60: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics59 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics59, source);
-							instance = statistics59;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.goalsDismissed = single;
@@ -627,9 +567,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 61: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics60 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics60, source);
-							instance = statistics60;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.poisonCollected = single;
@@ -637,9 +576,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 62: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics61 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics61, source);
-							instance = statistics61;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.weeklyGoalsCompleted = single;
@@ -647,9 +585,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 63: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics62 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics62, source);
-							instance = statistics62;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.dailyRewardGold = single;
@@ -657,9 +594,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 64: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics63 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics63, source);
-							instance = statistics63;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.petLevelFound = single;
@@ -667,9 +603,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 65: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics64 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics64, source);
-							instance = statistics64;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.petsFound = single;
@@ -677,9 +612,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 66: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics65 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics65, source);
-							instance = statistics65;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.hitByGlass = single;
@@ -687,9 +621,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 67: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics66 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics66, source);
-							instance = statistics66;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.blimpBossesKilled = single;
@@ -697,9 +630,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 					}
 				case 68: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics67 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics67, source);
-							instance = statistics67;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						single = source.ReadSingle();
 						instance.gamesPlayed = single;
@@ -711,9 +643,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 				// null.
 				default: {
 						if (instance == null) {
-							SuperPuckJamData.Statistics statistics68 = new SuperPuckJamData.Statistics();
-							ProtoBuf.ProtoReader.NoteObject(statistics68, source);
-							instance = statistics68;
+							instance = new SuperPuckJamData.Statistics();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
 						}
 						source.SkipField();
 						continue;
@@ -723,9 +654,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
 		// This covers a message with no fields at all. The caller still gets a registered instance
 		// with default values, so no null check is needed downstream.
 		if (instance == null) {
-			SuperPuckJamData.Statistics statistics1 = new SuperPuckJamData.Statistics();
-			ProtoBuf.ProtoReader.NoteObject(statistics1, source);
-			instance = statistics1;
+			instance = new SuperPuckJamData.Statistics();
+			ProtoBuf.ProtoReader.NoteObject(instance, source);
 		}
 		return instance;
 	}

@@ -153,9 +153,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 1:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // The value is stored exactly as read. No range is enforced on it here.
                     objValue = source.ReadInt32();
@@ -164,9 +163,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 2:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.autoHit = objValue;
@@ -174,9 +172,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 3:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.increasedItems = objValue;
@@ -184,9 +181,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 4:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.increasedRage = objValue;
@@ -194,9 +190,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 5:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.increasedLuck = objValue;
@@ -204,9 +199,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 6:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.criticalAttack = objValue;
@@ -214,9 +208,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 7:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.criticalPuck = objValue;
@@ -224,9 +217,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 8:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.adrenaline = objValue;
@@ -234,9 +226,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 9:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.flamingPunch = objValue;
@@ -244,9 +235,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 10:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.goreDeath = objValue;
@@ -254,9 +244,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 11:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.decapitateDeath = objValue;
@@ -264,9 +253,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 12:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.autoPreempt = objValue;
@@ -274,9 +262,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 13:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.autoEnrage = objValue;
@@ -284,9 +271,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 14:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.autoPrevent = objValue;
@@ -294,9 +280,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 15:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.anyCritical = objValue;
@@ -306,9 +291,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 17:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.quickStick = objValue;
@@ -316,9 +300,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 18:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.quickCharge = objValue;
@@ -326,9 +309,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 19:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.caseBoost = objValue;
@@ -336,9 +318,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 20:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.ringBoost = objValue;
@@ -346,9 +327,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 21:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.petAbilityBoost = objValue;
@@ -356,9 +336,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 22:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.experienceBoost = objValue;
@@ -366,9 +345,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 case 23:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     objValue = source.ReadInt32();
                     instance.delivery = objValue;
@@ -378,9 +356,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
                 default:
                     if (instance == null)
                     {
-                        global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-                        ProtoBuf.ProtoReader.NoteObject(tmp, source);
-                        instance = tmp;
+                        instance = new global::SuperPuckJamData.Upgrades();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     source.SkipField();
                     break;
@@ -391,9 +368,8 @@ public sealed partial class SuperPuckJamDataSerializer : ProtoBuf.Meta.TypeModel
         // it into a default Upgrades, so the reader never returns null.
         if (instance == null)
         {
-            global::SuperPuckJamData.Upgrades tmp = new global::SuperPuckJamData.Upgrades();
-            ProtoBuf.ProtoReader.NoteObject(tmp, source);
-            instance = tmp;
+            instance = new global::SuperPuckJamData.Upgrades();
+            ProtoBuf.ProtoReader.NoteObject(instance, source);
         }
 
         return instance;
